@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.AudioClip: a sound (blank).
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for UnityEngine.Behaviour: a component that can be enabled or disabled.
+namespace UnityEngine
+{
+    public class Behaviour : Component
+    {
+        internal bool m_Enabled = true;
+
+        public bool enabled
+        {
+            get { return m_Enabled; }
+            set
+            {
+                if (m_Enabled == value) return;
+                m_Enabled = value;
+                if (this is MonoBehaviour mb && m_GameObject != null && m_GameObject.activeInHierarchy && mb.m_Awoken)
+                    mb.CallMessage(value ? "OnEnable" : "OnDisable");
+            }
+        }
+    }
+}

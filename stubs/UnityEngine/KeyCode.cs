@@ -1,0 +1,11 @@
+// Stand-in for UnityEngine.KeyCode: keyboard keys.
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        None = 0,
+        Return = 13,
+        Escape = 27,
+        Space = 32,
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.Light: a light (no rendering).
+namespace UnityEngine
+{
+    public class Light : Behaviour
+    {
+    }
+}
