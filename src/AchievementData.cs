@@ -63,6 +63,8 @@ public class AchievementData
 
     public int IsShow{ get; private set; }
 
+    public enum ACHIEVEMENT_IS_SHOW { NO = 0 }
+
 	public override string ToString()
 	{
 		return "AchievementId: " + Id.ToString();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using PelraFen;
 
 public class ActivityButton : MonoBehaviour {
     [SerializeField]

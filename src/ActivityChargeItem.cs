@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using PelraFen;
 
 
 public class ActivityChargeItem : MonoBehaviour {

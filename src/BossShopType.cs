@@ -6,6 +6,10 @@ public class BossShopType
 	public const int eBossShopType_Request = (0);
 	public const int eBossShopType_BuyItem = (1);
 	public const int eBossShopType_Refresh = (2);
+	// The actions as values, under the names the shop panels use; shared instances, never Set.
+	public static readonly BossShopType 查看 = new BossShopType(eBossShopType_Request);
+	public static readonly BossShopType PVP = new BossShopType(eBossShopType_BuyItem);
+	public static readonly BossShopType 刷新 = new BossShopType(eBossShopType_Refresh);
 	private int _value;
 	public BossShopType()
 	{

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using Kernel.DataStructure;
-using Kernel.DataStructure.DataProto;
 using UnityEngine;
 
 public class CardTool

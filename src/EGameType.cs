@@ -30,6 +30,11 @@ public class EGameType
 
     public const int eGameType_OnlineWar = 12;
 
+    // Other names callers use for the same codes.
+    public const int EGT_Boss = eGameType_WorldBoss;
+    public const int EGT_OneRound5 = eGameType_Fight5_Pvp;
+    public const int EGameType_OnlineWar = eGameType_OnlineWar;
+
     /// <summary>
     /// Max marks the end of the range and is not a game type in its own right.
     /// </summary>

@@ -5,6 +5,15 @@ public class ELeaderboardType
 {
 	public const int eLeaderboardType_Top = (0);
 	public const int eLeaderboardType_Near = (1);
+	// Other names callers use for the same codes.
+	public const int ELeaderboardType_Top = eLeaderboardType_Top;
+	public const int Top = eLeaderboardType_Top;
+	public const int ELeaderboardType_PlayerRanking = eLeaderboardType_Near;
+	public const int MyRank = eLeaderboardType_Near;
+	/// <summary>
+	/// The top rows of a guild boss board, passed as a value; a shared instance, so it must not be Set.
+	/// </summary>
+	public static readonly ELeaderboardType eLeaderboardType_Guild = new ELeaderboardType(eLeaderboardType_Top);
 	private int _value;
 	public ELeaderboardType()
 	{

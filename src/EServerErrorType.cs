@@ -414,6 +414,40 @@ public const int eActivity_HaveGotReward = 392;
 /// </summary>
 public const int eFM_has_get = 393;
 
+// Other names callers use for these codes, one line each, mapped to the code they mean.
+public const int ServerErrorTypeSuccess = eSuccess;
+public const int Succeeded = eSuccess;
+public const int EST_SUCCESS = eSuccess;
+public const int ESET_Success = eSuccess;
+public const int eEST_OK = eSuccess;
+public const int eEST_SendRequestFail = eUnknownError;
+public const int ESET_AccountNotExist = eNeedNickname;
+public const int ESET_InvalidName = eNicknameInvalid;
+public const int ESET_UserExist = eCreateAccount_NicknameExist;
+public const int ESET_NotEnoughCoin = eGS_LessMoney_Coin;
+public const int EST_ERR_COIN_NOT_ENOUGH = eGS_LessMoney_Coin;
+public const int ServerErrorType_CoinNotEnough = eGS_LessMoney_Coin;
+public const int ESET_NotEnoughGold = eGS_LessMoney_Gold;
+public const int EST_ERR_GOLD_NOT_ENOUGH = eGS_LessMoney_Gold;
+public const int ServerErrorType_GoldNotEnough = eGS_LessMoney_Gold;
+public const int GoldNotEnough = eGS_LessMoney_Gold;
+public const int ESET_UnfinishedMission = eGS_LessEnergy;
+public const int ServerErrorType_SweepMapsCountNotEnough = eGS_LessEnergy;
+public const int ServerErrorType_SweepMapsLevelNotEnough = eGS_LevelNotMatch;
+public const int ESET_Odd = eGS_HaveReachPveMapMaxCount;
+public const int ServerErrorType_SweepMapsRepeatMapCount = eGS_HaveReachPveMapMaxCount;
+public const int ServerErrorType_NotEnoughItem = eItemError_NoExist;
+public const int ServerErrorType_BuyCoinsMax = eCannotBuyMore;
+public const int EST_ERR_PVP_ATTACK_REPORT_TOO_MUCH = eGS_LessPvPLeftNum;
+public const int CHA_EServerErrorType_NotEnoughPvPChallengeTimes = eBoss_LessAttackNumber;
+public const int GuildExpeditionLogNumLimit = eExpedition_JoinNumLimit;
+public const int VIP_LevelNotReached = eVIPlevel_notEnough;
+// Codes the client shows by itself, as values; shared instances, so they must not be Set.
+public static readonly EServerErrorType E_Success = new EServerErrorType(eSuccess);
+public static readonly EServerErrorType E_InvalidName = new EServerErrorType(eNicknameInvalid);
+public static readonly EServerErrorType FULL_CARD_BAG = new EServerErrorType(eItemError_CardBagFull);
+public static readonly EServerErrorType EES_CardCanNotEquip = new EServerErrorType(eItemError_CantBeEquiped);
+
 	private int _value;
 	/// <summary>
 	/// Starts at 0 (eSuccess). The same instance is reused by Set, so it is not a fixed value once
@@ -546,5 +580,10 @@ public const int eFM_has_get = 393;
         }
 
        return "Unknown Error";
+    }
+
+    public string GetLocalizedString()
+    {
+        return EServerErrorTypeLoc.GetLocalizedString(this);
     }
 }

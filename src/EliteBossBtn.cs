@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Messenger_.messenger.protocols.struct4view;
 
 /// <summary>
 /// Elite boss entry button. It fetches the boss list on start and again after new boss, clan quit

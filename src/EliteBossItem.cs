@@ -1,5 +1,4 @@
 using UnityEngine;
-using Messenger_.messenger.protocols.struct4view;
 
 /// <summary>
 /// One row of the elite boss list: health, countdown, owner, attempts left, and the start and

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Messenger_.messenger.protocols.struct4view;
 
 /// <summary>
 /// One line of the boss damage ranking. It reuses the PVP rank and score fields for place and

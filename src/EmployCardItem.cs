@@ -1,5 +1,4 @@
 using UnityEngine;
-using Messenger_.messenger.protocols.struct4view;
 
 /// <summary>
 /// One hireable guild card. Clicking toggles selection, unless the card is on cooldown or was

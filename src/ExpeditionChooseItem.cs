@@ -299,7 +299,7 @@ public class ExpeditionChooseItem : MonoBehaviour
         InitObj();
     }
     
-    public void Set(int pElement, CardInfo pCardInfo)
+    public void Set(int pElement, CardInfo pCardInfo = null)
     {
         m_Element = pElement;
         m_CardInfo = pCardInfo;

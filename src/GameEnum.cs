@@ -505,4 +505,62 @@ public class GameEnum  {
 
     }
     #endregion
+
+    /// <summary>
+    /// ConversionNumChangeData.Type of the guild boss attack-reset prices (1 is hard map runs, 6
+    /// expedition hire, 8 the island reset).
+    /// </summary>
+    public static int AddResetBossAttackCount = 10;
+
+    /// <summary>
+    /// Chat channels, the values of EChatType: 1 world, 2 guild, 3 private.
+    /// </summary>
+    public enum ChatTypeDefine
+    {
+        CHAT_WORLD = 1,
+        CHAT_TEAM = 2,
+        CHAT_PRIVATE = 3,
+        CHAT_SYSTEM = 4,
+    }
+
+    /// <summary>
+    /// Row filter of the card picker: all, or CardInfo.ClassState 1 to 3 (front, middle, back).
+    /// </summary>
+    public enum DESTINYCLASS
+    {
+        DC_ALL = 0,
+        DC_F = 1,
+        DC_M = 2,
+        DC_B = 3,
+    }
+
+    public enum EBossType
+    {
+        EBossType_Clan = global::EBossType.EBT_Guild,
+    }
+
+    /// <summary>
+    /// LevelData.MapTypeSub: 1 normal, 2 hard, 3 event, 4 island, 5 guild, 6 nightmare.
+    /// </summary>
+    public enum MapTypeSub
+    {
+        MapTypeSub_Nightmare = 6,
+    }
+
+    /// <summary>
+    /// SDailyMissionTrackInfo.state: 4 complete (reward claimable), 5 committed (claimed).
+    /// </summary>
+    public enum MissionState
+    {
+        Complete = 4,
+        Commited = 5,
+    }
+
+    /// <summary>
+    /// Reward item ids that stand for a purchase rather than an item.
+    /// </summary>
+    public enum PaySiteType
+    {
+        GoldMonthCard = MonthCardTemp,
+    }
 }

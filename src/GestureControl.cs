@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GameSystem;
 
 /// <summary>
 /// Records a single drawn stroke, recognises it on release, and reports whether it matched the

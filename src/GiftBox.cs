@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using WXB;
+using System.Collections.Generic;
 
 /// <summary>
 /// Map star-reward chest: shows stars earned against the maximum and the next claimable reward

@@ -51,9 +51,9 @@ public class LivenessNumItem : MonoBehaviour
         if (PlayerInfomation.Instance.GuildDailyStatus != null && PlayerInfomation.Instance.Clan != null)
         {
             long LivenessNum = PlayerInfomation.Instance.Clan.DailyLiveness;
-            foreach (KeyValuePair<int, DataCenter.GuildDailyEventData> pair in DataManager.Instance.GuildDailyEventData)
+            foreach (KeyValuePair<int, GuildDailyEventData> pair in DataManager.Instance.GuildDailyEventData)
             {
-                DataCenter.GuildDailyEventData tData = pair.Value;
+                GuildDailyEventData tData = pair.Value;
                 int tIndex = tData.ID;
                 long NeedNum = tData.NeedPoints();
                 if (LivenessNum >= NeedNum)

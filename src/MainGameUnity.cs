@@ -1,10 +1,7 @@
-using IFacebook;
 using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Global;
-using GEvent;
 using LogicModule;
 
 /// <summary>

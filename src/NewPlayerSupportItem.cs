@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using SevenDaysData;
-using Cilent_To_Server.LocalServer;
 
 /// <summary>
 /// One reward row of the seven-day event; Set or SetType must run before the button is clicked,

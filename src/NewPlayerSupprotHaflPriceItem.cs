@@ -1,6 +1,4 @@
 using UnityEngine;
-using SevenDaysData;
-using Cilent_To_Server.LocalServer;
 
 /// <summary>
 /// One half-price offer of a day; the offer row is HalfPrice[m_Index], read as [item ID, count,

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Table;
 
 /// <summary>
 /// Lists merge-capable cards whose real ID the player has not captured, one entry per real ID.

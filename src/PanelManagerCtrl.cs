@@ -139,7 +139,7 @@ public class PanelManagerCtrl : MonoBehaviour {
 
 	///<param name="panelName">the panel's name.</param>
 	///<param name="type">panel switch type</param>
-	public static void BringIn(string panelName, SwitchType type)
+	public static void BringIn(string panelName, SwitchType type = SwitchType.None)
 	{
         // Only one instance per panel type.
 		if (CurrentPanel != null && panelName == CurrentPanel.name)
@@ -412,7 +412,7 @@ public class PanelManagerCtrl : MonoBehaviour {
 		}
 	}
 	
-	public static void ShowConfirm(string text, PopUpEndEvent fun)
+	public static void ShowConfirm(string text, PopUpEndEvent fun = null)
     {
         ShowConfirm(text, StringLoc.Loc("OK"), StringLoc.Loc("Cancel"), fun);
     }
@@ -444,7 +444,7 @@ public class PanelManagerCtrl : MonoBehaviour {
         script.Show(fun);
     }
 
-	public static void ShowPopup(string text, PopUpEndEvent fun)
+	public static void ShowPopup(string text, PopUpEndEvent fun = null)
     {
         ShowPopup(text, StringLoc.Loc("OK"), fun);
     }

@@ -1,8 +1,6 @@
 using UnityEngine;
-using Holoville.HOTween;
 using System;
 using System.Collections.Generic;
-using Holoville.HOTween.Core;
 public class Panel_BossEnd : MonoBehaviour 
 {
 

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using System.Collections;
 using System.Collections.Generic;
 

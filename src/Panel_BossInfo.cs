@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Protocol.Code;
-using Protocol.Result;
-using Protocol.Team;
 
 /*
  * 世界Boss 活动详细信息面板

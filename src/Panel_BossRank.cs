@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Protocol.Code;
-using Protocol.Result;
 using UnityEngine;
 
 /// <summary>

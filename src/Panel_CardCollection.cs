@@ -181,7 +181,7 @@ public class Panel_CardCollection : MonoBehaviour
         yield return null;
     }
 
-    public void Hide(float delay)
+    public void Hide(float delay = 0)
     {
         // A zero delay hides at once without a coroutine; any other delay hides after that many
         // seconds. Hiding moves the panel to -3000, unlike the -6000 used by ShowPanel.

@@ -218,4 +218,10 @@ public class Panel_DailyMission : MonoBehaviour {
         }
        
     }
+
+    public class Item
+    {
+        // SDailyMissionTrackInfo.state of a mission whose reward can be claimed (GameEnum.MissionState.Complete).
+        public enum eState { Completed = GameEnum.MissionState.Complete }
+    }
 }

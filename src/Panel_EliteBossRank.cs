@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using StoryCsData;
 
 /// <summary>
 /// Boss leaderboard in pages of 10, up to 10 pages.

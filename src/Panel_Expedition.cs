@@ -2,10 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using com.game.module.core;
-using com.game.module.test;
-using com.game.Public.Message;
-using Com.Game.Module;
 
 public class Panel_Expedition : MonoBehaviour
 {

@@ -1,15 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.game.module.core;
-using com.game.module.test;
-using com.game.utils;
-using com.game;
-using com.game.Public.Message;
-using com.game.module.fusion;
-using com.game.module.UI;
-using com.game.vo;
-using com.game.manager;
-using Protocol.Constant;
 /// <summary>
 /// Card picker for one expedition slot; the chosen card or friend is reported through onSelectCard
 /// along with the slot index.

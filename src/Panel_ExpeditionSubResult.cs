@@ -1,12 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using com.game.manager;
-using com.game;
-using com.game.vo;
-using com.game.module.UI;
-using com.game.module.fusion;
-using com.game.module.core;
-using com.game.module.test;
 /// <summary>
 /// Reward popup for an expedition; it shows a single reward item and the cards that gained
 /// experience.

@@ -1,15 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using com.game.module.core;
-using com.game.module.test;
-using com.game.utils;
-using com.game;
-using com.game.Public.Message;
-using com.game.module.fusion;
-using com.game.module.UI;
-using com.game.vo;
-using com.game.manager;
 
 /// <summary>
 /// Shows where a card or equipment fragment can be found, together with the number already

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Obsanex.JsonContracts;
 
 /// <summary>
 /// 野外事件

@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using Games.GlobalDefine;
-using Games.LogicObj;
-using GameEventStat;
 
 public class Panel_GuildExpedition : MonoBehaviour {
 

@@ -281,7 +281,7 @@ public class Panel_HomeEmployCard : MonoBehaviour
         m_Grid.Reposition();
     }
 
-    public void Hide(float delay)
+    public void Hide(float delay = 0)
     {
         // A zero delay hides right away without starting a coroutine.
         if (delay == 0)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using boost;
 
 /// <summary>
 /// Lists friend-invite achievements and scrolls to the first one whose reward is earned but

@@ -1,5 +1,4 @@
 using UnityEngine;
-using boost;
 
 /// <summary>
 /// Dialog that shows one text and removes itself through the panel manager when closed.

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Collections;
 using System;
-using boost;
-using nsProtocol;
 
 /// <summary>
 /// Lists unclaimed level-up rewards; claiming one animates its removal, slides in the next, then

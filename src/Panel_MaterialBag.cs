@@ -135,7 +135,7 @@ public class Panel_MaterialBag : MonoBehaviour
     /// <summary>
     /// A delay of exactly zero hides at once; any other delay hides after waiting in a coroutine.
     /// </summary>
-    public void Hide(float delay)
+    public void Hide(float delay = 0)
     {
         if (delay == 0)
         {

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Holoville.HOTween;
-using Holoville.HOTween.Plugins;
 
 public class Panel_PVPOpponentDetails : MonoBehaviour
 {

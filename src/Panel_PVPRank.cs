@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Holoville.HOTween;
-using Holoville.HOTween.Plugins;
 
 public class Panel_PVPRank : MonoBehaviour
 {

@@ -791,7 +791,7 @@ public class Panel_SmeltingFurnace : MonoBehaviour
             {
                 // A single owned piece in the same hundreds group is enough to show the row. The
                 // loop breaks on the first match, so tNum is only ever 0 or 1, not a real count.
-                if (tAllEquipmentInfo[j].ID / 100 == tmpUnlockDeComposeEquip[i] / 100)
+                if (tAllEquipmentInfo[j].ID / 100 == (int)tmpUnlockDeComposeEquip[i] / 100)
                 {
                     tNum++;
                     break;
@@ -806,7 +806,7 @@ public class Panel_SmeltingFurnace : MonoBehaviour
                 goodsObj.transform.localPosition = Vector3.zero;
                 goodsObj.GetComponent<NGUIDragPanelContents>().draggablePanel = m_DecomposeDragPanel;
                 Destroy(goodsObj.GetComponent<NGUIPanel>());
-                EquipmentInfo tInfo = new EquipmentInfo(tmpUnlockDeComposeEquip[i]);
+                EquipmentInfo tInfo = new EquipmentInfo((int)tmpUnlockDeComposeEquip[i]);
                 furnaceItem.name = string.Format("Item{0:000}", tInfo.ID);
                 furnaceItem.Set(tInfo, true, true);
                 m_ListDecompose01.Add(furnaceItem);
@@ -837,7 +837,7 @@ public class Panel_SmeltingFurnace : MonoBehaviour
                 goodsObj.transform.localPosition = Vector3.zero;
                 goodsObj.GetComponent<NGUIDragPanelContents>().draggablePanel = m_DecomposeDragPanel;
                 Destroy(goodsObj.GetComponent<NGUIPanel>());
-                EquipmentInfo tInfo = new EquipmentInfo(tmpUnlockDeComposeLockEquip[i]);
+                EquipmentInfo tInfo = new EquipmentInfo((int)tmpUnlockDeComposeLockEquip[i]);
                 furnaceItem.name = string.Format("Item{0:000}", tInfo.ID);
                 furnaceItem.Set(tInfo, false, true);
                 m_ListDecompose02.Add(furnaceItem);
@@ -895,7 +895,7 @@ public class Panel_SmeltingFurnace : MonoBehaviour
             goodsObj.transform.localPosition = Vector3.zero;
             goodsObj.GetComponent<NGUIDragPanelContents>().draggablePanel = m_ComposeDragPanel;
             Destroy(goodsObj.GetComponent<NGUIPanel>());
-            EquipmentInfo tInfo = new EquipmentInfo(tmpUnlockComposeEquip[i]);
+            EquipmentInfo tInfo = new EquipmentInfo((int)tmpUnlockComposeEquip[i]);
             furnaceItem.name = string.Format("Item{0:000}", tInfo.ID);
             furnaceItem.Set(tInfo, true, false);
             m_ListCompose01.Add(furnaceItem);
@@ -921,7 +921,7 @@ public class Panel_SmeltingFurnace : MonoBehaviour
                 goodsObj.transform.localPosition = Vector3.zero;
                 goodsObj.GetComponent<NGUIDragPanelContents>().draggablePanel = m_ComposeDragPanel;
                 Destroy(goodsObj.GetComponent<NGUIPanel>());
-                EquipmentInfo tInfo = new EquipmentInfo(tmpUnlockComposeLockEquip[i]);
+                EquipmentInfo tInfo = new EquipmentInfo((int)tmpUnlockComposeLockEquip[i]);
                 furnaceItem.name = string.Format("Item{0:000}", tInfo.ID);
                 furnaceItem.Set(tInfo, false, false);
                 m_ListCompose02.Add(furnaceItem);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Protocol.Battle;
 
 /// <summary>
 /// Top bar with player stats, energy timer, navigation and the back button. It subscribes to
@@ -361,7 +360,7 @@ public class Panel_Top : MonoBehaviour
     /// <summary>
     /// Hides the bar by moving it 3000 units up. A delay of 0 moves it at once.
     /// </summary>
-    public void Hide(float delay)
+    public void Hide(float delay = 0)
     {
         if (delay == 0)
         {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Protocol;
 
 /// <summary>
 /// Coin exchange dialog. Each result adds a line to the history list.

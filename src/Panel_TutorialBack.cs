@@ -2,8 +2,6 @@ using UnityEngine;
 
 using LitJson;
 using System.Security.Cryptography;
-using Protocol;
-using Protocol.Battle;
 
 /// <summary>
 /// Pause menu shown during the tutorial. The tutorial camera lock is released while the menu is

@@ -362,7 +362,7 @@ public class PlayerInfoDataTool
         return tList;
     }
 
-    public static List<EquipmentInfo> GetAllEquipment(EquipmentFilter eFilter)
+    public static List<EquipmentInfo> GetAllEquipment(EquipmentFilter eFilter = null)
     {
         if (eFilter == null)
         {

@@ -1,5 +1,4 @@
-using System;using System.IO;using ProtoBuf;using System.Text;using System.Collections;using System.Collections.Generic;
-using ProtocolGame.PkgStruct;
+using System;using System.IO;using System.Text;using System.Collections;using System.Collections.Generic;
 
 
 //PROTOCOL METHOD NAME DEFINE

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using LevelData = GameData.LevelData;
 
 // 推图大副本信息
 public class PveLevelDetailInfo : MonoBehaviour

@@ -6,6 +6,8 @@ public class SMapStarRewardData
 	public int starNum;
 	public int rewardID;
 	public int rewardNum;
+	// Star reward tiers of a map: how many of its rewards have been claimed.
+	public enum m_EMapStarRewardData { eMapStarRewardData_Zero, eMapStarRewardData_One, eMapStarRewardData_Two, eMapStarRewardData_Three }
 	public SMapStarRewardData()
 	{
 	}

@@ -1,5 +1,4 @@
 using System;
-using IFGame;
 
 namespace ClientCSharp.Logic
 {
@@ -168,7 +167,7 @@ namespace ClientCSharp.Logic
             MenuObject.Instance.On_UpdateLostIslandMoney();
         }
 
-        public void On_GetRelationDataResult(IFGame.SRelationInfo relationData)
+        public void On_GetRelationDataResult(SRelationInfo relationData)
         {
             LogManager.Log_Debug(string.Format("On_GetRelationDataResult {0},beApplyMap:{1}", relationData.friendMap.Count, relationData.beApplyMap.Count));
             //好友列表
@@ -248,7 +247,7 @@ namespace ClientCSharp.Logic
             MenuObject.Instance.InitFriendRelationData();
         }
 
-        public void On_ApplyFriendResult(IFGame.SFriendApplyInfo applyInfo, IFGame.EServerErrorType result)
+        public void On_ApplyFriendResult(SFriendApplyInfo applyInfo, EServerErrorType result)
         {
             LogManager.Log_Debug(string.Format("On_ApplyFriendResult {0}", result.GetString()));
             PanelManagerCtrl.HideWait();
@@ -256,7 +255,7 @@ namespace ClientCSharp.Logic
             // On_FriendOperate runs on every outcome.
             if (result.Get() == 0)
             {
-                PanelManagerCtrl.ShowPopup(IFGame.StringLoc.Loc("tSendFriendRequest"));
+                PanelManagerCtrl.ShowPopup(StringLoc.Loc("tSendFriendRequest"));
                 //打点add_friend
 				ChargeManager.Instance.PostMessage("add_friend");
             }
@@ -267,7 +266,7 @@ namespace ClientCSharp.Logic
             MenuObject.Instance.On_FriendOperate();
         }
 
-        public void On_AcceptFriendResult(IFGame.EServerErrorType result, IFGame.SFriendInfo friendInfo)
+        public void On_AcceptFriendResult(EServerErrorType result, SFriendInfo friendInfo)
         {
             LogManager.Log_Error(string.Format("On_AcceptFriendResult {0}", result.GetString()));
             PanelManagerCtrl.HideWait();
@@ -336,7 +335,7 @@ namespace ClientCSharp.Logic
         /// <summary>
         /// 添加好友通知
         /// </summary>
-        public void On_AddFriendNotify(IFGame.SFriendInfo friendInfo)
+        public void On_AddFriendNotify(SFriendInfo friendInfo)
         {
             LogManager.Log_Debug(string.Format("On_AddFriendNotify Account{0}", friendInfo.nickname));
             // Add is used with no ContainsKey check, so this notice expects an account that is not
@@ -408,7 +407,7 @@ namespace ClientCSharp.Logic
             }
         }
 
-        public void On_GetCharInfoByNicknameResult(IFGame.SFriendApplyInfo charInfo, IFGame.EServerErrorType result)
+        public void On_GetCharInfoByNicknameResult(SFriendApplyInfo charInfo, EServerErrorType result)
         {
             PanelManagerCtrl.HideWait();
             if (result.Get() == 0)
@@ -486,7 +485,7 @@ namespace ClientCSharp.Logic
 
         public void On_MissionListAck(vectorSAcceptMissionRelate SAcceptMissionRelateVec)
         {
-            foreach (var missioninfo in SAcceptMissionRelateVec)
+            foreach (SAcceptMissionRelate missioninfo in SAcceptMissionRelateVec)
             {
                 // Missions are added or replaced by missionId. Missions not in this reply keep
                 // their old entries.

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FacebookHelper;
-using RawPb;
 using System.Text;
 namespace ClientCSharp.Logic
 {

@@ -3,7 +3,7 @@ namespace ClientCSharp.Logic
     using System;
     using UnityEngine;
 
-    internal class SessionGameClient : ProtocolGame_ICallbackReceiver
+    internal partial class SessionGameClient : ProtocolGame_ICallbackReceiver
     {
         #region RaidBossShop
         public void On_RaidBossShop_refresh_succeed(uint NextRefreshTime, int PlayerRefreshCount, int RefreshNeedGold, bool HasActivities, vectorShopItems RaidBossShopItems)

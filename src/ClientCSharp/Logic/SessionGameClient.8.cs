@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Module.Log;
 using UnityEngine;
-using JsonFx.Json;
 
 namespace ClientCSharp.Logic
 {

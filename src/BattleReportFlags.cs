@@ -1,0 +1,7 @@
+/// <summary>
+/// Bits of SBattlefieldReport.flag.
+/// </summary>
+public enum BattleReportFlags
+{
+    hasRead = 1,
+}

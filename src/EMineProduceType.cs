@@ -1,0 +1,42 @@
+/// <summary>
+/// What a mine produces (0 hp, 1 int/atk, 2 atk/def, 3 int, 4 ore, 5 crude).
+/// </summary>
+public class EMineProduceType
+{
+    private int _value;
+
+    public EMineProduceType()
+    {
+    }
+
+    public EMineProduceType(int v)
+    {
+        _value = v;
+    }
+
+    public static void Write(Packet os, EMineProduceType v)
+    {
+        os.WriteInt(v._value);
+    }
+
+    public static void Read(Packet ins, out EMineProduceType v)
+    {
+        v = new EMineProduceType();
+        v._value = ins.ReadInt();
+    }
+
+    public int Get()
+    {
+        return _value;
+    }
+
+    public void Set(int v)
+    {
+        _value = v;
+    }
+
+    public string GetString()
+    {
+        return _value.ToString();
+    }
+}

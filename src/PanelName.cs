@@ -1,0 +1,8 @@
+/// <summary>
+/// Panel names, used through ToString().
+/// </summary>
+public enum PanelName
+{
+    GuildHome_Panel,
+    GuildHomeEmpty_Panel,
+}
