@@ -12,7 +12,6 @@ public class EChatType
 
     public EChatType()
     {
-        _value = ECT_World;
     }
 
     public EChatType(int v)

@@ -8,7 +8,6 @@ public class EExpeditionStarRewardType
 
     public EExpeditionStarRewardType()
     {
-        _value = eESRT_DAY;
     }
 
     public EExpeditionStarRewardType(int v)

@@ -10,7 +10,6 @@ public class EMapType
 
     public EMapType()
     {
-        _value = emtPVEMAP;
     }
 
     public EMapType(int v)

@@ -1,5 +1,5 @@
 /// <summary>
-/// What a mine produces (0 hp, 1 int/atk, 2 atk/def, 3 int, 4 ore, 5 crude).
+/// What a mine produces; CardTool.InItIcon names the codes.
 /// </summary>
 public class EMineProduceType
 {

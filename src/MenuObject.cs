@@ -21,7 +21,7 @@ public class MenuObject
     /// <summary>Scene that On_LogOutGame returns to: the start scene (Start_Panel, login).</summary>
     public const string StartScene = "Menu_Start";
 
-    // One delegate type per signature, named after one of the events that use it.
+    // One delegate type per signature; an on_X type is named after one of the events using it.
     public delegate void voidDelegate();
     public delegate void boolDelegate(bool value);
     public delegate void longDelegate(long id);
@@ -1046,7 +1046,8 @@ public class MenuObject
 
     public event voidDelegate onUpdatePVENum;
     public void UpdatePVENum() { onUpdatePVENum?.Invoke(); }
-    // Raised by nothing in the code yet; the panels that subscribe keep their handlers for it.
+
+    // Subscribed by panels, but no reply handler in the code raises these.
     public event on_GetBossListResult onGetBossListResult;
     public event longDelegate onGiveEnergyResult;
     public event voidDelegate onLeftTimeClose;

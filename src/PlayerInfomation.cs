@@ -98,7 +98,7 @@ public class PlayerInfomation
 
     public int EnergyMax;
 
-    /// <summary>Server time (Unix seconds) of the last energy recovery.</summary>
+    /// <summary>Server time (Unix seconds) of the energy recovery timer, as the server sends it.</summary>
     public long EnergyUpdateTime;
 
     public int SkillPoint;
@@ -369,7 +369,7 @@ public class PlayerInfomation
 
     public int BeforeRoundScore;
 
-    /// <summary>Server times (Unix seconds) when the five-battle season and its prize time end and start.</summary>
+    /// <summary>Server times (Unix seconds): end of the five-battle season, start and end of its prize time.</summary>
     public uint FiveBattleOverTime;
 
     public uint ParzeStartTime;

@@ -1,11 +1,5 @@
 public class mineOperateType
 {
-    public const int eMineOperate_Update = 0;
-
-    public const int eMineOperate_Add = 1;
-
-    public const int eMineOperate_Remove = 2;
-
     private int _value;
 
     public mineOperateType()

@@ -1,0 +1,19 @@
+// Stand-in for the UI toolkit's text input field: keeps the typed text and its length limit.
+using UnityEngine;
+
+public class NGUIInput : MonoBehaviour
+{
+    [SerializeField]
+    string m_Text = string.Empty;
+
+    /// <summary>
+    /// Limit for typed characters (0 = none); text set by code is kept whole.
+    /// </summary>
+    public int maxChars;
+
+    public string text
+    {
+        get { return m_Text; }
+        set { m_Text = value ?? string.Empty; }
+    }
+}
