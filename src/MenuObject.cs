@@ -1051,6 +1051,7 @@ public class MenuObject
     public event on_GetBossListResult onGetBossListResult;
     public event longDelegate onGiveEnergyResult;
     public event voidDelegate onLeftTimeClose;
+    public void On_LeftTimeClose() { onLeftTimeClose?.Invoke(); }
     public event voidDelegate onOpenMail;
     public event voidDelegate onWaitTimeOut;
 }

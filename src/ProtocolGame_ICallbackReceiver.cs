@@ -6,10 +6,10 @@
 public interface ProtocolGame_ICallbackReceiver
 {
     void On_AcceptExpeditionResult(EServerErrorType result);
-    void On_AcceptFriendResult(IFGame.EServerErrorType result, IFGame.SFriendInfo friendInfo);
+    void On_AcceptFriendResult(EServerErrorType result, SFriendInfo friendInfo);
     void On_AcceptMissionResult(long missionDBID, EServerErrorType result);
-    void On_AddFriendNotify(IFGame.SFriendInfo friendInfo);
-    void On_ApplyFriendResult(IFGame.SFriendApplyInfo applyInfo, IFGame.EServerErrorType result);
+    void On_AddFriendNotify(SFriendInfo friendInfo);
+    void On_ApplyFriendResult(SFriendApplyInfo applyInfo, EServerErrorType result);
     void On_ArenaPvpShop_buy_failed(EServerErrorType errorIndex);
     void On_ArenaPvpShop_buy_succeed(int Postion, int Id, int BuyCount);
     void On_ArenaPvpShop_refresh_failed(EServerErrorType errorIndex);
@@ -107,7 +107,7 @@ public interface ProtocolGame_ICallbackReceiver
     void On_GetAllEnergyResult(EServerErrorType result);
     void On_GetBossListResult(SBossInfo curBoss, SBossInfo nextBoss);
     void On_GetCardSetRewardResult(int ID, EServerErrorType reason);
-    void On_GetCharInfoByNicknameResult(IFGame.SFriendApplyInfo charInfo, IFGame.EServerErrorType result);
+    void On_GetCharInfoByNicknameResult(SFriendApplyInfo charInfo, EServerErrorType result);
     void On_GetDayOnlineRewardResult(EServerErrorType result, int ID, vectorInt itemVec);
     void On_GetDayeRewardAck(int DayID, EServerErrorType reason, vectorInt itemIDVec);
     void On_GetEliteBossListResult(mapBossInfo bossMap, mapInt64Int64 bossHPMap, mapInt64Int bossAttackNumMap);
@@ -133,7 +133,7 @@ public interface ProtocolGame_ICallbackReceiver
     void On_GetPveMapCountInfoResult(SPveMapCount pveMapCountInfo);
     void On_GetPvpRankRwardResult(EServerErrorType result);
     void On_GetRandFriendListResult(mapFriendApplyInfos friendMap);
-    void On_GetRelationDataResult(IFGame.SRelationInfo relationData);
+    void On_GetRelationDataResult(SRelationInfo relationData);
     void On_GetSendHopeEveryDayAck(int timeSection, EServerErrorType returnCode);
     void On_GetSevenDaysRewardResult(int dayID, ESevenDaysBaseType baseType, int index, EServerErrorType result);
     void On_GiveAllEnergyResult(EServerErrorType result);

@@ -717,8 +717,8 @@
     }
     private static void __parse__On_AcceptFriendResult(Packet ins, ProtocolGame_ICallbackReceiver receiver)
     {
-        IFGame.EServerErrorType result;IFGame.EServerErrorType.Read(ins, out result);
-        IFGame.SFriendInfo friendInfo;IFGame.SFriendInfo.Read(ins, out friendInfo);
+        EServerErrorType result;EServerErrorType.Read(ins, out result);
+        SFriendInfo friendInfo;SFriendInfo.Read(ins, out friendInfo);
         receiver.On_AcceptFriendResult(result, friendInfo);
     }
     private static void __parse__On_AcceptMissionResult(Packet ins, ProtocolGame_ICallbackReceiver receiver)
@@ -729,13 +729,13 @@
     }
     private static void __parse__On_AddFriendNotify(Packet ins, ProtocolGame_ICallbackReceiver receiver)
     {
-        IFGame.SFriendInfo friendInfo;IFGame.SFriendInfo.Read(ins, out friendInfo);
+        SFriendInfo friendInfo;SFriendInfo.Read(ins, out friendInfo);
         receiver.On_AddFriendNotify(friendInfo);
     }
     private static void __parse__On_ApplyFriendResult(Packet ins, ProtocolGame_ICallbackReceiver receiver)
     {
-        IFGame.SFriendApplyInfo applyInfo;IFGame.SFriendApplyInfo.Read(ins, out applyInfo);
-        IFGame.EServerErrorType result;IFGame.EServerErrorType.Read(ins, out result);
+        SFriendApplyInfo applyInfo;SFriendApplyInfo.Read(ins, out applyInfo);
+        EServerErrorType result;EServerErrorType.Read(ins, out result);
         receiver.On_ApplyFriendResult(applyInfo, result);
     }
     private static void __parse__On_AutoLevelUpSkillResult(Packet ins, ProtocolGame_ICallbackReceiver receiver)
@@ -1217,8 +1217,8 @@
     }
     private static void __parse__On_GetCharInfoByNicknameResult(Packet ins, ProtocolGame_ICallbackReceiver receiver)
     {
-        IFGame.SFriendApplyInfo charInfo;IFGame.SFriendApplyInfo.Read(ins, out charInfo);
-        IFGame.EServerErrorType result;IFGame.EServerErrorType.Read(ins, out result);
+        SFriendApplyInfo charInfo;SFriendApplyInfo.Read(ins, out charInfo);
+        EServerErrorType result;EServerErrorType.Read(ins, out result);
         receiver.On_GetCharInfoByNicknameResult(charInfo, result);
     }
     private static void __parse__On_GetDayOnlineRewardResult(Packet ins, ProtocolGame_ICallbackReceiver receiver)
@@ -1340,7 +1340,7 @@
     }
     private static void __parse__On_GetRelationDataResult(Packet ins, ProtocolGame_ICallbackReceiver receiver)
     {
-        IFGame.SRelationInfo relationData;IFGame.SRelationInfo.Read(ins, out relationData);
+        SRelationInfo relationData;SRelationInfo.Read(ins, out relationData);
         receiver.On_GetRelationDataResult(relationData);
     }
     private static void __parse__On_GetSendHopeEveryDayAck(Packet ins, ProtocolGame_ICallbackReceiver receiver)

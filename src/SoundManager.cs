@@ -47,7 +47,10 @@ public class SoundManager : MonoBehaviour
         Instance = this;
         DontDestroyOnLoad(gameObject);
 
-        m_Music = gameObject.AddComponent<AudioSource>();
+        // The music plays on a child: sounds played on this object (uiSounds) get a player of their own.
+        GameObject music = new GameObject("Music");
+        music.transform.parent = transform;
+        m_Music = music.AddComponent<AudioSource>();
         MainSoundVolume = GameConfig.GetConfigInt(GameConfig.KEY_SoundOnOff) == 0 ? OldMainSoundVolume : 0;
         MainMusicVolume = GameConfig.GetConfigInt(GameConfig.KEY_MusicOnOff) == 0 ? OldMainMusicVolume : 0;
     }

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// A row of the guild's contribution ranking: rank, member and total contribution.
+/// </summary>
+public class GuildMemberDedicateRankItem : MonoBehaviour
+{
+    [SerializeField]
+    private NGUILabel m_RankLab;
+    [SerializeField]
+    private NGUILabel m_NameLab;
+    [SerializeField]
+    private NGUILabel m_ScoreLab;
+
+    public void Set(GuildMemberInfo info, int rank)
+    {
+        m_RankLab.text = rank.ToString();
+        m_NameLab.text = info.MemberName;
+        m_ScoreLab.text = info.MemberDedicateAll.ToString();
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Kinds of player action in an online war. The only one is using a card's skill.
+/// </summary>
+public class OnlineWar_ActionType
+{
+    public const int ActionType_Skill = 0;
+}
