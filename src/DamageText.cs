@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The number that pops up over an agent when its health changes: red damage, green healing. It
-/// rises for a moment and then removes itself.
+/// The number that pops up over an agent when its health changes: red damage, green healing, a
+/// miss for 0. It rises for a moment and then removes itself.
 /// </summary>
 public class DamageText : MonoBehaviour
 {
@@ -24,10 +24,15 @@ public class DamageText : MonoBehaviour
             m_Label.text = info.value.ToString();
             m_Label.color = Color.red;
         }
-        else
+        else if (info.value > 0)
         {
             m_Label.text = "+" + info.value;
             m_Label.color = Color.green;
+        }
+        else
+        {
+            m_Label.text = StringLoc.Loc("tMiss");
+            m_Label.color = Color.white;
         }
 
         // Placed over the agent's head: from the battle camera to the screen, then into the UI.

@@ -2805,4 +2805,334 @@ public class ProtocolGame_SendRequest
         pak.Patch(startIndex, 0);
         return pak;
     }
+    public static Packet GetFunctionMonthCardDataReq()
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_GetFunctionMonthCardDataReq);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet RequestBattlefieldReplyInfo(long id, bool attack)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_RequestBattlefieldReplyInfo);
+        pak.WriteLong(id);
+        pak.WriteBool(attack);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet RevengePvPOpponent(long reportID)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_RevengePvPOpponent);
+        pak.WriteLong(reportID);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet RequestAutoEquip(byte bagID, uint slot)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_RequestAutoEquip);
+        pak.WriteByte(bagID);
+        pak.WriteUint(slot);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet UninstallEquip(byte bagID, uint slot)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_UninstallEquip);
+        pak.WriteByte(bagID);
+        pak.WriteUint(slot);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet SetHireCard(byte bagID, uint slot)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_SetHireCard);
+        pak.WriteByte(bagID);
+        pak.WriteUint(slot);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet UnsetHireCard(int slot)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_UnsetHireCard);
+        pak.WriteInt(slot);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet Fight5_SelectBaseScore_request(int SelectScoreId)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_Fight5_SelectBaseScore_request);
+        pak.WriteInt(SelectScoreId);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet AcceptFriend(string account)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_AcceptFriend);
+        pak.WriteString(account);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet RefuseFriend(string account)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_RefuseFriend);
+        pak.WriteString(account);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet DeleteFriend(string account)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_DeleteFriend);
+        pak.WriteString(account);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet SkipFriendCardCooldown(string friendAccount)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_SkipFriendCardCooldown);
+        pak.WriteString(friendAccount);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet CommitMissionReq(int missionID)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_CommitMissionReq);
+        pak.WriteInt(missionID);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet GetLevelupReward(int level)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_GetLevelupReward);
+        pak.WriteInt(level);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet GetDayOnlineReward(int ID)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_GetDayOnlineReward);
+        pak.WriteInt(ID);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet GuildJoinOfPass(long ApplicantId)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_GuildJoinOfPass);
+        pak.WriteLong(ApplicantId);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet GuildJoinOfReject(long ApplicantId)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_GuildJoinOfReject);
+        pak.WriteLong(ApplicantId);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet getMineResources(long mineID)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_getMineResources);
+        pak.WriteLong(mineID);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet inviteSharingMineHole(long mineID, vectorString nicknames)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_inviteSharingMineHole);
+        pak.WriteLong(mineID);
+        vectorString.Write(pak, nicknames);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet requestMineInviterdetails(long inviteID, string inviteAccount)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_requestMineInviterdetails);
+        pak.WriteLong(inviteID);
+        pak.WriteString(inviteAccount);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet requestMineHoleStatus(long mineID)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_requestMineHoleStatus);
+        pak.WriteLong(mineID);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet LevelUpSkill(byte srcbagID, uint srcslot, int skillID)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_LevelUpSkill);
+        pak.WriteByte(srcbagID);
+        pak.WriteUint(srcslot);
+        pak.WriteInt(skillID);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet AutoLevelUpSkill(byte srcbagID, uint srcslot, int skillID)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_AutoLevelUpSkill);
+        pak.WriteByte(srcbagID);
+        pak.WriteUint(srcslot);
+        pak.WriteInt(skillID);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
 }

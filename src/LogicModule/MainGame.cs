@@ -15,15 +15,17 @@ namespace LogicModule
     ///   agent acts when its turn counter has run down (cards every round, monsters every maxTurn
     ///   rounds); its turn starts with its HP recovery. After the round the assistants gain AP.
     /// - Moves. On its turn an agent attacks one enemy (for the player, a flick with a power of 0
-    ///   to 100). A player's agent waits for the flick unless it is under AI control; the AI uses
-    ///   its skill when the AP bar is full, otherwise attacks the weakest enemy. A skill can be used
-    ///   whenever the bar is full and hits one enemy, a picked one, or all, at its own damage rate.
+    ///   to 100, which deals 50 to 100 percent). A player's agent waits for the flick unless it is
+    ///   under AI control; the AI uses its skill when the AP bar is full, otherwise attacks the
+    ///   weakest enemy. A skill can be used whenever the bar is full and hits one enemy, a picked
+    ///   one, or all, at its own damage rate.
     /// - Damage: attack × rate × (560 + 280 × level) / (560 + 280 × level + defence), physical or
     ///   magic by the attacker's element; the target may dodge, the attacker may crit (×1.5).
     ///   Attacking fills a quarter of the AP bar, being hit a tenth.
     /// - Special attack. The player's hits fill the power of their element; at full power the
-    ///   player may draw that element's gesture until the next turn begins (UseSpecialAttack):
-    ///   triple damage to every enemy.
+    ///   battle waits up to ten seconds after the move for the player to draw that element's
+    ///   gesture (UseSpecialAttack): triple damage to every enemy. Not in online wars.
+    /// - Each move holds the battle until its animation has played and a moment more.
     /// - Bosses rage at half health (BF_BOSSRAGE). A raid boss's weak point breaks under a hit of
     ///   its element and the boss takes that hit double.
     /// - Events: onAgentMakeMove and onSpecialAttack carry the health changes of their move;
