@@ -1,0 +1,101 @@
+using System;
+using System.Threading;
+using UnityEngine;
+
+/// <summary>
+/// Starts the game and reads typed input, one command a line:
+///   show                 prints the screen (the active widgets and their state)
+///   click PATH           clicks the object at PATH (as GameObject.Find takes it)
+///   type PATH TEXT       types TEXT into the input at PATH
+///   key NAME             presses a key (e.g. Escape)
+///   wait [FRAMES]        runs frames (default 30)
+///   quit
+/// Every command is followed by a second of frames, so that the server's replies come in.
+/// </summary>
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        Scenes.Boot();
+        Settle(30);
+        string line;
+        while (!EngineLoop.QuitRequested && (line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+            {
+                continue;
+            }
+            if (!Run(words))
+            {
+                break;
+            }
+        }
+        return 0;
+    }
+
+    private static bool Run(string[] words)
+    {
+        switch (words[0])
+        {
+            case "quit":
+                return false;
+            case "show":
+                Console.WriteLine(NGUICamera.ShowScreen());
+                return true;
+            case "click":
+                if (words.Length < 2 || !NGUICamera.Click(Find(words[1])))
+                {
+                    Console.WriteLine("nothing to click there");
+                }
+                break;
+            case "type":
+                GameObject field = words.Length < 3 ? null : Find(words[1]);
+                NGUIInput input = field == null ? null : field.GetComponent<NGUIInput>();
+                if (input == null)
+                {
+                    Console.WriteLine("no input there");
+                }
+                else
+                {
+                    input.text = words[2];
+                }
+                break;
+            case "key":
+                KeyCode key;
+                if (words.Length < 2 || !Enum.TryParse(words[1], true, out key))
+                {
+                    Console.WriteLine("no such key");
+                }
+                else
+                {
+                    EngineLoop.PressKey(key);
+                }
+                break;
+            case "wait":
+                int frames;
+                Settle(words.Length > 1 && int.TryParse(words[1], out frames) ? frames : 30);
+                return true;
+            default:
+                Console.WriteLine("commands: show, click PATH, type PATH TEXT, key NAME, wait [FRAMES], quit");
+                return true;
+        }
+        Settle(30);
+        return true;
+    }
+
+    private static GameObject Find(string path)
+    {
+        return GameObject.Find(path);
+    }
+
+    /// <summary>Runs frames, a little apart in real time so that network replies arrive between them.</summary>
+    public static void Settle(int frames)
+    {
+        for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
+        {
+            EngineLoop.RunFrame();
+            Thread.Sleep(10);
+        }
+    }
+}

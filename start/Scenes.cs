@@ -1,0 +1,84 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The engine's part of the scenes: the objects each scene holds at its start. The game's own scripts
+/// (Scene_Main, MainGameUnity, the managers) decide the rest.
+/// </summary>
+public static class Scenes
+{
+    /// <summary>Resets the engine and loads the start scene.</summary>
+    public static void Boot()
+    {
+        EngineLoop.Reset();
+        EngineLoop.SceneLoader = Build;
+        EngineLoop.LoadScene(MenuObject.StartScene, false);
+    }
+
+    public static void Build(string name)
+    {
+        // The managers of the start scene keep themselves across scenes; those that don't are made anew.
+        GameObject main = new GameObject("Main");
+        Ensure<CS_Main>(main);
+        Ensure<ChargeManager>(main);
+        Ensure<LocalizationCtrl>(main);
+        Ensure<ResourceManager>(main);
+        Ensure<LayoutManager>(main);
+        Ensure<InputManager>(main);
+        Ensure<InputTutorialManager>(main);
+        Ensure<SoundManager>(main);
+        Ensure<UISoundManager>(main);
+        Ensure<ModelManager>(main);
+        Ensure<VFXManager>(main);
+        Ensure<PrefabManager>(main);
+
+        GameObject ui = new GameObject("UIRoot");
+        GameObject camera = new GameObject("Camera");
+        camera.transform.parent = ui.transform;
+        camera.AddComponent<Camera>();
+        camera.AddComponent<NGUICamera>();
+        if (Same(name, MenuObject.StartScene))
+        {
+            ui.AddComponent<FirstPanel>().m_PanelName = "Start_Panel";
+        }
+        else if (Same(name, "Menu_Main"))
+        {
+            ui.AddComponent<Scene_Main>();
+        }
+        else if (Same(name, "Menu_PveLevel"))
+        {
+            ui.AddComponent<FirstPanel>().m_PanelName = "PveLevel_Panel";
+        }
+        else if (Same(name, "Menu_Battle"))
+        {
+            new GameObject("Battle").AddComponent<MainGameUnity>();
+            ui.AddComponent<GameUI>();
+        }
+        ui.AddComponent<PanelManagerCtrl>();
+    }
+
+    private static bool Same(string a, string b)
+    {
+        // The code names the level map scene both Menu_PveLevel and Menu_PVELevel.
+        return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+    }
+
+    private static void Ensure<T>(GameObject holder) where T : Component
+    {
+        if (UnityEngine.Object.FindObjectOfType(typeof(T)) == null)
+        {
+            holder.AddComponent<T>();
+        }
+    }
+}
+
+/// <summary>Brings in the scene's first panel once its UI is loaded, as Scene_Main does for Menu_Main.</summary>
+public class FirstPanel : MonoBehaviour
+{
+    public string m_PanelName;
+
+    void OnUISceneLoad()
+    {
+        PanelManagerCtrl.BringIn(m_PanelName, SwitchType.None);
+    }
+}
