@@ -17,6 +17,7 @@ public static class Scenes
 
     public static void Build(string name)
     {
+        Debug.Log("Scene " + name);
         // The managers of the start scene keep themselves across scenes; those that don't are made anew.
         GameObject main = new GameObject("Main");
         Ensure<CS_Main>(main);
