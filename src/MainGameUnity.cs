@@ -8,7 +8,7 @@ using LogicModule;
 /// Unity-side driver for the battle logic: forwards MainGame events to visuals, and steps the logic
 /// only while m_LoginRunning is true and the game is not paused.
 /// </summary>
-public class MainGameUnity : MonoBehaviour
+public class MainGameUnity : MonoBehaviour, ProtocolBattle_ICallbackReceiver
 {
 	/// <summary>
 	/// Fixed logic step of one thirtieth of a second; each game.Update() advances the logic by one
@@ -57,6 +57,7 @@ public class MainGameUnity : MonoBehaviour
 	public MainGame game;
 	private Tunnel m_CurrentTunnel;
 	private ElementBall m_CurrentBall;
+	private Agent m_CurrentAgent;
 
 	private bool m_InTurnStart = false;
 	private bool m_StartSpecialAttack;
@@ -80,6 +81,8 @@ public class MainGameUnity : MonoBehaviour
 	private void Awake()
 	{
 		instance = this;
+		if(CS_Main.Instance != null)
+			CS_Main.Instance.BattleReceiver = this;
 
 		m_Controller.onControlEnd += new FlickControl.controlEndDelegate(on_FlickEnd);
 
@@ -119,9 +122,22 @@ public class MainGameUnity : MonoBehaviour
 		game.onNewObject -= new MainGame.onNewObjectDel(on_NewObject);
 
         MainGame.instance = null;
+		if(CS_Main.Instance != null && CS_Main.Instance.BattleReceiver == (ProtocolBattle_ICallbackReceiver)this)
+			CS_Main.Instance.BattleReceiver = null;
 
 		game = null;
 		instance = null;
+	}
+
+	// A replay needs no server: its fighters are made and it starts once the scene's parts have run their Start
+	// (the card bar's items build their effects there).
+	private void Start()
+	{
+		if(isReplay)
+		{
+			initMyTeam();
+			StartGame();
+		}
 	}
 
 	// Update is called once per frame
@@ -164,8 +180,6 @@ public class MainGameUnity : MonoBehaviour
 			game.replay.LoadReplayByBase64(PlayerInfomation.Instance.ReplayFile.replayFile);
 			game.CreatePVPGame(PlayerInfomation.Instance.ReplayFile.report.attackCards, PlayerInfomation.Instance.ReplayFile.report.defCards, new mapIntInt(), PlayerInfomation.Instance.ReplayFile.battleChangeMap);
 			PlayerInfomation.Instance.ReplayFile = null;
-
-			initMyTeam();
 		}
 		else
 		{
@@ -209,10 +223,11 @@ public class MainGameUnity : MonoBehaviour
 	}
 
 	//! load PvE game
-	public void On_StartPvE(ArrayList mycard, SAgentInfo friendCard, int _mapID, vectorRewardItems rewardList, mapIntInt param)
+	public void On_StartPvE(vectorAgentInfos mycard, SAgentInfo friendCard, int _mapID, vectorRewardItems rewardList, SAllBattleData allBattleData)
 	{
+		DataManager.Instance.UpdateData(allBattleData);
 		game.StartRecord();
-		game.CreatePVEGame(mycard, friendCard, _mapID, param);
+		game.CreatePVEGame(mycard, friendCard, _mapID, allBattleData.battleChangeMap);
 
 		// reward list
 		m_RewardList = new Dictionary<int, int>();
@@ -257,22 +272,99 @@ public class MainGameUnity : MonoBehaviour
 		initMyTeam();
 	}
 
-	public void On_StartBoss(ArrayList mycard, SAgentInfo friendCard, int bossID, long bossStartHealth, float bossEnhance, mapIntInt param)
+	public void On_StartBoss(vectorAgentInfos mycard, SAgentInfo boss, long bossStartHealth, int BossRankingScore, long BossEndTime, EBossAttackType bossAttackType, float bossEnhance, SAllBattleData allBattleData)
 	{
+		DataManager.Instance.UpdateData(allBattleData);
 		game.StartRecord();
-		game.CreateBossGame(mycard, friendCard, bossID, bossStartHealth, bossEnhance, param);
+		game.CreateBossGame(mycard, null, boss.cardID, bossStartHealth, bossEnhance, allBattleData.battleChangeMap);
 
 		m_RewardList[99999] = 0;
 
 		initMyTeam();
 	}
 
-	public void On_StartPvP(ArrayList mycard, ArrayList opponent, mapIntInt oppBuff, mapIntInt param)
+	public void On_StartPvP(vectorAgentInfos mycard, vectorAgentInfos opponent, SAllBattleData allBattleData)
 	{
+		DataManager.Instance.UpdateData(allBattleData);
 		game.StartRecord();
-		game.CreatePVPGame(mycard, opponent, oppBuff, param);
+		game.CreatePVPGame(mycard, opponent, new mapIntInt(), allBattleData.battleChangeMap);
 
 		initMyTeam();
+	}
+
+	public void On_StartMinePvP(vectorAgentInfos alliesInfo, vectorAgentInfos enemysInfo, mapIntInt reward, MineHoleBattleData mineholebattledata, SAllBattleData allBattleData)
+	{
+		On_StartPvP(alliesInfo, enemysInfo, allBattleData);
+	}
+
+	public void On_StartLostIsland(vectorAgentInfos alliesInfo, vectorAgentInfos EnemysInfo, SAllBattleData allBattleData)
+	{
+		On_StartPvP(alliesInfo, EnemysInfo, allBattleData);
+	}
+
+	public void On_StartFight5Pvp(Fight5_FightType fighttype, vectorAgentInfos LeftAllyInfo, vectorAgentInfos RightAllyInfo, SAllBattleData allBattleData)
+	{
+		On_StartPvP(LeftAllyInfo, RightAllyInfo, allBattleData);
+	}
+
+	public void On_StartGuildMystPvp(vectorAgentInfos alliesInfo, vectorAgentInfos enemysInfo, SAllBattleData allBattleData)
+	{
+		On_StartPvP(alliesInfo, enemysInfo, allBattleData);
+	}
+
+	public void On_StartGuildPve(int playerGuildId, vectorAgentInfos guildpveallessInfo, mapInt64Int64 GuildBossHpInfos, SAllBattleData allBattleData)
+	{
+		// The guild's monsters start with the health earlier fights left them (by monster id).
+		foreach(KeyValuePair<long, long> hp in GuildBossHpInfos)
+			game.teams[1].startHp[(int)hp.Key] = hp.Value;
+		On_StartPvE(guildpveallessInfo, null, PlayerInfomation.Instance.MapID, new vectorRewardItems(), allBattleData);
+	}
+
+	public void On_OnlineWar_StartWar(uint battle_beginTime, vectorAgentInfos alliesInfo, vectorAgentInfos enemysInfo, SAllBattleData allBattleData, int DelayFrame)
+	{
+		DataManager.Instance.UpdateData(allBattleData);
+		// Both sides seed with the war's start time, so their logic runs alike.
+		game.ResetRandomSeed((int)battle_beginTime);
+		On_StartRealPvP(alliesInfo, enemysInfo, 0);
+		UpdateOnlineFrame(DelayFrame);
+	}
+
+	// The server relays every side's skill uses at the frame they take effect, and confirms the frame.
+	public void On_OnlineWar_Frame(int FrameId, vecOnlineWar_ActionData Actions)
+	{
+		foreach(OnlineWar_ActionData action in Actions)
+		{
+			if(action.ActionType == OnlineWar_ActionType.ActionType_Skill)
+				game.replay.RecordOnlineAction(ReplayManager.eContrlType.UseSkill, FrameId, action.ActionParam);
+		}
+		UpdateOnlineFrame(FrameId);
+		CS_Main.Instance.g_commModule.SendMessageByBattleProtocol(ProtocolBattle_SendRequest.OnlineWar_FrameReceived(FrameId));
+	}
+
+	public void On_GameStart()
+	{
+		StartGame();
+	}
+
+	public void On_GameFinish(byte result, sbyte star, int bossID, int bossScore, vectorRewardItems rewardItems)
+	{
+		// The experience gained is what the server's updates added since Awake's snapshot, counted
+		// over level-ups the way Panel_MatchEnd plays it.
+		PlayerInfomation p = PlayerInfomation.Instance;
+		int exp = p.Level == p.PrevLevel ? p.EXP - p.PrevExp : p.PrevNeedExp - p.PrevExp + (p.Level - p.PrevLevel - 1) * p.NeedExp + p.EXP;
+		MenuObject.Instance.On_MatchEnd(result, star, exp, star, rewardItems);
+	}
+
+	public void On_InGameItemUsed(int itemID)
+	{
+		game.replay.recordUseItem();
+	}
+
+	public void On_ReviveInBattleResult(EServerErrorType resultInfo, int cost)
+	{
+		PanelManagerCtrl.HideWait();
+		if(resultInfo.Get() != (int)EServerErrorType.ESET_Success)
+			PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(resultInfo));
 	}
 
 	public void On_StartRealPvP(ArrayList team1, ArrayList team2, int myteam)
@@ -322,7 +414,16 @@ public class MainGameUnity : MonoBehaviour
 
 	private void setCurrentAgent(Agent _agent)
 	{
- 
+		m_CurrentAgent = _agent;
+		// Each turn of team 0 gets a new ball to throw; the flick throws it while the player controls the card (an
+		// online war's normal attacks are the logic's).
+		if(_agent.teamId == 0)
+		{
+			if(m_CurrentBall != null)
+				Destroy(m_CurrentBall.gameObject);
+			m_CurrentBall = Instantiate(m_FakeBall, m_BallHolder.position, m_BallHolder.rotation) as ElementBall;
+		}
+		m_Controller.SetEnable(!isReplay && !game.netBattle && _agent.teamId == game.myTeamID && _agent.controlType == ControlType.Player);
 	}
 
 	public void GenDropItem(AgentUnity agent)
@@ -374,7 +475,37 @@ public class MainGameUnity : MonoBehaviour
 
 	private void on_FlickEnd(Vector3 _direction, AgentUnity _target, int _hitPower, int _speed)
 	{
+		if(m_CurrentAgent == null)
+			return;
+		Agent target = _target != null ? _target.Agent : aimedEnemy(_direction);
+		if(target == null)
+			return;
 
+		m_Controller.SetEnable(false);
+		game.replay.recordActionTarget(m_CurrentAgent.id, target.id, _hitPower);
+		game.AgentMakeMove(m_CurrentAgent, new Agent[] { target }, 0, _hitPower, _speed);
+	}
+
+	/// <summary>
+	/// The living enemy the flick points at from the thrower: screen right is +x on the field and
+	/// screen up is +z.
+	/// </summary>
+	private Agent aimedEnemy(Vector3 _direction)
+	{
+		Vector3 aim = new Vector3(_direction.x, 0, _direction.y);
+		Vector3 from = clientPosition(m_CurrentAgent.position);
+		Agent best = null;
+		float bestDot = -2f;
+		foreach(Agent ag in game.teams[1 - m_CurrentAgent.teamId].agents.Values)
+		{
+			float dot = Vector3.Dot((clientPosition(ag.position) - from).normalized, aim);
+			if(ag.IsAlive && dot > bestDot)
+			{
+				best = ag;
+				bestDot = dot;
+			}
+		}
+		return best;
 	}
 
 	private void on_GestureEnd(bool result)
@@ -700,6 +831,7 @@ public class MainGameUnity : MonoBehaviour
 
 	private void on_AgentTurnStart(Agent _ag, List<HpDeltaInfo> hpDelta)
 	{
+		setCurrentAgent(_ag);
 	}
 
 	private void on_AgentMove(Agent _ag, Agent[] _target, int _attacktype, List<HpDeltaInfo> hpDeltaDict)

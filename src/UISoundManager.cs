@@ -11,7 +11,7 @@ public class UISoundManager : MonoBehaviour
     {
         if (instance != null && instance != this)
         {
-            Destroy(gameObject);
+            Destroy(this);
             return;
         }
         instance = this;

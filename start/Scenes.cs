@@ -31,7 +31,12 @@ public static class Scenes
         Ensure<UISoundManager>(main);
         Ensure<ModelManager>(main);
         Ensure<VFXManager>(main);
-        Ensure<PrefabManager>(main);
+        PrefabManager prefabs = Ensure<PrefabManager>(main);
+        if (prefabs != null)
+        {
+            // The scene's prefab reference.
+            prefabs.CardPrefab = Resources.Load("Prefabs/Card") as GameObject;
+        }
 
         GameObject ui = new GameObject("UIRoot");
         GameObject camera = new GameObject("Camera");
@@ -64,12 +69,14 @@ public static class Scenes
         return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
     }
 
-    private static void Ensure<T>(GameObject holder) where T : Component
+    /// <summary>Adds a T unless the scene has one already (kept from an earlier scene); returns the new one.</summary>
+    private static T Ensure<T>(GameObject holder) where T : Component
     {
         if (UnityEngine.Object.FindObjectOfType(typeof(T)) == null)
         {
-            holder.AddComponent<T>();
+            return holder.AddComponent<T>();
         }
+        return null;
     }
 }
 

@@ -9,7 +9,7 @@ namespace GameServer
     /// purse), the first unevolved cards of card.General in the first team, and the limits of VIP level 0.
     /// Where the wire structs are the plain record of something (a card, a mail, a team), they are kept as is.
     /// </summary>
-    public class Player
+    public partial class Player
     {
         public const int TEAM_COUNT = 4;
         public const int START_CARDS = 3;

@@ -22,9 +22,18 @@
 //     -inactive   the object starts with activeSelf false
 //     -template   the object is a template like a prefab: it stays out of the scene (no Awake/Update, not found by
 //                 GameObject.Find or GetComponentsInChildren) and each Instantiate of it gives a live, active copy.
+// Words of the form name=value set a serialized (public or [SerializeField]) field of a value type on the first of
+// that object's components that has it (applied after the line's classes are added; a value has no spaces):
+//     Maps  PVEHomeNormalItem  m_MapType=MAP_Normal      numbers, true/false, strings, enums by name or number;
+//     .  TopChatObj  m_TypeList=1,2,3                    a List or array of those as a comma list (empty after '=': none)
 // A script's field of a Component or GameObject type that is still null before its Awake is bound to the
 // descendant named like the field (e.g. "m_ItemPrefab"), so a panel's row prefab is written as
 //     m_ItemPrefab  MailItem -template
+// A List or array field of a Component or GameObject type that is null or empty before its Awake gets the children,
+// in order, of the descendant named like the field: each child's component of the element type (or the child for
+// GameObject), so the four tabs of "NGUICheckbox[] m_Tabs" are written as
+//     m_Tabs/0  NGUICheckbox
+//     m_Tabs/1  NGUICheckbox       (and so on; the children's names only keep them apart, their order is the index)
 // The loaded root is itself a template: Resources.Load returns it outside the scene; Instantiate makes the
 // live copy. No art and no layout are described.
 using System;
@@ -131,9 +140,11 @@ namespace UnityEngine
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 GameObject go = words[0] == "." ? root : Child(root, words[0]);
+                List<string> values = new List<string>();
                 for (int i = 1; i < words.Length; i++)
                 {
-                    if (words[i] == "-inactive") go.m_ActiveSelf = false;
+                    if (words[i].IndexOf('=') > 0) values.Add(words[i]);
+                    else if (words[i] == "-inactive") go.m_ActiveSelf = false;
                     else if (words[i] == "-template") go.m_IsTemplate = true;
                     else if (words[i].StartsWith("-")) Debug.LogWarning(file + ": unknown flag " + words[i]);
                     else
@@ -142,6 +153,19 @@ namespace UnityEngine
                         if (t == null || !typeof(Component).IsAssignableFrom(t)) Debug.LogError(file + ": no component class " + words[i]);
                         else if (t == typeof(Transform)) continue;
                         else if (go.GetComponent(t) == null) EngineLoop.AddComponent(go, t, false);
+                    }
+                }
+                foreach (string v in values)
+                {
+                    int eq = v.IndexOf('=');
+                    try
+                    {
+                        if (!SerializedFields.SetValue(go, v.Substring(0, eq), v.Substring(eq + 1)))
+                            Debug.LogError(file + ": no serialized field " + v.Substring(0, eq) + " on " + words[0]);
+                    }
+                    catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException || e is InvalidCastException)
+                    {
+                        Debug.LogError(file + ": bad value " + v + ": " + e.Message);
                     }
                 }
             }

@@ -1,8 +1,9 @@
 // Stand-in for Unity's serialization of script fields: which fields a scene or prefab would hold, filling the
-// unbound object references with placeholders before Awake, and copying fields for Instantiate.
+// unbound object references with placeholders before Awake, setting a view's values, and copying fields for Instantiate.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace UnityEngine
@@ -32,8 +33,15 @@ namespace UnityEngine
 
         static bool IsReference(Type t) { return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t); }
 
+        static Type ElementType(Type t)
+        {
+            if (t.IsArray) return t.GetElementType();
+            return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) ? t.GetGenericArguments()[0] : null;
+        }
+
         // Each null field of a Component or GameObject type (not [HideInInspector]: no prefab binds those) gets the descendant named after the field, or a new
-        // placeholder child of that name carrying a component of the field's type; null arrays and lists of them become empty.
+        // placeholder child of that name carrying a component of the field's type. A null or empty array or list of them gets the children, in order, of the
+        // descendant named after the field (each child's component of the element type, or the child itself), else stays or becomes empty.
         internal static void Fill(MonoBehaviour mb)
         {
             for (Type t = mb.GetType(); t != null && !IsEngineBase(t) && !IsStandIn(t); t = t.BaseType)
@@ -44,30 +52,91 @@ namespace UnityEngine
                     object v = f.GetValue(mb);
                     if (IsReference(ft))
                     {
-                        if (Object.IsNull(v as Object)) f.SetValue(mb, Placeholder(mb, f.Name, ft));
+                        if (Object.IsNull(v as Object))
+                        {
+                            GameObject host = Descendant(mb, f.Name);
+                            if (host == null)
+                            {
+                                host = new GameObject(f.Name);
+                                host.transform.SetParent(mb.transform, false);
+                            }
+                            f.SetValue(mb, Element(host, ft));
+                        }
+                        continue;
                     }
-                    else if (v == null && ft.IsArray && IsReference(ft.GetElementType()))
-                        f.SetValue(mb, Array.CreateInstance(ft.GetElementType(), 0));
-                    else if (v == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsReference(ft.GetGenericArguments()[0]))
-                        f.SetValue(mb, Activator.CreateInstance(ft));
+                    Type et = ElementType(ft);
+                    if (et == null || !IsReference(et) || (v != null && ((ICollection)v).Count > 0)) continue;
+                    GameObject holder = Descendant(mb, f.Name);
+                    if (holder == null && v != null) continue;
+                    List<Object> items = new List<Object>();
+                    if (holder != null)
+                        foreach (Transform child in holder.transform.m_Children.ToArray()) items.Add(Element(child.gameObject, et));
+                    if (ft.IsArray)
+                    {
+                        Array a = Array.CreateInstance(et, items.Count);
+                        for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i);
+                        f.SetValue(mb, a);
+                    }
+                    else
+                    {
+                        IList l = (IList)Activator.CreateInstance(ft);
+                        foreach (Object o in items) l.Add(o);
+                        f.SetValue(mb, l);
+                    }
                 }
         }
 
-        static Object Placeholder(MonoBehaviour owner, string fieldName, Type type)
+        // The first descendant (depth first) of the owner named like the field, or null.
+        static GameObject Descendant(MonoBehaviour owner, string fieldName)
         {
-            GameObject host = null;
             foreach (GameObject go in EngineLoop.Subtree(owner.gameObject))
-                if (go != owner.gameObject && go.name == fieldName) { host = go; break; }
-            if (host == null)
-            {
-                host = new GameObject(fieldName);
-                host.transform.SetParent(owner.transform, false);
-            }
+                if (go != owner.gameObject && go.name == fieldName) return go;
+            return null;
+        }
+
+        // The object itself for a GameObject, else its component of the type, added as a placeholder when missing.
+        static Object Element(GameObject host, Type type)
+        {
             if (type == typeof(GameObject)) return host;
             Component c = host.GetComponent(type);
             if (c != null) return c;
             Type concrete = Concrete(type);
             return concrete == null ? null : EngineLoop.AddComponent(host, concrete, true);
+        }
+
+        // A view's "name=value" on an object: sets the serialized field of that name on the first of the object's components that has one.
+        internal static bool SetValue(GameObject go, string name, string text)
+        {
+            foreach (Component c in go.m_Components)
+                for (Type t = c.GetType(); t != null && !IsEngineBase(t); t = t.BaseType)
+                {
+                    FieldInfo f = t.GetField(name, Declared);
+                    if (f == null || !Serialized(f, false)) continue;
+                    f.SetValue(c, Parse(f.FieldType, text));
+                    return true;
+                }
+            return false;
+        }
+
+        // int, float and the other numbers, bool, string, an enum by name or number; an array or List of those as a comma list.
+        static object Parse(Type t, string text)
+        {
+            Type et = ElementType(t);
+            if (et != null)
+            {
+                string[] parts = text.Length == 0 ? new string[0] : text.Split(',');
+                IList items = t.IsArray ? Array.CreateInstance(et, parts.Length) : (IList)Activator.CreateInstance(t);
+                for (int i = 0; i < parts.Length; i++)
+                {
+                    object e = Parse(et, parts[i].Trim());
+                    if (t.IsArray) items[i] = e; else items.Add(e);
+                }
+                return items;
+            }
+            if (t == typeof(string)) return text;
+            if (t.IsEnum) return Enum.Parse(t, text, true);
+            if (t == typeof(bool)) return bool.Parse(text);
+            return Convert.ChangeType(text, t, CultureInfo.InvariantCulture);
         }
 
         // The type itself, or for an abstract one the concrete subclass nearest to it among the loaded classes.
