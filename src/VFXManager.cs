@@ -30,7 +30,7 @@ public class VFXManager : MonoBehaviour
     [Serializable]
     public class BulletVFX
     {
-        public sVFX bullet;
+        public sVFX bullet = new sVFX();
         public sVFX[] attackVFX = new sVFX[0];
         public sVFX[] impactVFX = new sVFX[0];
     }

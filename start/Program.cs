@@ -8,6 +8,7 @@ using UnityEngine;
 ///   click PATH           clicks the object at PATH (as GameObject.Find takes it)
 ///   type PATH TEXT       types TEXT into the input at PATH
 ///   key NAME             presses a key (e.g. Escape)
+///   flick DX DY          a throw in battle: up is forward, the length is the power (up to 100)
 ///   wait [FRAMES]        runs frames (default 30)
 ///   quit
 /// Every command is followed by a second of frames, so that the server's replies come in.
@@ -72,12 +73,25 @@ public static class Program
                     EngineLoop.PressKey(key);
                 }
                 break;
+            case "flick":
+                float dx, dy;
+                if (words.Length < 3 || !float.TryParse(words[1], out dx) || !float.TryParse(words[2].Split(' ')[0], out dy))
+                {
+                    Console.WriteLine("flick DX DY");
+                    return true;
+                }
+                EngineLoop.SetMousePosition(Vector3.zero);
+                EngineLoop.SetMouseButton(0, true);
+                EngineLoop.RunFrame();
+                EngineLoop.SetMousePosition(new Vector3(dx, dy, 0));
+                EngineLoop.SetMouseButton(0, false);
+                break;
             case "wait":
                 int frames;
                 Settle(words.Length > 1 && int.TryParse(words[1], out frames) ? frames : 30);
                 return true;
             default:
-                Console.WriteLine("commands: show, click PATH, type PATH TEXT, key NAME, wait [FRAMES], quit");
+                Console.WriteLine("commands: show, click PATH, type PATH TEXT, key NAME, flick DX DY, wait [FRAMES], quit");
                 return true;
         }
         Settle(30);

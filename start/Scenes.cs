@@ -57,8 +57,10 @@ public static class Scenes
         }
         else if (Same(name, "Menu_Battle"))
         {
-            new GameObject("Battle").AddComponent<MainGameUnity>();
-            ui.AddComponent<GameUI>();
+            // The fight's screen and field are views (Resources/Battle/): GameUI with its card slots and the
+            // prefabs it copies; MainGameUnity with its camera rig and tunnel prefab.
+            ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("Battle/GameUI"))).transform.parent = ui.transform;
+            UnityEngine.Object.Instantiate(Resources.Load("Battle/Battle"));
         }
         ui.AddComponent<PanelManagerCtrl>();
     }

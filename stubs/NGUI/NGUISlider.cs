@@ -25,6 +25,9 @@ public class NGUISlider : MonoBehaviour
 
     Transform Part(string partName)
     {
+        Transform existing = transform.Find(partName);
+        if (existing != null)
+            return existing;
         GameObject go = new GameObject(partName);
         go.transform.SetParent(transform, false);
         return go.transform;
