@@ -63,12 +63,11 @@ public class BagShowItem : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears the slot: no icon, no number, IsEmpty true.
+    /// Clears the slot: no icon, no number, IsEmpty true. ItemID and ItemNum keep what the slot
+    /// showed (Panel_DevilBlood reads them after emptying its slots).
     /// </summary>
     public void MakeEmpty()
     {
-        m_ItemID = 0;
-        m_ItemNum = 0;
         m_IsEmpty = true;
         NGUITools.SetActive(m_Icon.gameObject, false);
         m_NumLabel.text = string.Empty;

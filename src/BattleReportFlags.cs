@@ -3,5 +3,5 @@
 /// </summary>
 public enum BattleReportFlags
 {
-    hasRead = 1,
+    hasRead = 2,
 }

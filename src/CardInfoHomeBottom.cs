@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// A card's fighting attributes at the bottom of the card screen. After an evolution the card in
-/// the same bag slot is read again and the evolve effect is shown.
+/// The bottom of the card screen: the card's fighting attributes, and the buttons that take the card
+/// to levelling up, evolving, its skills (and buying skill points) and devil fruit. After an
+/// evolution the card in the same bag slot is read again and the evolve effect is shown.
 /// </summary>
 public class CardInfoHomeBottom : MonoBehaviour
 {
@@ -27,7 +28,31 @@ public class CardInfoHomeBottom : MonoBehaviour
     [SerializeField]
     private GameObject m_AdvancedVfx;
 
+    [SerializeField]
+    private XUIButton m_UpgradeBtn;
+
+    [SerializeField]
+    private XUIButton m_EvolveBtn;
+
+    [SerializeField]
+    private XUIButton m_SkillBtn;
+
+    [SerializeField]
+    private XUIButton m_SkillPointBtn;
+
+    [SerializeField]
+    private XUIButton m_DevilBloodBtn;
+
     private CardInfo m_CardInfo;
+
+    void Start()
+    {
+        m_UpgradeBtn.AddClickDelegate(UpgradeDelegate);
+        m_EvolveBtn.AddClickDelegate(EvolveDelegate);
+        m_SkillBtn.AddClickDelegate(SkillDelegate);
+        m_SkillPointBtn.AddClickDelegate(SkillPointDelegate);
+        m_DevilBloodBtn.AddClickDelegate(DevilBloodDelegate);
+    }
 
     public void Set(CardInfo pCardInfo)
     {
@@ -38,6 +63,37 @@ public class CardInfoHomeBottom : MonoBehaviour
         m_AtkMagic.text = pCardInfo.AtkMagic.ToString();
         m_DefMagic.text = pCardInfo.DefMagic.ToString();
         m_Cri.text = pCardInfo.Cri.ToString("P1");
+        // Shards and cards without an evolve row cannot evolve.
+        m_EvolveBtn.isEnabled = !pCardInfo.IsFragment && CardTool.GetEvoloveStoneData(pCardInfo.ID) != null;
+    }
+
+    void UpgradeDelegate(GameObject gObj)
+    {
+        PanelManagerCtrl.BringIn("CardUpgrade_Panel", SwitchType.None);
+        PanelManagerCtrl.GetPanelComponent<Panel_CardUpgrade>("CardUpgrade_Panel").Set(m_CardInfo);
+    }
+
+    void EvolveDelegate(GameObject gObj)
+    {
+        PanelManagerCtrl.ShowDialog("CardAdvanced_Dlg");
+        PanelManagerCtrl.GetDialogComponent<Panel_CardAdvanced>("CardAdvanced_Dlg").Set(m_CardInfo);
+    }
+
+    void SkillDelegate(GameObject gObj)
+    {
+        PanelManagerCtrl.BringIn("CardSkillUpgrade_Panel", SwitchType.None);
+        PanelManagerCtrl.GetPanelComponent<Panel_CardSkillUpgrade>("CardSkillUpgrade_Panel").Set(m_CardInfo);
+    }
+
+    void SkillPointDelegate(GameObject gObj)
+    {
+        PanelManagerCtrl.ShowDialog("CardSkillPointAddResult_Dlg");
+    }
+
+    void DevilBloodDelegate(GameObject gObj)
+    {
+        PanelManagerCtrl.BringIn("DevilBlood_Panel", SwitchType.None);
+        PanelManagerCtrl.GetPanelComponent<Panel_DevilBlood>("DevilBlood_Panel").Set(m_CardInfo);
     }
 
     public void OnAdvanced()

@@ -1,17 +1,18 @@
 /// <summary>
-/// Equipment slot of a card. The explicit cast from int takes an equipment table EquipType.
+/// Equipment slot of a card. The explicit cast from int takes an equipment table EquipType. The
+/// values are the EEquipmentType codes, the keys of CardInfo.Equipments (5 to 9).
 /// </summary>
 public class EEquipmentPart
 {
-    public const int EEQUIPMENTPART_WEP = 1;
+    public const int EEQUIPMENTPART_WEP = EEquipmentType.eEquipmentType_Weapon;
 
-    public const int EEQUIPMENTPART_HEAD = 2;
+    public const int EEQUIPMENTPART_HEAD = EEquipmentType.eEquipmentType_Cuirass;
 
-    public const int EEQUIPMENTPART_CHEST = 3;
+    public const int EEQUIPMENTPART_CHEST = EEquipmentType.eEquipmentType_Armor;
 
-    public const int EEQUIPMENTPART_ARM = 4;
+    public const int EEQUIPMENTPART_ARM = EEquipmentType.eEquipmentType_Ring;
 
-    public const int EEQUIPMENTPART_FEET = 5;
+    public const int EEQUIPMENTPART_FEET = EEquipmentType.eEquipmentType_Necklace;
 
     private int _value;
 

@@ -1,5 +1,5 @@
 /// <summary>
-/// Kind of a mail (SMailInfo.type), sent as an int: 0 a player's mail, 1 a system mail.
+/// Kind of a mail (SMailInfo.type), sent as an int: 0 a system mail (JSON content, may carry items), 1 a player's mail.
 /// </summary>
 public class EMailType
 {

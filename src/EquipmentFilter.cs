@@ -15,8 +15,8 @@ public class EquipmentFilter
     public List<int> EquipmentPartSet = new List<int>();
 
     /// <summary>
-    /// Elements to keep. Equipment rows carry no element of their own, so every piece counts as
-    /// element 0 (physical), the value Panel_EquipmentInfo.m_SwapEquipmentInfo_Element starts at.
+    /// Elements to keep. Equipment rows carry no element of their own, so no piece is kept out by
+    /// its element.
     /// </summary>
     public List<int> ElementSet = new List<int>();
 
@@ -32,6 +32,6 @@ public class EquipmentFilter
 
     public bool Predicate(EquipmentInfo info)
     {
-        return FindPart(info) && (ElementSet.Count == 0 || ElementSet.Contains(0));
+        return FindPart(info);
     }
 }

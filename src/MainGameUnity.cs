@@ -679,6 +679,7 @@ public class MainGameUnity : MonoBehaviour, ProtocolBattle_ICallbackReceiver
 		// Map 10000 goes straight back to the main menu without reporting a result.
 		if(PlayerInfomation.Instance.MapID == 10000)
 		{
+			TutorialManager.Instance.EndFirstBattle();
 			UIManager.LoadScene("Menu_Main");
 		}
 		else
@@ -773,12 +774,16 @@ public class MainGameUnity : MonoBehaviour, ProtocolBattle_ICallbackReceiver
             m_Camera.Follow(agentDict[game.teams[1].leaderId].transform, new Vector3(0, 0, 0));
             agentDict[game.teams[1].leaderId].OnBorn(true);
             // Waits until the boss's animation group is loaded before reading clip lengths from
-            // it.
-            while(agentDict[game.teams[1].leaderId].AnimGroup == null)
+            // it; a boss whose model doesn't load (no art) gets no entrance instead of holding the battle.
+            float modelWaitEnd = Time.time + 3.0f;
+            while(agentDict[game.teams[1].leaderId].AnimGroup == null && Time.time < modelWaitEnd)
                 yield return null;
 
-            yield return new WaitForSeconds(agentDict[game.teams[1].leaderId].AnimGroup.clips[(int)eSkeletonAnimatorState.ADD_bigAtkBase].length);
-            yield return new WaitForSeconds(agentDict[game.teams[1].leaderId].AnimGroup.clips[(int)eSkeletonAnimatorState.Idle].length);
+            if(agentDict[game.teams[1].leaderId].AnimGroup != null)
+            {
+                yield return new WaitForSeconds(agentDict[game.teams[1].leaderId].AnimGroup.clips[(int)eSkeletonAnimatorState.ADD_bigAtkBase].length);
+                yield return new WaitForSeconds(agentDict[game.teams[1].leaderId].AnimGroup.clips[(int)eSkeletonAnimatorState.Idle].length);
+            }
 
             m_Camera.Follow(null, Vector3.zero);
         }

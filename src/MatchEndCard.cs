@@ -15,9 +15,14 @@ public class MatchEndCard : MonoBehaviour
     [SerializeField]
     private NGUISlider m_ExpSlider;
 
+    /// <summary>A null card (the empty slots Panel_ExpeditionSubResult passes) hides the slot.</summary>
     public void Set(CardInfo pCardInfo)
     {
-        gameObject.SetActive(true);
+        gameObject.SetActive(pCardInfo != null);
+        if (pCardInfo == null)
+        {
+            return;
+        }
         m_CardHolder.Set(pCardInfo);
         if (m_LevelLabel != null)
         {

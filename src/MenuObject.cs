@@ -164,8 +164,13 @@ public class MenuObject
     public event voidDelegate onBuyArenaShopItem;
     public void On_BuyArenaShopItem() { onBuyArenaShopItem?.Invoke(); }
 
+    // Each exchange counts towards the day's touchstone limit (PlayerInfomation.CoinBuy).
     public event on_BuyCoinResult onBuyCoinResult;
-    public void On_BuyCoinResult(SBuyCoinData buyData) { onBuyCoinResult?.Invoke(buyData); }
+    public void On_BuyCoinResult(SBuyCoinData buyData)
+    {
+        PlayerInfomation.Instance.CoinBuy++;
+        onBuyCoinResult?.Invoke(buyData);
+    }
 
     public event voidDelegate onBuyGuildExpeditionNum;
     public void On_BuyGuildExpeditionNum() { onBuyGuildExpeditionNum?.Invoke(); }
@@ -675,6 +680,9 @@ public class MenuObject
     public event on_ReviveIslandCardResult onNotifyItemUpdate;
     public void On_NotifyItemUpdate(int slot) { onNotifyItemUpdate?.Invoke(slot); }
 
+    public event voidDelegate onOpenMail;
+    public void On_OpenMail() { onOpenMail?.Invoke(); }
+
     public event voidDelegate onPostGuild;
     public void On_PostGuild() { onPostGuild?.Invoke(); }
 
@@ -884,8 +892,13 @@ public class MenuObject
     public void On_SweepMap(int mapID, vectorRewardItems reward, vectorRewardItems specialReward)
         => onSweepMap?.Invoke(mapID, reward, specialReward);
 
+    // The server refused an exchange as over the day's limit: the day's count is at the limit.
     public event voidDelegate onTouchStoneShowPopUp;
-    public void On_TouchStoneShowPopUp() { onTouchStoneShowPopUp?.Invoke(); }
+    public void On_TouchStoneShowPopUp()
+    {
+        PlayerInfomation.Instance.CoinBuy = PlayerInfoDataTool.GetVIPMaxNum(PlayerInfoDataTool.VIPTYPE.eVIPTYPE_TouchStone);
+        onTouchStoneShowPopUp?.Invoke();
+    }
 
     public event longDelegate onUdpatePlayerUseInfo;
     public void On_UdpatePlayerUseInfo(long playerID) { onUdpatePlayerUseInfo?.Invoke(playerID); }
@@ -1052,6 +1065,5 @@ public class MenuObject
     public event longDelegate onGiveEnergyResult;
     public event voidDelegate onLeftTimeClose;
     public void On_LeftTimeClose() { onLeftTimeClose?.Invoke(); }
-    public event voidDelegate onOpenMail;
     public event voidDelegate onWaitTimeOut;
 }

@@ -180,7 +180,7 @@ public class Panel_DayReward : MonoBehaviour {
         }
         else
         {
-            PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(EServerErrorType.FULL_CARD_BAG), null);
+            PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(EServerErrorType.E_Success), null);
         }
     }
 

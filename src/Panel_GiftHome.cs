@@ -14,6 +14,8 @@ public class Panel_GiftHome : MonoBehaviour
 	private NGUILabel m_Num;
 	[SerializeField]
 	private XUIButton m_CloseBtn;
+	[SerializeField]
+	private XUIButton m_TimeGiftBtn;
 
 	[SerializeField]
 	private NGUICheckbox[] m_Tabs;
@@ -57,6 +59,7 @@ public class Panel_GiftHome : MonoBehaviour
         m_Tabs[2].onStateChange += tabAchievementDelegate;
 
         m_CloseBtn.AddClickDelegate(CloseDelegate);
+        m_TimeGiftBtn.AddClickDelegate(TimeGiftDelegate);
 
         OnUpdateState();
 

@@ -223,7 +223,7 @@ public class Panel_ShopVIP : MonoBehaviour
         }
         else
         {
-            PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(EServerErrorType.EES_CardCanNotEquip), null);
+            PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(EServerErrorType.E_Success), null);
         }
     }
 

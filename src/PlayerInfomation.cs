@@ -388,7 +388,11 @@ public class PlayerInfomation
 
     public vectorMineHoleSimpleInfo MyAssistantMineInfoList = new vectorMineHoleSimpleInfo();
 
-    public int MineMaxNum;
+    /// <summary>The mines the player may hold at a time: the VIP level's MineMaxNum.</summary>
+    public int MineMaxNum
+    {
+        get { return DataManager.Instance.VIPnewVIPData.ContainsKey(VIPLevel) ? DataManager.Instance.VIPnewVIPData[VIPLevel].MineMaxNum : 0; }
+    }
 
     #endregion
 

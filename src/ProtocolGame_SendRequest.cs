@@ -3135,4 +3135,32 @@ public class ProtocolGame_SendRequest
         pak.Patch(startIndex, 0);
         return pak;
     }
+
+    public static Packet OpenMail(long mailID)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_OpenMail);
+        pak.WriteLong(mailID);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
+
+    public static Packet SetPlayerTutorial(uint tutorial)
+    {
+        Packet pak = new Packet();
+        int startIndex = 0;
+        Int16 protocolLength = 0;
+        pak.WriteInt(startIndex);
+        pak.WriteShort(protocolLength);
+        pak.WriteInt(ProtocolGame_METHOD.uMethodID_SetPlayerTutorial);
+        pak.WriteUint(tutorial);
+        startIndex = pak.get_used_size() - 6;
+        pak.Patch(startIndex, 0);
+        return pak;
+    }
 }

@@ -1,6 +1,6 @@
 /// <summary>
 /// One row of shop.Event: goods sold during an event. Columns: 0 ID, 1 ItemID, 2 Count,
-/// 3 MoneyType (a GameEnum.MoneyType_* value), 4 OrigPrice, 5 Money (event price), 6 BuyCount
+/// 3 MoneyType (the item id of the money: 99999 coins, 100000 gold, ...), 4 OrigPrice, 5 Money (event price), 6 BuyCount
 /// (buys allowed).
 /// </summary>
 public class ShopEventData

@@ -1,7 +1,9 @@
 /// <summary>
-/// The guided tutorial: which tutorial dialog is open (StateFlag) and the tutorials' story text.
-/// The client carries no tutorial step data, so no tutorial starts: StartTutorial and
-/// StartClientTutorial report false and StateFlag stays Tutorial_Dlg_None.
+/// The guided tutorial: which tutorial dialog is open (StateFlag), the tutorials' story text, and
+/// the end of the first battle (tutorial state 0, played on map 10000), which moves the tutorial
+/// state on and saves it on the server. The client carries no tutorial step data, so no guided
+/// tutorial starts: StartTutorial and StartClientTutorial report false and StateFlag stays
+/// Tutorial_Dlg_None.
 /// </summary>
 public class TutorialManager
 {
@@ -17,6 +19,12 @@ public class TutorialManager
         }
     }
 
+    /// <summary>
+    /// The state after the new player's tutorials: the first battle (0) and the guided menus up to 3,
+    /// which have no steps here. CardTool and Panel_Home take a state above 3 as done.
+    /// </summary>
+    private const int NEW_PLAYER_DONE = 4;
+
     /// <summary>A Tutorial_State_Type value: the tutorial dialog that is open.</summary>
     public int StateFlag = Tutorial_State_Type.Tutorial_Dlg_None;
 
@@ -30,6 +38,14 @@ public class TutorialManager
     public bool StartClientTutorial(int tutorialID, int step, float delay)
     {
         return false;
+    }
+
+    /// <summary>The first battle is over: the player goes on past the new player's tutorials, here and on the server.</summary>
+    public void EndFirstBattle()
+    {
+        PlayerInfomation.Instance.SetTutorialState(NEW_PLAYER_DONE);
+        CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGame_SendRequest.SetPlayerTutorial(NEW_PLAYER_DONE));
+        ChargeManager.Instance.PostMessage("tutor_end");
     }
 
     /// <summary>

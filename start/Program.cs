@@ -103,10 +103,19 @@ public static class Program
         return GameObject.Find(path);
     }
 
-    /// <summary>Runs frames, a little apart in real time so that network replies arrive between them.</summary>
+    /// <summary>
+    /// Runs frames, a little apart in real time so that network replies arrive between them; then, as a
+    /// player would, goes on while the game shows that it waits for the server (at most 10 s).
+    /// </summary>
     public static void Settle(int frames)
     {
         for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
+        {
+            EngineLoop.RunFrame();
+            Thread.Sleep(10);
+        }
+        System.Diagnostics.Stopwatch waited = System.Diagnostics.Stopwatch.StartNew();
+        while (GameObject.Find("UIRoot/Wait_Dlg") != null && waited.ElapsedMilliseconds < 10000 && !EngineLoop.QuitRequested)
         {
             EngineLoop.RunFrame();
             Thread.Sleep(10);

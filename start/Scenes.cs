@@ -53,7 +53,9 @@ public static class Scenes
         }
         else if (Same(name, "Menu_PveLevel"))
         {
-            ui.AddComponent<FirstPanel>().m_PanelName = "PveLevel_Panel";
+            // The same scene holds the lost island's map, which its callers choose before loading it.
+            bool island = TempData.GlobalDatas.GetData<int>("PveBigArena") == GameEnum.LostIsLandMapID;
+            ui.AddComponent<FirstPanel>().m_PanelName = island ? "LostIsLand_Panel" : "PveLevel_Panel";
         }
         else if (Same(name, "Menu_Battle"))
         {

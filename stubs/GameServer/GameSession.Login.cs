@@ -134,6 +134,11 @@ namespace GameServer
             SendEnergy();
             SendBags();
             SendTeams();
+            SendPushSwitches();
+            SendShopsAndRewards();
+            SendLostIsland();
+            SendExpeditions();
+            SendBattleModes();
             SendDetails();
         }
     }

@@ -14,7 +14,7 @@ namespace GameServer
     /// to, with the texts and JSON fields they parse. A page is known by its file name, whatever the
     /// path before it. The server list names this machine's game server.
     /// </summary>
-    public class LoginWeb
+    public partial class LoginWeb
     {
         private const string PLAT_FACEBOOK = "facebook";
         private const int USER_FACEBOOK = 1;
@@ -88,6 +88,12 @@ namespace GameServer
                     return Register(form["account"], form["password"], form["guest"]);
                 case "message.php":
                     return EnterServer(form["uid"], form["token"], form["server"]);
+                case "test_player.php":
+                    return TestPlayer(form);
+                case "test_mail.php":
+                    return TestMail(form);
+                case "test_time.php":
+                    return TestTime(form);
                 default:
                     return null;
             }

@@ -57,8 +57,6 @@ namespace GameServer
         /// <summary>Stars won per stage.</summary>
         public readonly mapIntInt MapStars = new mapIntInt();
         public readonly vectorMailInfos Mails = new vectorMailInfos();
-        public readonly mapFriendInfos Friends = new mapFriendInfos();
-        public readonly mapFriendApplyInfos FriendApplicants = new mapFriendApplyInfos();
         public readonly vectorMineHoleSimpleInfo Mines = new vectorMineHoleSimpleInfo();
         public readonly vectorMineHoleSimpleInfo AssistedMines = new vectorMineHoleSimpleInfo();
         public readonly vectorMineHoleInviteInfo MineInvites = new vectorMineHoleInviteInfo();
@@ -235,8 +233,10 @@ namespace GameServer
             DayPve = new DayPveDataMap();
             OnlineSecondsToday = 0;
             OnlineRewardsTaken.Clear();
+            FriendEnergyGot = 0;
             DailyMissions = null;
             PveActivity.todayGetpointNumber = 0;
+            ResetModeCounters();
         }
 
         /// <summary>Minutes online today, the current connection included.</summary>
@@ -262,6 +262,7 @@ namespace GameServer
             CheckDay(now);
             OnlineSecondsToday += (int)(now - LoginTime).TotalSeconds;
             LoginTime = default(DateTime);
+            LastOnline = Clock.Unix(now);
         }
     }
 }

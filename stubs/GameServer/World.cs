@@ -7,7 +7,7 @@ namespace GameServer
     /// Everything the server keeps, in memory: the accounts, their players, who is online, and the
     /// game's tables. The login web part and every game connection change it under lock (this).
     /// </summary>
-    public class World
+    public partial class World
     {
         public const int ServerId = 1;
         public const string ServerName = "Local";
@@ -103,6 +103,7 @@ namespace GameServer
         public Player CreatePlayer(Account account, string nickname, DateTime now)
         {
             account.Player = new Player(m_NextPlayerId++, nickname, Tables, now);
+            account.Player.GiveStartItems();
             return account.Player;
         }
 

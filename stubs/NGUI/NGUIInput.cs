@@ -11,9 +11,15 @@ public class NGUIInput : MonoBehaviour
     /// </summary>
     public int maxChars;
 
+    /// <summary>The typed text; a label on the same object (the field's label) shows it too.</summary>
     public string text
     {
         get { return m_Text; }
-        set { m_Text = value ?? string.Empty; }
+        set
+        {
+            m_Text = value ?? string.Empty;
+            NGUILabel label = GetComponent<NGUILabel>();
+            if (label != null) label.text = m_Text;
+        }
     }
 }

@@ -11,13 +11,32 @@ using System.Text;
 /// </summary>
 public sealed class ServerProcess : IDisposable
 {
+    /// <summary>
+    /// From a new guest to the home screen (TopUI_Dlg and Home_Panel): server choice, the nickname
+    /// ({0}; one per character on a server), then the tutorial battle played on auto until it ends
+    /// and the game goes to Menu_Main. Use string.Format(ToHome, nickname), or GameRun.ToHome(nickname).
+    /// </summary>
+    public const string ToHome =
+        "click UIRoot/Start_Panel/m_GuestLoginBtn\n" +
+        "click UIRoot/ServerList_Dlg/m_Grid/Item099/m_SelectBtn\n" +
+        "type UIRoot/FirstLogin_Panel/m_Input {0}\n" +
+        "click UIRoot/FirstLogin_Panel/m_SendBtn\n" +
+        "wait 60\n" +
+        "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\n" +
+        "wait 2100\n";
+
     public readonly int GamePort = FreePort();
     public readonly int WebPort = FreePort();
     private readonly Process m_Process;
 
-    public ServerProcess()
+    public ServerProcess() : this(null)
     {
-        m_Process = Launch("GameServer.dll", GamePort + " " + WebPort, null);
+    }
+
+    /// <param name="startItems">What each new character gets ("id:count,...", the server's $GAME_START_ITEMS); null for nothing.</param>
+    internal ServerProcess(string startItems)
+    {
+        m_Process = Launch("GameServer.dll", GamePort + " " + WebPort, null, startItems);
         // The server says where it listens once both ports are open; what it prints is drained so it never blocks.
         System.Threading.ManualResetEventSlim listening = new System.Threading.ManualResetEventSlim();
         m_Process.OutputDataReceived += (sender, e) =>
@@ -63,7 +82,7 @@ public sealed class ServerProcess : IDisposable
         }
     }
 
-    private Process Launch(string program, string args, string prefsFile)
+    private Process Launch(string program, string args, string prefsFile, string startItems = null)
     {
         ProcessStartInfo info = new ProcessStartInfo("dotnet", "exec " + program + " " + args)
         {
@@ -77,6 +96,10 @@ public sealed class ServerProcess : IDisposable
         if (prefsFile != null)
         {
             info.Environment["GAME_PLAYERPREFS"] = prefsFile;
+        }
+        if (startItems != null)
+        {
+            info.Environment["GAME_START_ITEMS"] = startItems;
         }
         return Process.Start(info);
     }
@@ -105,5 +128,15 @@ public sealed class ServerProcess : IDisposable
     {
         m_Process.Kill();
         m_Process.Dispose();
+    }
+}
+
+/// <summary>Command scripts shared by the tests.</summary>
+public static class GameRun
+{
+    /// <summary>ServerProcess.ToHome for a new character of the given nickname (4 to 16 characters, unique on the server).</summary>
+    public static string ToHome(string nickname)
+    {
+        return string.Format(ServerProcess.ToHome, nickname);
     }
 }

@@ -474,6 +474,13 @@ namespace ClientCSharp.Logic
 
 		public void On_UpdateFriendEnergyData(string account, long sendTime, long sendEnergy, long getTime, long getEnergy)
 		{
+			// The energy the friend sent that waits to be taken, and until when (FriendInfoItem's gift mark, "get all").
+			if (PlayerInfomation.Instance.FriendDict.ContainsKey(account))
+			{
+				PlayerInfomation.Instance.FriendDict[account].recvValue = (int)getEnergy;
+				PlayerInfomation.Instance.FriendDict[account].recvTime = getTime;
+				MenuObject.Instance.On_UpdateFriend();
+			}
 		}
 
         public void On_taskCompleteNTF(int MisssionID, int taskID, int exp, int coin, int gold, int hope)

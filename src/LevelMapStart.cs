@@ -1,0 +1,27 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// The level map's start (Menu_PveLevel), on the map's camera "LevelCameraMain": once the level
+/// panel (or the lost island's, when the camera is its) has laid out its areas, the camera is set
+/// on them and zooms in onto the big map (InitCamera, StartCamera).
+/// </summary>
+public class LevelMapStart : MonoBehaviour
+{
+    IEnumerator Start()
+    {
+        // The panel makes its areas in its own Start.
+        yield return null;
+        Panel_LostIslandLevel island = GetComponentInParent<Panel_LostIslandLevel>();
+        if (island != null)
+        {
+            island.InitCamera();
+            island.StartCamera();
+        }
+        else if (Panel_PveLevel.Instance != null)
+        {
+            Panel_PveLevel.Instance.InitCamera();
+            Panel_PveLevel.Instance.StartCamera();
+        }
+    }
+}

@@ -1,0 +1,173 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using Xunit;
+
+/// <summary>
+/// A server whose new characters start with coins, gold, EXP cards, evolution stones, devil fruits,
+/// a second Archer and twelve Knight shards.
+/// </summary>
+public sealed class CardServer : IDisposable
+{
+    public readonly ServerProcess Server = new ServerProcess("99999:5000,100000:100,4001100:5,50001:5,20001:5,20002:3,1003010:1,1004999:12");
+
+    public void Dispose()
+    {
+        Server.Dispose();
+    }
+}
+
+/// <summary>Teams and leaders, card details, levelling, evolving, skills, devil fruit, shards and the collection.</summary>
+public class CardTests : IClassFixture<CardServer>
+{
+    private const string Cards = "click UIRoot/TopUI_Dlg/m_CardBtn\n";
+    private const string Team1 = "UIRoot/CardAllTeam_Panel/m_TeamList/0/";
+    // The starting team: Swordsman, Mage, Archer.
+    private const string Swordsman = "click " + Team1 + "m_CardList/0\n";
+    private const string Archer = "click " + Team1 + "m_CardList/2\n";
+    private const string Bottom = "click UIRoot/CardInfoHome_Panel/m_CardInfoHomeBottom/";
+
+    private readonly ServerProcess m_Server;
+
+    public CardTests(CardServer server)
+    {
+        m_Server = server.Server;
+    }
+
+    private static int Count(string output, string text)
+    {
+        return output.Split('\n').Count(l => l.Contains(text));
+    }
+
+    [Fact]
+    public void ACardIsTakenOutOfTheTeam()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Clara") + Cards + "click " + Team1 + "m_ReplaceBtn\n" +
+            "click UIRoot/TeamCardSet_Dlg/m_TeamItem/m_CardList/2\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\nshow");
+        Assert.Contains("On_linktoCardArrayResult eSuccessDstBagID:1", output);
+        Assert.Contains(Team1 + "m_CardList/1/m_Holder/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Mage[-]\"", output);
+        Assert.DoesNotContain(Team1 + "m_CardList/2/m_Holder", output);
+    }
+
+    [Fact]
+    public void TheStrongestTeamTakesOneCardOfEachKindAndTheLeaderIsChosen()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Conrad") + Cards + "click " + Team1 + "m_AutoBtn\n" +
+            "click UIRoot/PopupS_Dlg/m_OkBtn\nclick " + Team1 + "m_LeaderBtn\nclick " + Team1 + "m_CardList/1\nshow");
+        Assert.Contains("On_selectMaxPowerCardArrayResult:Done.slotVec5", output);
+        Assert.Equal(1, Count(output, Team1 + "m_CardList/0/m_Holder/m_Holder/Card(Clone)/m_NameLab"));
+        Assert.Equal(1, Count(output.Substring(output.LastIndexOf("On_selectCaptainCardResult")), "[FFFFFF]Archer[-]"));
+        Assert.Contains("On_selectCaptainCardResult:Done.DstbagID1Dstslot:1", output);
+        // Team 2 opens at level 10: its default line-up is not offered yet.
+        Assert.Contains("UIRoot/CardAllTeam_Panel/m_TeamList/1/m_DefaultBtn: button disabled", output);
+    }
+
+    [Fact]
+    public void CardDetailsAndSetBonuses()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Carla") + Cards + Swordsman + "click UIRoot/CardInfoHome_Panel/m_DetailBtn\n" +
+            "show\nclick UIRoot/CardSDetailedInfo_Dlg/m_CloseBtn\nclick UIRoot/CardInfoHome_Panel/m_SutbelBtn\nshow");
+        Assert.Contains("UIRoot/CardInfoHome_Panel/m_CardBaseInfo/m_Name: label \"[FFFFFF]Swordsman[-]\"", output);
+        Assert.Contains("UIRoot/CardSDetailedInfo_Dlg/m_MaxHPLabel: label \"HP:", output);
+        Assert.Contains("UIRoot/SutmbelCom_Dlg/m_Table/mPrefab(Clone)/m_CardsLabel", output);
+    }
+
+    [Fact]
+    public void ACardFedPastThePlayersLevelStopsShortOfIt()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Cecil") + Cards + Swordsman + Bottom + "m_UpgradeBtn\n" +
+            "click UIRoot/CardUpgrade_Panel/m_CardHolderList/0\nclick UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000\n" +
+            "click UIRoot/MaterialBagSelect_Panel/m_LeftBtn\nclick UIRoot/CardUpgrade_Panel/m_UpgradeBtn\n" +
+            "click UIRoot/Popup_Dlg/m_OkBtn\nwait 200\nshow");
+        Assert.Contains("On_LevelUpCardResult eSuccess exp = 74", output);
+        Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_ExpLab: label \"74/75\"", output);
+        Assert.Contains("UIRoot/CardUpgrade_Panel/m_ExpNum: label \"[exp1] × 4     [exp2] × 0     [exp3] × 0\"", output);
+    }
+
+    [Fact]
+    public void AtLevelFiveACardLevelsUpAndItsSkillWithASkillPoint()
+    {
+        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        m_Server.Play(GameRun.ToHome("Celine"), prefs);
+        using (HttpClient web = new HttpClient())
+        {
+            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=Celine&level=5").Result);
+        }
+        string output = m_Server.Play("click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
+            "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n" + Cards + Swordsman + Bottom + "m_UpgradeBtn\n" +
+            "click UIRoot/CardUpgrade_Panel/m_CardHolderList/0\nclick UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000\n" +
+            "click UIRoot/MaterialBagSelect_Panel/m_LeftBtn\nclick UIRoot/CardUpgrade_Panel/m_UpgradeBtn\nwait 200\nshow\n" +
+            "click UIRoot/CardUpgradeLevelUpResult_Dlg/m_CloseBtn\nclick UIRoot/CardUpgrade_Panel/m_BackBtn\n" + Bottom + "m_SkillPointBtn\n" +
+            "click UIRoot/CardSkillPointAddResult_Dlg/m_AddOneSkillPointBtn\nclick UIRoot/CardSkillPointAddResult_Dlg/m_BackBtn\n" +
+            Bottom + "m_SkillBtn\nclick UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn\nshow", prefs);
+        Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_LevelLab: label \"Card item level 2\"", output);
+        Assert.Contains("On_LevelUpSkillResult eSuccess", output);
+        Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_LevelLabel: label \"Lv.2\"", output);
+        // Level 2 of the skill is the card's level: no further.
+        Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn: button disabled", output);
+    }
+
+    [Fact]
+    public void WithoutOldExpCardsThereIsNothingToConvert()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Cosima") + Cards + Swordsman + Bottom + "m_UpgradeBtn\n" +
+            "click UIRoot/CardUpgrade_Panel/m_Exchangebtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow");
+        Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"You have none of that.\"", output);
+    }
+
+    [Fact]
+    public void AnArcherEvolvesIntoARanger()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Cyril") + Cards + Archer + Bottom + "m_EvolveBtn\n" +
+            "click UIRoot/CardAdvanced_Dlg/m_AdvanceBtn\nwait 300\nshow");
+        Assert.Contains("On_EvolveCardResult eSuccess", output);
+        Assert.Contains("UIRoot/CardAdvancedResult_Dlg/m_CardName: label \"Ranger\"", output);
+        Assert.Contains("UIRoot/TopUI_Dlg/m_Coin: label \"4500\"", output);
+    }
+
+    [Fact]
+    public void SkillsWaitForTheCardLevelAndSkillPointsAreBought()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Corinna") + Cards + Swordsman + Bottom + "m_SkillBtn\nshow\n" +
+            "click UIRoot/CardSkillUpgrade_Panel/m_BackBtn\n" + Bottom + "m_SkillPointBtn\n" +
+            "click UIRoot/CardSkillPointAddResult_Dlg/m_AddOneSkillPointBtn\nshow");
+        Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_NameLabel: label \"Power Slash\"", output);
+        Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn: button disabled", output);
+        Assert.Contains("On_UpdateSkillPoint1 10", output);
+        Assert.Contains("UIRoot/TopUI_Dlg/m_Gold: label \"95\"", output);
+    }
+
+    [Fact]
+    public void DevilFruitRaisesTheCardsStats()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Cedric") + Cards + Swordsman + Bottom + "m_DevilBloodBtn\n" +
+            "click UIRoot/DevilBlood_Panel/m_AutoChooseBtn\nclick UIRoot/DevilBlood_Panel/m_UseBtn\nwait 300\n" +
+            "click UIRoot/DevilBlood_Panel/m_BackBtn\nclick UIRoot/CardInfoHome_Panel/m_DetailBtn\nshow");
+        Assert.Contains("On_UseDevilFruitResult eSuccess", output);
+        // Five VIT and three STR on a level 1 Swordsman (VIT 13.2, STR 15.5).
+        Assert.Contains("UIRoot/CardSDetailedInfo_Dlg/m_VITLab: label \"VIT: [ffffff]18.2[-]\"", output);
+        Assert.Contains("UIRoot/CardSDetailedInfo_Dlg/m_STRLab: label \"STR: [ffffff]18.5[-]\"", output);
+    }
+
+    [Fact]
+    public void KnightShardsMergeIntoAKnight()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Chloe") + Cards + "click UIRoot/CardAllTeam_Panel/m_MaterialBtn\nshow\n" +
+            "click UIRoot/MaterialBag_Dlg/m_BackBtn\nclick UIRoot/CardAllTeam_Panel/m_AllCardBtn\nwait 60\n" +
+            "click UIRoot/CardBagColleciton_Panel/m_DemonListObj/m_GridNotYetDemons/00_00\n" +
+            "click UIRoot/MergeFragmentCard_Dlg/m_SummonBtn\nwait 60\nshow");
+        Assert.Contains("UIRoot/MaterialBag_Dlg/m_FragmentObj/m_FragmentGrid/0_1004010/m_label: label \"[ffffff]× 12[-] \"", output);
+        Assert.Contains("On_splitComposeCardAck bagID2", output);
+        Assert.Contains("UIRoot/NewCard_Dlg/m_CardName: label \"[00FF00]Knight[-]\"", output);
+    }
+
+    [Fact]
+    public void AMaterialTellsWhereToFindIt()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Claus") + Cards + Archer + Bottom + "m_EvolveBtn\n" +
+            "click UIRoot/CardAdvanced_Dlg/m_MaterialList/1\nshow");
+        Assert.Contains("UIRoot/ToolTipShard_Dlg/m_MaterialName: label \"Evolution Stone\"", output);
+        Assert.Contains("m_Conent: label \"Search in mine\"", output);
+    }
+}

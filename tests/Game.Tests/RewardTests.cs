@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using Xunit;
+
+/// <summary>Missions, achievements and rewards: daily missions, achievements, sign-in, level-up and online gifts.</summary>
+public class RewardTests : IClassFixture<ServerProcess>
+{
+    private const string Gifts = "click UIRoot/Home_Panel/m_GiftBtn\n";
+    private const string Coin = "UIRoot/TopUI_Dlg/m_Coin: label ";
+
+    private readonly ServerProcess m_Server;
+
+    public RewardTests(ServerProcess server)
+    {
+        m_Server = server;
+    }
+
+    /// <summary>A new player, brought to the figures (e.g. "level=8") through test_player.php, then logged in again for the commands.</summary>
+    private string PlayAs(string nickname, string figures, string commands)
+    {
+        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        m_Server.Play(GameRun.ToHome(nickname), prefs);
+        using (HttpClient web = new HttpClient())
+        {
+            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
+        }
+        return m_Server.Play("click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
+            "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n" + commands, prefs);
+    }
+
+    [Fact]
+    public void ASummonCompletesADailyMissionWhoseRewardIsClaimed()
+    {
+        string output = PlayAs("Mona", "level=" + GameEnum.OPEN_Mission_LEVEL, "click UIRoot/TopUI_Dlg/m_ShopBtn\n" +
+            "click UIRoot/Shop_Panel/m_ShopList/0/m_FreeBtn\nwait 400\nclick UIRoot/TopUI_Dlg/m_HomeBtn\n" +
+            "click UIRoot/Home_Panel/m_MissionBtn\nshow\nclick UIRoot/DayMission_Dlg/m_Grid/0/m_GetBtn\nshow");
+        Assert.Contains("UIRoot/DayMission_Dlg/m_Grid/0/m_NameLabel: label \"Summon cards 1 times\"", output);
+        Assert.Contains("UIRoot/DayMission_Dlg/m_Grid/0/m_ProgressLabel: label \"1/1\"", output);
+        Assert.Contains("On_CommitMissionAck:eSuccess missionID:3", output);
+        Assert.Contains(Coin + "\"1000\"", output);
+        Assert.DoesNotContain("UIRoot/DayMission_Dlg/m_Grid/0/m_GetBtn", output.Substring(output.LastIndexOf("On_CommitMissionAck")));
+    }
+
+    [Fact]
+    public void AnAchievementReachedByOwningCardsIsClaimedOnce()
+    {
+        const string Summon = "click UIRoot/Shop_Panel/m_ShopList/0/m_TenBtn\nwait 100\n";
+        const string Claim = "click UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_GetGift\n";
+        string output = PlayAs("Achim", "coin=4000", "click UIRoot/TopUI_Dlg/m_ShopBtn\n" + Summon +
+            "click UIRoot/BuyShopResult_Panel/m_CloseBtn\n" + Summon + "click UIRoot/TopUI_Dlg/m_HomeBtn\n" +
+            Gifts + "click UIRoot/GiftHome_Dlg/m_Tabs/2\nshow\n" + Claim + "show\n" + Claim + "show");
+        Assert.Contains("On_SendCompleteAchievement AchievementID: 2", output);
+        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_AchievementName: label \"Own 5 cards.\"", output);
+        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_GetGift: button\n", output.Replace("\r", ""));
+        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_AchievementName: label \"Own 5 cards.\" #808080", output);
+        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_ProgressLab: label \"Achievement progress 1 3\"", output);
+        Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Already get\"", output);
+    }
+
+    [Fact]
+    public void TheDailySignInGivesTheDaysRewardOnceADay()
+    {
+        const string Days = "UIRoot/GiftHome_Dlg/m_DayRewardPanel/";
+        string output = m_Server.Play(GameRun.ToHome("Signe") + Gifts + "show\nclick " + Days + "m_Grid/1/m_Btn\nshow\n" +
+            "click UIRoot/DailyRewardReceive_Dlg/m_ReceiveBtn\nshow");
+        Assert.Contains(Days + "m_Checked: label \"Checked: [ffffff]0[-]\"", output);
+        Assert.Contains("UIRoot/DailyRewardReceive_Dlg/m_NumLable: label \"Coins x2000\"", output);
+        Assert.Contains("On_GetDayeRewardAck eSuccessDayID1", output);
+        Assert.Contains(Days + "m_Checked: label \"Checked: [ffffff]1[-]\"", output);
+        Assert.Contains(Coin + "\"2500\"", output);
+    }
+
+    [Fact]
+    public void LevelUpRewardsAreTakenForTheLevelsReached()
+    {
+        const string Rows = "UIRoot/GiftHome_Dlg/m_LevelUpRewardPanel/m_LevelUpRewardItemList/";
+        string output = PlayAs("Levi", "level=10", Gifts + "click UIRoot/GiftHome_Dlg/m_Tabs/1\nshow\n" +
+            "click " + Rows + "05/m_GetBtn\nwait 60\nshow");
+        Assert.Contains(Rows + "10/m_GetBtn: button\n", output.Replace("\r", ""));
+        Assert.Contains(Rows + "15/m_GetBtn: button disabled", output);
+        Assert.Contains("On_GetLevelupRewardAckeSuccess", output);
+        Assert.Contains(Coin + "\"5500\"", output);
+        Assert.DoesNotContain(Rows + "05/", output.Substring(output.LastIndexOf("On_GetLevelupRewardAck")));
+    }
+
+    [Fact]
+    public void OnlineGiftsCountDownUntilTheirTime()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Olli") + Gifts + "click UIRoot/GiftHome_Dlg/m_TimeGiftBtn\nshow");
+        Assert.Contains("Bring In: TimeGift_Panel", output);
+        Assert.Contains("UIRoot/TimeGift_Panel/m_ListGift/0/m_TimeLab: label \"04:", output);
+        Assert.Contains("UIRoot/TimeGift_Panel/m_ListGift/2/m_TimeLab: label \"29:", output);
+        Assert.Contains("UIRoot/TimeGift_Panel/m_ListGift/0/m_GetBtn: button disabled", output);
+    }
+}
