@@ -36,7 +36,8 @@ namespace GameServer
 
         /// <summary>
         /// An attack on today's world boss while it stands: a try, and the gold of a double attack,
-        /// are spent and the battle is set up. False, and nothing done, for a boss not of this file.
+        /// are spent and the battle is set up (an elite boss can't be attacked here). False, and
+        /// nothing done, for a boss not of this file.
         /// </summary>
         private bool KillWorldBoss(long bossDBID, EBossAttackType bossAttackType, vectorPvPAttackCard attackCardList)
         {
@@ -48,7 +49,7 @@ namespace GameServer
             List<SItemInfo> cards = ChosenCards(attackCardList);
             bool isDouble = bossAttackType.Get() == EBossAttackType.CHA_EBossAttackType_BossDoubleAttak;
             long now = Clock.Unix(m_Now);
-            int error = boss != m_World.WorldBoss(m_Now) ? EServerErrorType.eBoss_TypeError
+            int error = boss.bossType.Get() == EBossType.EBT_Elite ? EServerErrorType.eBoss_TypeError
                 : boss.leftHP <= 0 || now < boss.startTime || now >= boss.endTime ? EServerErrorType.eBoss_NotExist
                 : m_Player.BossLeftNum <= 0 ? EServerErrorType.eBoss_LessAttackNumber
                 : cards.Count == 0 ? EServerErrorType.eGS_CardNotmatch

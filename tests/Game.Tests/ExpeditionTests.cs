@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using Xunit;
+
+/// <summary>
+/// Expeditions: the three-star task (one card of each type) taken with the cards the Auto button
+/// picks, collected once it has run (time passes through test_time.php, the server stand-in's page
+/// for tests), the day's star reward it earns; a task rerolled for gold.
+/// </summary>
+public class ExpeditionTests : IClassFixture<ServerProcess>
+{
+    private const string LogBackIn =
+        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
+        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
+    private const string ToExpeditions = "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_ExpeditionBtn\n";
+    private const string ThreeStars = "UIRoot/Expedition_Panel/m_UnFinishGrid/__star03/";
+    private const string Popup = "UIRoot/PopupS_Dlg/m_ContentText: label ";
+
+    private readonly ServerProcess m_Server;
+
+    public ExpeditionTests(ServerProcess server)
+    {
+        m_Server = server;
+    }
+
+    private string Web(string page)
+    {
+        using (HttpClient web = new HttpClient())
+        {
+            return web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/" + page).Result;
+        }
+    }
+
+    /// <summary>A new player brought to the given figures; returns the player's PlayerPrefs file.</summary>
+    private string NewPlayer(string nickname, string figures)
+    {
+        string prefs = Path.Combine(Path.GetTempPath(), "expedition-" + Guid.NewGuid() + ".txt");
+        m_Server.Play(GameRun.ToHome(nickname), prefs);
+        Assert.Equal("success", Web("test_player.php?nickname=" + nickname + "&" + figures));
+        return prefs;
+    }
+
+    [Fact]
+    public void ATaskTakenWithOneCardOfEachTypeIsCollectedForItsRewardAndStars()
+    {
+        string prefs = NewPlayer("Edvard", "level=20");
+        string output = m_Server.Play(LogBackIn + ToExpeditions + "show\nclick " + ThreeStars + "m_StartBtn\n" +
+            "click UIRoot/ExpeditionDetailInfo_Panel/m_AutoBtn\nshow\nclick UIRoot/ExpeditionDetailInfo_Panel/m_StartBtn\n" +
+            "click UIRoot/PopupS_Dlg/m_OkBtn\nclick UIRoot/Expedition_Panel/m_OnGoingBtn\nshow\nclick UIRoot/Expedition_Panel/m_SmallRewardBtn\nshow", prefs);
+        Assert.Contains(ThreeStars + "m_ExpeditionName: label \"Dragon Rumour\"", output);
+        Assert.Contains(ThreeStars + "m_Elements/2: sprite \"liliang\"", output);
+        Assert.Contains("UIRoot/ExpeditionDetailInfo_Panel/m_ChooseList/0/m_CardHolder/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Mage[-]\"", output);
+        Assert.Contains("UIRoot/ExpeditionDetailInfo_Panel/m_ChooseList/2/m_ElementLable: label \"Power\"", output);
+        Assert.Contains("UIRoot/ExpeditionDetailInfo_Panel/m_FinishedInLabe: label \"Finish in01 03:27:5", output);
+        Assert.Contains("On_AcceptExpeditionResult:Done.", output);
+        Assert.Contains("UIRoot/Expedition_Panel/m_ExpeditionOnGoingNumLabParent/m_ExpeditionOnGoingNumLab: label \"1\"", output);
+        Assert.Contains("/m_CardList/2/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Swordsman[-]\"", output);
+        Assert.Contains(Popup + "\"Cannot expedition receive reward\"", output);
+
+        Assert.Equal("success", Web("test_time.php?nickname=Edvard&hours=4"));
+        output = m_Server.Play(LogBackIn + ToExpeditions + "click UIRoot/Expedition_Panel/m_FinishedBtn\nshow\n" +
+            "click UIRoot/Expedition_Panel/m_FinishedGrid/m_FinishPrefab(Clone)/m_ReceiveBtn\nshow\n" +
+            "click UIRoot/ExpeditionSubResult_Dlg/m_CloseBtn\nclick UIRoot/Expedition_Panel/m_SmallRewardBtn\nshow", prefs);
+        Assert.Contains("UIRoot/Expedition_Panel/m_ExpeditionFinishedNumLabParent/m_ExpeditionFinishedNumLab: label \"1\"", output);
+        Assert.Contains("On_SubmitExpeditionResult:0", output);
+        Assert.Contains("On_UpdateMoneyInfo 500 20", output);
+        Assert.Contains("Bring In: ExpeditionSubResult_Dlg", output);
+        Assert.Contains("UIRoot/Expedition_Panel/m_SmallRewardNum: label \"3/3 [Xing]\"", output);
+        Assert.Contains("On_GetExpeditionRewardResult:Done.", output);
+        Assert.Contains("On_UpdateMoneyInfo 3500 20", output);
+        Assert.Contains("Bring In: ExpeditionReward_Dlg", output);
+    }
+
+    [Fact]
+    public void ATaskIsRerolledForGoldWhileTheGoldLasts()
+    {
+        string prefs = NewPlayer("Eskil", "level=20&gold=30");
+        string reset = "click " + ThreeStars + "m_ResetBtn\nshow\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow\nclick UIRoot/PopupS_Dlg/m_OkBtn\n";
+        string output = m_Server.Play(LogBackIn + ToExpeditions + reset + reset, prefs);
+        Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Expedition rest task tips 30\"", output);
+        Assert.Contains("On_UpdateMoneyInfo 500 0", output);
+        Assert.Contains("On_ResetExpeditionResult:Done.", output);
+        Assert.Contains(Popup + "\"Not enough gold.\"", output);
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using Xunit;
+
+/// <summary>
+/// Five-battle: a run against the arena ladder's fighters just above the player (the server's
+/// guards Lucky Bear at rank 10, then Silent Bear...), the weakest first.
+/// </summary>
+public class Fight5Tests : IClassFixture<ServerProcess>
+{
+    private const string LogBackIn =
+        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
+        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
+    private const string ToFiveBattle = "click UIRoot/Home_Panel/HomeBtnShow/m_FiveBattleBtn\n";
+    private const string Home = "UIRoot/FiveBattleHome_Panel/";
+
+    private readonly ServerProcess m_Server;
+
+    public Fight5Tests(ServerProcess server)
+    {
+        m_Server = server;
+    }
+
+    /// <summary>A new player brought to the given figures through test_player.php; returns its PlayerPrefs file.</summary>
+    private string NewPlayer(string nickname, string figures)
+    {
+        string prefs = Path.Combine(Path.GetTempPath(), "fight5-" + Guid.NewGuid() + ".txt");
+        m_Server.Play(GameRun.ToHome(nickname), prefs);
+        using (HttpClient web = new HttpClient())
+        {
+            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
+        }
+        return prefs;
+    }
+
+    [Fact]
+    public void AWonRoundLeadsToTheNextOpponentWhoseHiddenCardIsShownForGold()
+    {
+        string prefs = NewPlayer("Quintus", "level=20&gold=15&energy=30");
+        string output = m_Server.Play(LogBackIn + ToFiveBattle + "show\nclick " + Home + "m_FiveBattleChooseItem/m_ScoreBtns/0\nshow\n" +
+            "click " + Home + "m_AttackOneBtn\nshow\nclick UIRoot/FiveBattleCalNum_Dlg/m_AttackBtn\n" +
+            "click UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\nwait 60\n" +
+            "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\nclick UIRoot/SettlementData_Dlg/m_CloseBtn\nwait 60\n" +
+            ToFiveBattle + "show\nclick " + Home + "m_HideBG/0\nshow\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow\n" +
+            "click " + Home + "m_AddNumBtn\nclick UIRoot/FiveBattleAttackRecover_Dlg/m_OnCeBtn\nshow\n" +
+            "click " + Home + "m_AddNumBtn\nclick UIRoot/FiveBattleAttackRecover_Dlg/m_OnCeBtn\nshow", prefs);
+        Assert.Contains(Home + "m_FiveBattleChooseItem/m_ScoreLabs/0: label \"100\"", output);
+        Assert.Contains(Home + "m_OpponentNameLevel: label \"Five battle player name and level Lucky Bear 1\"", output);
+        Assert.Contains("UIRoot/FiveBattleCalNum_Dlg/m_LostRightNum: label \"Five battle cal num lost right 50\"", output);
+        Assert.Contains("On_Fight5_FightCount_Notify,CanFightCount:4", output);
+        Assert.Contains("win team: 0", output);
+        Assert.Contains("On_Fight5_FightWin,Round:2,BeforeScore:100,NowScore:100", output);
+        // Round 2: Silent Bear's one card hidden until shown for 10 gold.
+        Assert.Contains(Home + "m_OpponentNameLevel: label \"Five battle player name and level Silent Bear 3\"", output);
+        Assert.Contains(Home + "m_HideBG/0: button", output);
+        Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Cost money opencard 10\"", output);
+        Assert.Contains("On_Fight5_OpenCard_request_succeed:0", output);
+        Assert.Contains("On_UpdateMoneyInfo 500 5", output);
+        // A ticket back for 20 energy; none while the tickets are full.
+        Assert.Contains("On_Fight5_UseHopeExchangeAttackCount_request_succeed,CanFightCount:5", output);
+        Assert.Contains("On_UpdateUserEnergy 10 ", output);
+        Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Number of attack enought\"", output);
+    }
+}
