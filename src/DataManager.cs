@@ -2123,18 +2123,72 @@ public class DataManager
     int ParseFurnaceLevelData()
     {
         int itemCount = 0;
+        string[] itemList = LoadText("Furnace.Level", ref itemCount);
+        m_FurnaceLevelData.Clear();
+        for (int i = 3; i < itemList.Length; i++)
+        {
+            string[] itemInfo = itemList[i].Split('\t');
+            FurnaceLevelData data = new FurnaceLevelData();
+            data.needTime = int.Parse(itemInfo[1]);
+            foreach (string id in itemInfo[2].Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                data.UnlockDeComposeEquip.Add(int.Parse(id));
+            }
+            foreach (string id in itemInfo[3].Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                data.UnlockComposeEquip.Add(int.Parse(id));
+            }
+            m_FurnaceLevelData.Add(int.Parse(itemInfo[0]), data);
+        }
         return itemCount;
     }
 
     int ParseFurnaceDecomposeData()
     {
         int itemCount = 0;
+        string[] itemList = LoadText("Furnace.Decompose", ref itemCount);
+        m_FurnaceDecomposeData.Clear();
+        for (int i = 3; i < itemList.Length; i++)
+        {
+            string[] itemInfo = itemList[i].Split('\t');
+            FurnaceDecomposeData data = new FurnaceDecomposeData();
+            data.needEnergy = int.Parse(itemInfo[1]);
+            foreach (string pair in itemInfo[2].Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] idCount = pair.Split(':');
+                data.MaterialMap[int.Parse(idCount[0])] = int.Parse(idCount[1]);
+            }
+            m_FurnaceDecomposeData.Add(int.Parse(itemInfo[0]), data);
+        }
         return itemCount;
     }
 
     int ParseFurnaceSyntheticData()
     {
         int itemCount = 0;
+        string[] itemList = LoadText("Furnace.Synthetic", ref itemCount);
+        m_FurnaceSyntheticData.Clear();
+        for (int i = 3; i < itemList.Length; i++)
+        {
+            string[] itemInfo = itemList[i].Split('\t');
+            FurnaceSyntheticData data = new FurnaceSyntheticData();
+            data.Time = int.Parse(itemInfo[1]);
+            data.needEnergy = int.Parse(itemInfo[2]);
+            foreach (string pair in itemInfo[3].Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] idCount = pair.Split(':');
+                data.MaterialMap[int.Parse(idCount[0])] = int.Parse(idCount[1]);
+            }
+            if (itemInfo.Length > 4)
+            {
+                foreach (string pair in itemInfo[4].Split(new char[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] idCount = pair.Split(':');
+                    data.GuildMaterialMap[int.Parse(idCount[0])] = int.Parse(idCount[1]);
+                }
+            }
+            m_FurnaceSyntheticData.Add(int.Parse(itemInfo[0]), data);
+        }
         return itemCount;
     }
 

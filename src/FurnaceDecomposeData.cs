@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Breaking down one piece of equipment in the guild furnace. DataManager.ParseFurnaceDecomposeData
-/// reads no table, so nothing builds these yet.
+/// Breaking down one piece of equipment in the guild furnace: one row of Furnace.Decompose, keyed by
+/// the equipment ID: columns 0 Id, 1 needEnergy, 2 MaterialMap ("itemID:count;itemID:count").
+/// Filled by DataManager.ParseFurnaceDecomposeData.
 /// </summary>
 public class FurnaceDecomposeData
 {

@@ -1,6 +1,6 @@
 /// <summary>
-/// A guild furnace level. DataManager.ParseFurnaceLevelData reads no table, so FurnaceLevelData
-/// stays empty and nothing builds these yet.
+/// One row of Furnace.Level, keyed by the level: columns 0 Level, 1 needTime, 2 UnlockDeComposeEquip
+/// and 3 UnlockComposeEquip (comma-separated equipment IDs). Filled by DataManager.ParseFurnaceLevelData.
 /// </summary>
 public class FurnaceLevelData
 {

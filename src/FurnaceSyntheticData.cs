@@ -1,8 +1,9 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Making one piece of equipment in the guild furnace. DataManager.ParseFurnaceSyntheticData reads
-/// no table, so nothing builds these yet.
+/// Making one piece of equipment in the guild furnace: one row of Furnace.Synthetic, keyed by the
+/// equipment ID: columns 0 Id, 1 Time, 2 needEnergy, 3 MaterialMap and 4 GuildMaterialMap (both
+/// "itemID:count;itemID:count"). Filled by DataManager.ParseFurnaceSyntheticData.
 /// </summary>
 public class FurnaceSyntheticData
 {

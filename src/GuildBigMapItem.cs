@@ -42,7 +42,7 @@ public class GuildBigMapItem : MonoBehaviour
         {
             return;
         }
-        // Panel_GuildLevel reads the region from PveBigArena when its scene starts.
+        // The level map scene shows the guild's map (Panel_GuildLevel) for a guild region in PveBigArena.
         if (TempData.GlobalDatas.HaveData("PveBigArena"))
         {
             TempData.GlobalDatas.UpdateData("PveBigArena", m_MapID);
@@ -52,6 +52,6 @@ public class GuildBigMapItem : MonoBehaviour
             TempData.GlobalDatas.AddData("PveBigArena", m_MapID);
         }
         Panel_GuildLevel.FastIntoMap = true;
-        UIManager.LoadScene("Menu_GuildLevel");
+        UIManager.LoadScene("Menu_PveLevel");
     }
 }

@@ -84,7 +84,7 @@ public class MenuObject
     public delegate void on_GetActivityData(MapActivityControlData controlData, MapActivityRewardData rewardMap, ActivityRecMap activityRecMap);
     public delegate void on_GetGuildBossLeaderboard(vectorPvPLeaderBoardInfos leadboard, int rank, int bossAttackHP);
     public delegate void on_GetSevenDaysRewardResult(int dayID, ESevenDaysBaseType baseType, int index);
-    public delegate void on_GuildAuctionItemNewPrice(long itemID, int newPrice, long memberID);
+    public delegate void on_GuildAuctionItemNewPrice(long itemID, int newPrice);
     public delegate void on_GuildUpdateHireCardNotify(long playerID, EOpreateType opreateType, SHireCardInfo hireCardInfo);
     public delegate void on_Shop_buy_succeed(int position, int id, int buyCount);
     public delegate void on_splitComposeCardAck(byte bagID, uint oldSlot, uint newSlot);
@@ -499,7 +499,7 @@ public class MenuObject
 
     public event on_GuildAuctionItemNewPrice onGuildAuctionItemNewPrice;
     public void On_GuildAuctionItemNewPrice(long itemID, int newPrice, long memberID)
-        => onGuildAuctionItemNewPrice?.Invoke(itemID, newPrice, memberID);
+        => onGuildAuctionItemNewPrice?.Invoke(itemID, newPrice);
 
     public event on_GuildDailyLiveness_update onGuildDailyLiveness_update;
     public void On_GuildDailyLiveness_update(long guildLiveness, long selfLiveness)

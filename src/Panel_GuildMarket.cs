@@ -28,10 +28,14 @@ public class Panel_GuildMarket : MonoBehaviour
 
     void OnEnable()
     {
+        MenuObject.Instance.onRequestClanMarket += onGetItems;
+        MenuObject.Instance.onGuildAuctionItemNewPrice += On_GuildAuctionItemNewPrice;
     }
 
     void OnDisable()
     {
+        MenuObject.Instance.onRequestClanMarket -= onGetItems;
+        MenuObject.Instance.onGuildAuctionItemNewPrice -= On_GuildAuctionItemNewPrice;
     }
 
     void OnDestroy()

@@ -2962,7 +2962,7 @@ public class PlayerInfoDataTool
                 int tMapId = DataManager.Instance.LevelData[i.Value.UnlockArea].BaseMapID;
                 if (tMapId == BaseMapId)
                 {
-                    tData.AttackCount = i.Value.BossId;
+                    tData.AttackCount = i.Value.AttackCount;
                     tData.ResetCost = i.Value.ResetCost;
                     tData.GuildLevel = i.Value.Level;
                 }

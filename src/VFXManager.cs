@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// The battle's effect prefabs and where on an agent each one plays. The tables are the scene's
 /// effect data; where that data is missing, the slots the battle code always reads (commonVFX 0 to
-/// 2, the melee and ranged base attacks in bulletVFX 0 and 1, the fallback skillVFX 0) hold blank
+/// 2, the special attacks in specialAttackVFX 1 and 2, the melee and ranged base attacks in bulletVFX
+/// 0 and 1, the fallback skillVFX 0) hold blank
 /// entries, and an entry with no prefab plays as an empty object.
 /// </summary>
 public class VFXManager : MonoBehaviour
@@ -66,8 +67,8 @@ public class VFXManager : MonoBehaviour
     /// <summary>0 skill flash, 1 death, 2 appearing.</summary>
     public sVFX[] commonVFX = { new sVFX(), new sVFX(), new sVFX() };
 
-    /// <summary>By special attack (gesture) type.</summary>
-    public sVFX[] specialAttackVFX = new sVFX[0];
+    /// <summary>By special attack (gesture) type: the attack type + 1.</summary>
+    public sVFX[] specialAttackVFX = { new sVFX(), new sVFX(), new sVFX() };
 
     public SkillVFX[] skillVFX = { new SkillVFX() };
 

@@ -98,9 +98,17 @@ public static class Program
         return true;
     }
 
+    /// <summary>The object at path; while it is missing, frames run as in Settle, for at most 300 (a slow server's reply may bring it).</summary>
     private static GameObject Find(string path)
     {
-        return GameObject.Find(path);
+        GameObject found = GameObject.Find(path);
+        for (int i = 0; found == null && i < 300 && !EngineLoop.QuitRequested; i++)
+        {
+            EngineLoop.RunFrame();
+            Thread.Sleep(10);
+            found = GameObject.Find(path);
+        }
+        return found;
     }
 
     /// <summary>

@@ -53,9 +53,11 @@ public static class Scenes
         }
         else if (Same(name, "Menu_PveLevel"))
         {
-            // The same scene holds the lost island's map, which its callers choose before loading it.
-            bool island = TempData.GlobalDatas.GetData<int>("PveBigArena") == GameEnum.LostIsLandMapID;
-            ui.AddComponent<FirstPanel>().m_PanelName = island ? "LostIsLand_Panel" : "PveLevel_Panel";
+            // The same scene holds the lost island's map and the guild's, which its callers choose before loading it.
+            int map = TempData.GlobalDatas.GetData<int>("PveBigArena");
+            bool island = map == GameEnum.LostIsLandMapID;
+            bool guild = DataManager.Instance.LevelData.ContainsKey(map) && DataManager.Instance.LevelData[map].MapTypeSub == (int)Define.BaseMapType.GuildBossMapType;
+            ui.AddComponent<FirstPanel>().m_PanelName = island ? "LostIsLand_Panel" : guild ? "GuildLevel_Panel" : "PveLevel_Panel";
         }
         else if (Same(name, "Menu_Battle"))
         {

@@ -66,6 +66,9 @@ namespace GameServer
                 case EGameType.eGameType_WorldBoss:
                     StartWorldBoss(game);
                     return true;
+                case EGameType.eGameType_GuildPve:
+                    StartGuildPve(game);
+                    return true;
                 default:
                     return false;
             }
@@ -101,6 +104,9 @@ namespace GameServer
                     break;
                 case EGameType.eGameType_WorldBoss:
                     FinishWorldBoss(game, replayFile);
+                    break;
+                case EGameType.eGameType_GuildPve:
+                    FinishGuildPve(game, replayFile);
                     break;
                 default:
                     Log("FinishBattle: no rules for game type " + game.GameType + ", no reply");
@@ -199,6 +205,10 @@ namespace GameServer
         {
             int level = m_Player.Level;
             m_Player.GainExp(exp);
+            for (int reached = level + 1; reached <= m_Player.Level; reached++)
+            {
+                OfferSoul(reached);
+            }
             Client.On_UpdateExp((uint)m_Player.Level, (uint)m_Player.Exp, (uint)m_Player.NextExp);
             if (m_Player.Level > level)
             {

@@ -11,6 +11,7 @@ namespace GameServer
     /// one who fells it), its player and guild rankings. And the elite boss: one a day calls itself
     /// on a player's level map from GameEnum.OPEN_EliteBoss_LEVEL (the monster.Basic boss with weak
     /// points that is not a raid boss), listed with its ranking (the client has no attack for it).
+    /// The fights with a guild's boss (GameSession.GuildEvents) are played and ranked here too.
     /// </summary>
     public partial class GameSession
     {
@@ -19,6 +20,8 @@ namespace GameServer
         private const int DOUBLE_DAMAGE = 2;
         /// <summary>conversionnum.change type of the boss tries bought.</summary>
         private const int CHANGE_BOSS_TRIES = 3;
+        /// <summary>What each cheer for a guild boss takes off its attack (a fraction; GuWuDelegate allows 100 cheers).</summary>
+        private const float INSPIRE_ATK_SUB = 0.01f;
 
         private void GetBossList()
         {
@@ -57,17 +60,7 @@ namespace GameServer
                 : EServerErrorType.eSuccess;
             if (error == EServerErrorType.eSuccess)
             {
-                BossGame game = new BossGame();
-                game.GameType = EGameType.eGameType_WorldBoss;
-                game.MapId = boss.bossID;
-                game.Boss = boss;
-                game.StartHealth = boss.leftHP;
-                game.AttackType = bossAttackType.Get();
-                foreach (SItemInfo card in cards)
-                {
-                    game.Allies.Add(Agent(card));
-                }
-                m_Player.Battle = game;
+                BossBattle(boss, null, bossAttackType.Get(), cards);
                 m_Player.BossLeftNum--;
                 if (isDouble)
                 {
@@ -80,6 +73,34 @@ namespace GameServer
             return true;
         }
 
+        /// <summary>
+        /// Sets up a fight with a world boss, or a guild's boss (guild not null; the members' cheers
+        /// each take INSPIRE_ATK_SUB off its attack). The client plays both as EGT_Boss, which is
+        /// eGameType_WorldBoss, so both start and finish below.
+        /// </summary>
+        private void BossBattle(SBossInfo boss, Guild guild, int attackType, List<SItemInfo> cards)
+        {
+            BossGame game = new BossGame();
+            game.GameType = EGameType.eGameType_WorldBoss;
+            game.MapId = boss.bossID;
+            game.Boss = boss;
+            game.Guild = guild;
+            game.StartHealth = boss.leftHP;
+            game.AttackType = attackType;
+            game.Enhance = guild == null ? 0f : -boss.totalInspireNum * INSPIRE_ATK_SUB;
+            foreach (SItemInfo card in cards)
+            {
+                game.Allies.Add(Agent(card));
+            }
+            m_Player.Battle = game;
+        }
+
+        /// <summary>Each player's damage to the fight's boss: the world's board, or the guild's for its boss.</summary>
+        private Dictionary<Player, long> BossBoard(BossGame game)
+        {
+            return game.Guild != null ? game.Guild.BossDamage : m_World.BossDamage(game.Boss.dbID);
+        }
+
         private void StartWorldBoss(BattleGame battle)
         {
             BossGame game = (BossGame)battle;
@@ -87,20 +108,21 @@ namespace GameServer
             boss.cardID = game.Boss.bossID;
             boss.level = Table.Int(m_World.Tables["monster.Basic"].Find("Id", game.Boss.bossID), "Level");
             long done;
-            m_World.BossDamage(game.Boss.dbID).TryGetValue(m_Player, out done);
-            Battle.On_StartBoss(game.Allies, boss, game.StartHealth, (int)done, game.Boss.endTime, new EBossAttackType(game.AttackType), 0f, BattleData(0));
+            BossBoard(game).TryGetValue(m_Player, out done);
+            Battle.On_StartBoss(game.Allies, boss, game.StartHealth, (int)done, game.Boss.endTime, new EBossAttackType(game.AttackType), game.Enhance, BattleData(0));
         }
 
         /// <summary>
         /// An attack's end: the damage its replay does (twice for a double attack) comes off the
         /// boss and counts for the player, bringing a boss money per BOSS_MONEY_DAMAGE; the attack
-        /// that fells the boss also brings the drop the player chose.
+        /// that fells the world boss also brings the drop the player chose. A guild's members see
+        /// their boss's health fall.
         /// </summary>
         private void FinishWorldBoss(BattleGame battle, string replayFile)
         {
             BossGame game = (BossGame)battle;
             int winner;
-            MainGame logic = PlayReplay(replayFile, l => l.CreateBossGame(game.Allies, null, game.Boss.bossID, game.StartHealth, 0f, new mapIntInt()), out winner);
+            MainGame logic = PlayReplay(replayFile, l => l.CreateBossGame(game.Allies, null, game.Boss.bossID, game.StartHealth, game.Enhance, new mapIntInt()), out winner);
             long damage = logic == null ? 0 : logic.bossStartHealth - logic.bossEndHealth;
             if (game.AttackType == EBossAttackType.CHA_EBossAttackType_BossDoubleAttak)
             {
@@ -112,21 +134,28 @@ namespace GameServer
             AddReward(rewards, Player.ITEM_BOSS_MONEY, (int)((damage + BOSS_MONEY_DAMAGE - 1) / BOSS_MONEY_DAMAGE));
             bool felled = damage > 0 && game.Boss.leftHP == damage;
             game.Boss.leftHP -= damage;
-            Dictionary<Player, long> board = m_World.BossDamage(game.Boss.dbID);
+            Dictionary<Player, long> board = BossBoard(game);
             long done;
             board.TryGetValue(m_Player, out done);
             board[m_Player] = done + damage;
-            if (felled)
+            if (game.Guild != null)
             {
-                List<int> drops = DataManager.Instance.RaidBossData[game.Boss.bossID].DropItemList;
-                AddReward(rewards, drops[Math.Min(m_Player.BossRewardIndex, drops.Count - 1)], 1);
-                foreach (GameSession session in m_World.Sessions)
+                ToGuild(game.Guild, c => c.On_UpdateBossInfo(game.Boss));
+            }
+            else
+            {
+                TrackMission(GameEnum.MissionTrackType_RaidBoss, 1);
+                if (felled)
                 {
-                    session.Client.On_BossOverNotify(game.Boss.dbID);
+                    List<int> drops = DataManager.Instance.RaidBossData[game.Boss.bossID].DropItemList;
+                    AddReward(rewards, drops[Math.Min(m_Player.BossRewardIndex, drops.Count - 1)], 1);
+                    foreach (GameSession session in m_World.Sessions)
+                    {
+                        session.Client.On_BossOverNotify(game.Boss.dbID);
+                    }
                 }
             }
             GainRewards(rewards);
-            TrackMission(GameEnum.MissionTrackType_RaidBoss, 1);
             Battle.On_GameFinish((byte)(felled ? MY_TEAM : ENEMY_TEAM), 0, game.Boss.bossID, (int)damage, rewards);
         }
 
@@ -160,17 +189,19 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The players' damage to a world or elite boss, the most first, rows begin to end (from 1),
-        /// with the player's rank and damage. False, and nothing sent, for a boss not of this file.
+        /// The players' damage to a world, elite or guild boss, the most first, rows begin to end
+        /// (from 1), with the player's rank and damage.
         /// </summary>
-        private bool OtherBossLeaderboard(ELeaderboardType leaderboardType, long bossDBID, int begin, int end)
+        private void RequestBossLeaderboard(ELeaderboardType leaderboardType, long bossDBID, int begin, int end)
         {
-            SBossInfo boss = OtherBoss(bossDBID);
-            if (boss == null)
+            Dictionary<Player, long> done = OtherBoss(bossDBID) != null ? m_World.BossDamage(bossDBID)
+                : NamedGuildBoss(bossDBID) != null ? m_Player.Guild.BossDamage : null;
+            if (done == null)
             {
-                return false;
+                Client.On_RequestBossLeaderboardFailed(leaderboardType, bossDBID, Error(EServerErrorType.eBoss_NotExist));
+                return;
             }
-            List<KeyValuePair<Player, long>> damage = new List<KeyValuePair<Player, long>>(m_World.BossDamage(bossDBID));
+            List<KeyValuePair<Player, long>> damage = new List<KeyValuePair<Player, long>>(done);
             damage.Sort((a, b) => b.Value.CompareTo(a.Value));
             vectorPvPLeaderBoardInfos board = new vectorPvPLeaderBoardInfos();
             int myRank = 0;
@@ -188,7 +219,6 @@ namespace GameServer
                 }
             }
             Client.On_RequestBossLeaderboardOK(leaderboardType, bossDBID, board, myRank, (int)mine);
-            return true;
         }
 
         private static SPvPLeaderBoardInfo BoardRow(int rank, string name, int level, long score)

@@ -191,7 +191,7 @@ namespace GameServer
         /// <summary>Buys today's next boss attack; the price is the conversionnum.change row of AddResetBossAttackCount for the purchase's number.</summary>
         private void ResetGuildBossAttackCount(long bossDBID)
         {
-            int cost = ConversionGold(GameEnum.AddResetBossAttackCount, m_Player.GuildBossResets + 1);
+            int cost = ChangePrice(GameEnum.AddResetBossAttackCount, m_Player.GuildBossResets + 1);
             int error = NamedGuildBoss(bossDBID) == null ? EServerErrorType.eGuildBoss__BossNotFound
                 : m_Player.Gold < cost ? EServerErrorType.ESET_NotEnoughGold
                 : EServerErrorType.eSuccess;
@@ -205,12 +205,12 @@ namespace GameServer
             Client.On_ResetGuildBossAttackCountResult(Error(error));
         }
 
-        /// <summary>An attack on the guild boss: one of today's attacks, and the battle is set up.</summary>
+        /// <summary>An attack on the world boss (KillWorldBoss), or on the guild boss: one of today's attacks, and the battle is set up.</summary>
         private void KillBoss(long bossDBID, SMemberCard memberCard, EBossAttackType bossAttackType, vectorPvPAttackCard attackCardList)
         {
             if (KillWorldBoss(bossDBID, bossAttackType, attackCardList)) return;
             SBossInfo boss = NamedGuildBoss(bossDBID);
-            List<SItemInfo> cards = BattleCards(attackCardList);
+            List<SItemInfo> cards = ChosenCards(attackCardList);
             int error = boss == null || boss.leftHP <= 0 ? EServerErrorType.eBoss_NotExist
                 : PlayerBossInfo().leftAttackNum <= 0 ? EServerErrorType.eBoss_LessAttackNumber
                 : cards.Count == 0 ? EServerErrorType.eGS_CardNotmatch
@@ -218,67 +218,10 @@ namespace GameServer
             if (error == EServerErrorType.eSuccess)
             {
                 m_Player.GuildBossAttacks++;
-                BattleGame game = new BattleGame();
-                game.GameType = EGameType.eGameType_GuildBoss;
-                game.MapId = boss.bossID;
-                foreach (SItemInfo card in cards)
-                {
-                    game.Allies.Add(Agent(card));
-                }
-                m_Player.Battle = game;
+                BossBattle(boss, m_Player.Guild, EBossAttackType.CHA_EBossAttackType_BossNormalAttak, cards);
                 Client.On_UpdatePlayerBossInfo(PlayerBossInfo());
             }
             Client.On_KillBossResult(bossDBID, Error(error), bossAttackType);
-        }
-
-        /// <summary>The cards of the card bag a battle request names, each once, at most a team's worth.</summary>
-        private List<SItemInfo> BattleCards(vectorPvPAttackCard attackCardList)
-        {
-            List<SItemInfo> cards = new List<SItemInfo>();
-            foreach (SPvPAttackCard chosen in attackCardList)
-            {
-                SItemInfo card = Player.FindItem(m_Player.CardBag, (int)chosen.slot);
-                if (chosen.bagID == GameEnum.BAG_CARD && card != null && !cards.Contains(card) && cards.Count < GameEnum.TeamMaxNum)
-                {
-                    cards.Add(card);
-                }
-            }
-            return cards;
-        }
-
-        /// <summary>The members' damage to the guild boss, the most first, rows begin to end (from 1).</summary>
-        private void RequestBossLeaderboard(ELeaderboardType leaderboardType, long bossDBID, int begin, int end)
-        {
-            if (OtherBossLeaderboard(leaderboardType, bossDBID, begin, end)) return;
-            SBossInfo boss = NamedGuildBoss(bossDBID);
-            if (boss == null)
-            {
-                Client.On_RequestBossLeaderboardFailed(leaderboardType, bossDBID, Error(EServerErrorType.eBoss_NotExist));
-                return;
-            }
-            List<KeyValuePair<Player, long>> damage = new List<KeyValuePair<Player, long>>(m_Player.Guild.BossDamage);
-            damage.Sort((a, b) => b.Value.CompareTo(a.Value));
-            vectorPvPLeaderBoardInfos board = new vectorPvPLeaderBoardInfos();
-            int myRank = 0;
-            for (int i = 0; i < damage.Count; i++)
-            {
-                if (damage[i].Key == m_Player)
-                {
-                    myRank = i + 1;
-                }
-                if (i + 1 >= begin && i + 1 <= end)
-                {
-                    SPvPLeaderBoardInfo row = new SPvPLeaderBoardInfo();
-                    row.rank = i + 1;
-                    row.nickname = damage[i].Key.Nickname;
-                    row.level = damage[i].Key.Level;
-                    row.score = (int)damage[i].Value;
-                    board.Add(row);
-                }
-            }
-            long mine;
-            m_Player.Guild.BossDamage.TryGetValue(m_Player, out mine);
-            Client.On_RequestBossLeaderboardOK(leaderboardType, bossDBID, board, myRank, (int)mine);
         }
     }
 }

@@ -148,7 +148,7 @@ namespace GameServer
             }
             bool hire = cardslot == HIRED_CARD_SLOT;
             SItemInfo card = hire ? StandIn(place) : Player.FindItem(m_Player.CardBag, cardslot);
-            int cost = hire && task != null ? ConversionGold(CONVERSION_EXPEDITION_HIRE, task.robotNum + 1) : 0;
+            int cost = hire && task != null ? ChangePrice(CONVERSION_EXPEDITION_HIRE, task.robotNum + 1) : 0;
             int error = task == null || task.timeout != 0 ? EServerErrorType.eExpedition_NotExist
                 : place == null || place.userID != 0 ? EServerErrorType.eExpedition_SlotError
                 : card == null || Table.Int(m_World.Tables["card.General"].Find("Id", card.ID), "Type") != place.element ? EServerErrorType.eExpedition_CardError
@@ -200,24 +200,6 @@ namespace GameServer
             card.count = 1;
             card.level = 1;
             return card;
-        }
-
-        /// <summary>The gold price of a conversionnum.change type for the given number; the type's highest past its last row.</summary>
-        private int ConversionGold(int type, int number)
-        {
-            int highest = 0;
-            foreach (Dictionary<string, string> row in m_World.Tables["conversionnum.change"].Rows)
-            {
-                if (Table.Int(row, "Type") == type)
-                {
-                    if (Table.Int(row, "Num") == number)
-                    {
-                        return Table.Int(row, "NeedGold");
-                    }
-                    highest = Math.Max(highest, Table.Int(row, "NeedGold"));
-                }
-            }
-            return highest;
         }
 
         /// <summary>A member on the quest shortens it by minutes, at GameEnum.SubstractOneMinCost gold a minute.</summary>

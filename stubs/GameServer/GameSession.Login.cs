@@ -88,6 +88,7 @@ namespace GameServer
             if (m_Player != null)
             {
                 m_Player.LastUI = uiName;
+                ShowingUI(uiName);
             }
         }
 

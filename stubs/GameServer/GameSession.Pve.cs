@@ -368,7 +368,7 @@ namespace GameServer
             m_Player.TakeItem(GameEnum.SweepTicketID, 1);
             m_Player.Energy -= Table.Int(stage, "Hope");
             DayCount(mapId).attackCount++;
-            m_Player.GainExp(Table.Int(stage, "Hope") * EXP_PER_ENERGY);
+            GainExp(Table.Int(stage, "Hope") * EXP_PER_ENERGY);
             vectorRewardItems drops = Drops(stage);
             foreach (SRewardItem drop in drops)
             {
@@ -380,7 +380,6 @@ namespace GameServer
 
         private void SendSweepFigures()
         {
-            Client.On_UpdateExp((uint)m_Player.Level, (uint)m_Player.Exp, (uint)m_Player.NextExp);
             SendChanges();
             SendMoney();
             SendEnergy();

@@ -195,17 +195,11 @@ namespace GameServer
             m_Player.Coin += rule[5];
             Client.On_UpdateDailyMissionInfo(mission);
             SendMoney();
-            GiveExp(rule[4]);
+            GainExp(rule[4]);
             Client.On_CommitMissionAck(missionID, Error(EServerErrorType.eSuccess));
         }
 
         /// <summary>Adds experience and tells the client (a level reached shows the level-up).</summary>
-        private void GiveExp(int exp)
-        {
-            m_Player.GainExp(exp);
-            Client.On_UpdateExp((uint)m_Player.Level, (uint)m_Player.Exp, (uint)m_Player.NextExp);
-        }
-
         /// <summary>Takes a reached online-time gift of OnlineReward.reward once a day.</summary>
         private void GetDayOnlineReward(int ID)
         {

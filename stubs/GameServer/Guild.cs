@@ -32,10 +32,15 @@ namespace GameServer
         /// <summary>The guild's fights on its PvE stages by stage id, and the damage each member did on each.</summary>
         public readonly Dictionary<int, GuildPveProgress> Pve = new Dictionary<int, GuildPveProgress>();
         public readonly Dictionary<int, Dictionary<Player, long>> PveDamage = new Dictionary<int, Dictionary<Player, long>>();
+        /// <summary>The health left to each monster of a guild PvE stage, by stage id and monster id (none: all at full health).</summary>
+        public readonly Dictionary<int, mapInt64Int64> PveHealth = new Dictionary<int, mapInt64Int64>();
         /// <summary>The guild boss the leader called, until its endTime; null for none.</summary>
         public SBossInfo Boss;
         /// <summary>The damage each member did to the current boss.</summary>
         public readonly Dictionary<Player, long> BossDamage = new Dictionary<Player, long>();
+        /// <summary>The lots of the guild's auction, and who holds the highest bid on each (by lot id).</summary>
+        public readonly List<GuildAuctionItem> Auction = new List<GuildAuctionItem>();
+        public readonly Dictionary<long, Player> AuctionBidders = new Dictionary<long, Player>();
 
         private readonly Tables m_Tables;
 

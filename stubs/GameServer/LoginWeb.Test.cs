@@ -4,7 +4,7 @@ namespace GameServer
 {
     /// <summary>
     /// test_player.php, a page of this stand-in only, for tests' own calls: sets a player's figures
-    /// (nickname=...&amp;level=...&amp;gold=...&amp;coin=...&amp;energy=...&amp;mission=...&amp;pvp=..., each optional but the
+    /// (nickname=...&amp;level=...&amp;exp=...&amp;gold=...&amp;coin=...&amp;energy=...&amp;mission=...&amp;pvp=..., each optional but the
     /// nickname; mission is the last normal stage cleared, pvp the arena tries left), as a player
     /// reaches them by playing. The player sees them at the next login.
     /// </summary>
@@ -22,6 +22,10 @@ namespace GameServer
             {
                 player.Level = value;
                 player.Exp = 0;
+            }
+            if (int.TryParse(form["exp"], out value))
+            {
+                player.Exp = value;
             }
             if (int.TryParse(form["gold"], out value))
             {

@@ -94,6 +94,8 @@ namespace GameServer
                     return TestMail(form);
                 case "test_time.php":
                     return TestTime(form);
+                case "test_auction.php":
+                    return TestAuction(form);
                 default:
                     return null;
             }

@@ -1,10 +1,10 @@
-// Stand-in for UnityEngine.Random: pseudo-random numbers; setting Random.seed makes them repeatable.
+// Stand-in for UnityEngine.Random: pseudo-random numbers; setting Random.seed (or starting with $GAME_RANDOM_SEED) makes them repeatable.
 namespace UnityEngine
 {
     public sealed class Random
     {
-        static System.Random s_Random = new System.Random();
-        static int s_Seed;
+        static int s_Seed = int.TryParse(System.Environment.GetEnvironmentVariable("GAME_RANDOM_SEED"), out s_Seed) ? s_Seed : System.Environment.TickCount;
+        static System.Random s_Random = new System.Random(s_Seed);
 
         public static int seed
         {

@@ -26,6 +26,7 @@
 // that object's components that has it (applied after the line's classes are added; a value has no spaces):
 //     Maps  PVEHomeNormalItem  m_MapType=MAP_Normal      numbers, true/false, strings, enums by name or number;
 //     .  TopChatObj  m_TypeList=1,2,3                    a List or array of those as a comma list (empty after '=': none)
+//     m_List/0  NGUICheckbox  radioButtonRoot=..         a Component or GameObject field: ".." is the object's parent
 // A script's field of a Component or GameObject type that is still null before its Awake is bound to the
 // descendant named like the field (e.g. "m_ItemPrefab"), so a panel's row prefab is written as
 //     m_ItemPrefab  MailItem -template
@@ -34,6 +35,8 @@
 // GameObject), so the four tabs of "NGUICheckbox[] m_Tabs" are written as
 //     m_Tabs/0  NGUICheckbox
 //     m_Tabs/1  NGUICheckbox       (and so on; the children's names only keep them apart, their order is the index)
+// A descendant named with several field names joined by '+' serves each of them, so two lists can hold the same objects:
+//     m_HolderList+m_BtnList/0  BagShowItem NGUICheckbox
 // The loaded root is itself a template: Resources.Load returns it outside the scene; Instantiate makes the
 // live copy. No art and no layout are described.
 using System;

@@ -86,11 +86,11 @@ namespace UnityEngine
                 }
         }
 
-        // The first descendant (depth first) of the owner named like the field, or null.
+        // The first descendant (depth first) of the owner named like the field, or with the field among its '+'-joined names, or null.
         static GameObject Descendant(MonoBehaviour owner, string fieldName)
         {
             foreach (GameObject go in EngineLoop.Subtree(owner.gameObject))
-                if (go != owner.gameObject && go.name == fieldName) return go;
+                if (go != owner.gameObject && Array.IndexOf(go.name.Split('+'), fieldName) >= 0) return go;
             return null;
         }
 
@@ -104,7 +104,8 @@ namespace UnityEngine
             return concrete == null ? null : EngineLoop.AddComponent(host, concrete, true);
         }
 
-        // A view's "name=value" on an object: sets the serialized field of that name on the first of the object's components that has one.
+        // A view's "name=value" on an object: sets the serialized field of that name on the first of the object's components that has one
+        // (a Component or GameObject field takes ".." for the object's parent).
         internal static bool SetValue(GameObject go, string name, string text)
         {
             foreach (Component c in go.m_Components)
@@ -112,7 +113,7 @@ namespace UnityEngine
                 {
                     FieldInfo f = t.GetField(name, Declared);
                     if (f == null || !Serialized(f, false)) continue;
-                    f.SetValue(c, Parse(f.FieldType, text));
+                    f.SetValue(c, text == ".." && IsReference(f.FieldType) ? Element(go.transform.parent.gameObject, f.FieldType) : Parse(f.FieldType, text));
                     return true;
                 }
             return false;

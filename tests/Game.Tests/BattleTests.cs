@@ -78,6 +78,20 @@ public class BattleTests : IClassFixture<ServerProcess>
     }
 
     [Fact]
+    public void AWinThatRaisesTheLevelOffersItsSoulForGoldAndGoesBackToTheMap()
+    {
+        string prefs = NewPlayer("Solveig", "exp=60&gold=3");
+        string output = m_Server.Play(LogBackIn + ToLevelMap + PlainsOne + StartWithFirstTeam +
+            "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\nclick UIRoot/MatchEnd_Dlg/m_OkButton\nwait 30\n" +
+            "click UIRoot/LevelUp_Dlg/m_OKButton\nshow\nclick UIRoot/SellSoul_Dlg/m_OkBtn\nwait 60", prefs);
+        Assert.Contains("On_UpdateExp exp:10 nextexp:200", output);
+        Assert.Contains("Bring In: LevelUp_Dlg", output);
+        Assert.Contains("UIRoot/SellSoul_Dlg/m_ShowText: label \"Sell soul 10\"", output);
+        Assert.Contains("On_UpdateMoneyInfo 1600 13", output);
+        Assert.Contains("Scene Menu_PVELevel", output.Substring(output.IndexOf("Bring In: PopupS_Dlg")));
+    }
+
+    [Fact]
     public void AQuitBattleSpendsItsEnergyAndGoldBuysMoreToStartAgain()
     {
         string prefs = NewPlayer("Quincy", "energy=7&gold=10");

@@ -61,6 +61,18 @@ public class BossTests : IClassFixture<ServerProcess>
     }
 
     [Fact]
+    public void TheDropChosenForTheBossIsTheOneItsPanelShows()
+    {
+        string reward = "UIRoot/SelectBossReward_Dlg/m_HolderList+m_BtnList/";
+        string output = m_Server.Play(LogBackIn + "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_BossBtn\nwait\n" +
+            "click " + Boss + "m_ChangeBtn\nshow\nclick " + reward + "2\nclick UIRoot/SelectBossReward_Dlg/m_OkBtn\nwait",
+            NewPlayer("Chooser", "level=20"));
+        Assert.Contains(reward + "0: checkbox on", output);
+        // Once the server has the choice the dialog closes and the panel shows the third drop (item 50001, its icon asked for).
+        Assert.Contains("load texture failed! :icon_evostone", output.Substring(output.IndexOf("Removing UI : SelectBossReward_Dlg")));
+    }
+
+    [Fact]
     public void TheDaysEliteBossCallsItselfOnTheLevelMapWithItsRanking()
     {
         string prefs = NewPlayer("Elitist", "level=14");

@@ -93,6 +93,8 @@ public sealed class ServerProcess : IDisposable
             UseShellExecute = false,
         };
         info.Environment["GAME_WEB_HOST"] = "http://127.0.0.1:" + WebPort;
+        // The same battles every run.
+        info.Environment["GAME_RANDOM_SEED"] = "1";
         if (prefsFile != null)
         {
             info.Environment["GAME_PLAYERPREFS"] = prefsFile;
