@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>
@@ -10,9 +7,6 @@ using Xunit;
 /// </summary>
 public class ArenaTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string ToArena = "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_Arena\n";
     private const string Challenge = "click UIRoot/PVPHome_Panel/m_ChallengeBtn\n";
     private const string Opponents = "UIRoot/PVPChooseOpponent_Panel/m_OpponentItemList/";
@@ -25,28 +19,11 @@ public class ArenaTests : IClassFixture<ServerProcess>
         m_Server = server;
     }
 
-    /// <summary>A new player brought to the given figures through test_player.php; returns its PlayerPrefs file.</summary>
-    private string NewPlayer(string nickname, string figures)
-    {
-        string prefs = Path.Combine(Path.GetTempPath(), "arena-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        SetFigures(nickname, figures);
-        return prefs;
-    }
-
-    private void SetFigures(string nickname, string figures)
-    {
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
-        }
-    }
-
     [Fact]
     public void AWinOverTheRankAboveTakesItAndItsReplayPlaysFromTheHistory()
     {
-        string prefs = NewPlayer("Gladia", "level=20&gold=30");
-        string output = m_Server.Play(LogBackIn + ToArena + "show\n" + Challenge + "show\n" +
+        string prefs = m_Server.NewPlayer("Gladia", "level=20&gold=30");
+        string output = m_Server.Play(GameRun.LogBackIn + ToArena + "show\n" + Challenge + "show\n" +
             "click UIRoot/PVPChooseOpponent_Panel/m_ChangeOpponent\nshow\nclick UIRoot/PVPChooseOpponent_Panel/m_BackBtn\n" + Challenge +
             "click " + Opponents + "99999989/m_ChallengeBtn\nclick UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\n" +
             "click UIRoot/TeamCardSet_Dlg/m_OkBtn\nwait 60\nclick UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\n" +
@@ -76,10 +53,10 @@ public class ArenaTests : IClassFixture<ServerProcess>
     [Fact]
     public void TriesUsedUpAreBoughtWithGoldOnceThePlayerHasIt()
     {
-        string prefs = NewPlayer("Tryhard", "level=20&gold=10&pvp=0");
-        string poor = m_Server.Play(LogBackIn + ToArena + Challenge + "show\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow", prefs);
-        SetFigures("Tryhard", "gold=25");
-        string rich = m_Server.Play(LogBackIn + ToArena + "click UIRoot/PVPHome_Panel/m_AddBattleBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow", prefs);
+        string prefs = m_Server.NewPlayer("Tryhard", "level=20&gold=10&pvp=0");
+        string poor = m_Server.Play(GameRun.LogBackIn + ToArena + Challenge + "show\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow", prefs);
+        m_Server.SetFigures("Tryhard", "gold=25");
+        string rich = m_Server.Play(GameRun.LogBackIn + ToArena + "click UIRoot/PVPHome_Panel/m_AddBattleBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow", prefs);
         Assert.Contains("On_CreatePvPGameResult, reason:eGS_LessPvPLeftNum", poor);
         Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Buy arena num tips 20 2\"", poor);
         Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Not enough gold.\"", poor);
@@ -91,8 +68,8 @@ public class ArenaTests : IClassFixture<ServerProcess>
     [Fact]
     public void TheDefenceTeamIsSetTheLeaderboardShowsATopTeamAndARewardWaitsForItsHour()
     {
-        string prefs = NewPlayer("Warden", "level=20");
-        string output = m_Server.Play(LogBackIn + ToArena + "click UIRoot/PVPHome_Panel/m_Auto\nclick UIRoot/PVPHome_Panel/m_ReceiveBtn\nshow\n" +
+        string prefs = m_Server.NewPlayer("Warden", "level=20");
+        string output = m_Server.Play(GameRun.LogBackIn + ToArena + "click UIRoot/PVPHome_Panel/m_Auto\nclick UIRoot/PVPHome_Panel/m_ReceiveBtn\nshow\n" +
             "click UIRoot/PopupS_Dlg/m_OkBtn\nclick UIRoot/PVPHome_Panel/m_RankingBtn\nclick UIRoot/PVPRank_Panel/m_Items/0\nshow", prefs);
         Assert.Contains("On_linktoCardArrayResult eSuccess", output);
         Assert.Contains("On_GetPvpRankRwardResult eDayRewardError_NotComplete", output);

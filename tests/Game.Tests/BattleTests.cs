@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>
@@ -10,9 +7,6 @@ using Xunit;
 /// </summary>
 public class BattleTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string ToLevelMap =
         "click UIRoot/TopUI_Dlg/m_PveBtn\nclick UIRoot/PVEHome_Panel/Maps/m_Grid/989899/m_EnterBtn\nwait 60\n";
     private const string PlainsOne = "click UIRoot/PveLevel_Panel/m_LevelHolder/m_PrefabSmallArena(Clone)\n";
@@ -30,18 +24,6 @@ public class BattleTests : IClassFixture<ServerProcess>
         m_Server = server;
     }
 
-    /// <summary>A new player, brought to the given figures (e.g. "energy=7&amp;gold=10"); returns the player's PlayerPrefs file.</summary>
-    private string NewPlayer(string nickname, string figures)
-    {
-        string prefs = Path.Combine(Path.GetTempPath(), "battle-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
-        }
-        return prefs;
-    }
-
     [Fact]
     public void ANewCharacterPlaysTheTutorialBattleAndComesHome()
     {
@@ -55,8 +37,8 @@ public class BattleTests : IClassFixture<ServerProcess>
     [Fact]
     public void AStageWonOnTheLevelMapOpensTheNextAndCanBeSwept()
     {
-        string prefs = NewPlayer("Wendy", "gold=2");
-        string output = m_Server.Play(LogBackIn + ToLevelMap + PlainsOne + StartWithFirstTeam +
+        string prefs = m_Server.NewPlayer("Wendy", "gold=2");
+        string output = m_Server.Play(GameRun.LogBackIn + ToLevelMap + PlainsOne + StartWithFirstTeam +
             "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\nshow\nclick UIRoot/MatchEnd_Dlg/m_OkButton\nwait 30\n" +
             PlainsOne + "show\nclick UIRoot/PveLevel_Panel/GiftBox/m_GiftBoxBtn\nshow\n" +
             "click UIRoot/PveLevel_Panel/m_PveLevelDetailInfo/m_PurgeBtn\nclick UIRoot/Purge_Dlg/m_PurgeSD01\nshow\n" +
@@ -80,8 +62,8 @@ public class BattleTests : IClassFixture<ServerProcess>
     [Fact]
     public void AWinThatRaisesTheLevelOffersItsSoulForGoldAndGoesBackToTheMap()
     {
-        string prefs = NewPlayer("Solveig", "exp=60&gold=3");
-        string output = m_Server.Play(LogBackIn + ToLevelMap + PlainsOne + StartWithFirstTeam +
+        string prefs = m_Server.NewPlayer("Solveig", "exp=60&gold=3");
+        string output = m_Server.Play(GameRun.LogBackIn + ToLevelMap + PlainsOne + StartWithFirstTeam +
             "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\nclick UIRoot/MatchEnd_Dlg/m_OkButton\nwait 30\n" +
             "click UIRoot/LevelUp_Dlg/m_OKButton\nshow\nclick UIRoot/SellSoul_Dlg/m_OkBtn\nwait 60", prefs);
         Assert.Contains("On_UpdateExp exp:10 nextexp:200", output);
@@ -94,8 +76,8 @@ public class BattleTests : IClassFixture<ServerProcess>
     [Fact]
     public void AQuitBattleSpendsItsEnergyAndGoldBuysMoreToStartAgain()
     {
-        string prefs = NewPlayer("Quincy", "energy=7&gold=10");
-        string output = m_Server.Play(LogBackIn + ToLevelMap + PlainsOne + StartWithFirstTeam + Quit +
+        string prefs = m_Server.NewPlayer("Quincy", "energy=7&gold=10");
+        string output = m_Server.Play(GameRun.LogBackIn + ToLevelMap + PlainsOne + StartWithFirstTeam + Quit +
             PlainsOne + StartWithLastTeam + "show\nclick UIRoot/Popup_Dlg/m_OkBtn\nwait 60", prefs);
         Assert.Contains("On_UpdateUserEnergy 2 52", output);
         Assert.Contains("On_LeaveGameResult, reason:eSuccess", output);
@@ -110,9 +92,9 @@ public class BattleTests : IClassFixture<ServerProcess>
     [Fact]
     public void AHardStageTakesThreeTriesADayAndMoreCostGold()
     {
-        string prefs = NewPlayer("Harriet", "level=5&mission=10103");
+        string prefs = m_Server.NewPlayer("Harriet", "level=5&mission=10103");
         string cycle = PlainsOne + HardMode + StartWithLastTeam + Quit;
-        string output = m_Server.Play(LogBackIn + ToLevelMap + PlainsOne + HardMode + StartWithFirstTeam + Quit + cycle + cycle +
+        string output = m_Server.Play(GameRun.LogBackIn + ToLevelMap + PlainsOne + HardMode + StartWithFirstTeam + Quit + cycle + cycle +
             PlainsOne + HardMode + StartWithLastTeam + "show\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow", prefs);
         Assert.Equal(3, output.Split("On_CreateMissionGameOK, mapID : 20101").Length - 1);
         Assert.Contains("On_JoinRoomFailed, reason:eGS_HaveReachPveMapMaxCount", output);

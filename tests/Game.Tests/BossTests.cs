@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -10,9 +7,6 @@ using Xunit;
 /// </summary>
 public class BossTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string Boss = "UIRoot/HomeBossInfo_Panel/";
 
     private readonly ServerProcess m_Server;
@@ -22,23 +16,11 @@ public class BossTests : IClassFixture<ServerProcess>
         m_Server = server;
     }
 
-    /// <summary>A new player brought to the given figures through test_player.php; returns its PlayerPrefs file.</summary>
-    private string NewPlayer(string nickname, string figures)
-    {
-        string prefs = Path.Combine(Path.GetTempPath(), "boss-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
-        }
-        return prefs;
-    }
-
     [Fact]
     public void AnAttackTakesTheDaysTryAndItsDamageCountsAnotherIsBoughtWithGold()
     {
-        string prefs = NewPlayer("Raider", "level=20&gold=30");
-        string output = m_Server.Play(LogBackIn + "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_BossBtn\nwait\nshow\n" +
+        string prefs = m_Server.NewPlayer("Raider", "level=20&gold=30");
+        string output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_BossBtn\nwait\nshow\n" +
             "click " + Boss + "m_EngageBtn1\nclick UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\n" +
             "wait 60\nclick UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 3600\nshow\nclick UIRoot/BossEnd_Dlg/m_OkButton\nwait 60\nshow\n" +
             "click " + Boss + "m_TopBtn\nshow\nclick " + Boss + "m_GuildRankBtn\n" +
@@ -64,9 +46,9 @@ public class BossTests : IClassFixture<ServerProcess>
     public void TheDropChosenForTheBossIsTheOneItsPanelShows()
     {
         string reward = "UIRoot/SelectBossReward_Dlg/m_HolderList+m_BtnList/";
-        string output = m_Server.Play(LogBackIn + "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_BossBtn\nwait\n" +
+        string output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_BossBtn\nwait\n" +
             "click " + Boss + "m_ChangeBtn\nshow\nclick " + reward + "2\nclick UIRoot/SelectBossReward_Dlg/m_OkBtn\nwait",
-            NewPlayer("Chooser", "level=20"));
+            m_Server.NewPlayer("Chooser", "level=20"));
         Assert.Contains(reward + "0: checkbox on", output);
         // Once the server has the choice the dialog closes and the panel shows the third drop (item 50001, its icon asked for).
         Assert.Contains("load texture failed! :icon_evostone", output.Substring(output.IndexOf("Removing UI : SelectBossReward_Dlg")));
@@ -75,8 +57,8 @@ public class BossTests : IClassFixture<ServerProcess>
     [Fact]
     public void TheDaysEliteBossCallsItselfOnTheLevelMapWithItsRanking()
     {
-        string prefs = NewPlayer("Elitist", "level=14");
-        string output = m_Server.Play(LogBackIn + "click UIRoot/TopUI_Dlg/m_PveBtn\nclick UIRoot/PVEHome_Panel/Maps/m_Grid/989899/m_EnterBtn\nwait 60\n" +
+        string prefs = m_Server.NewPlayer("Elitist", "level=14");
+        string output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_PveBtn\nclick UIRoot/PVEHome_Panel/Maps/m_Grid/989899/m_EnterBtn\nwait 60\n" +
             "click UIRoot/PveLevel_Panel/EliteBoss/m_EliteBtn\nshow\nclick UIRoot/EliteBoss_Dlg/m_Grid/Item001/m_LeaderBoardButton\nshow", prefs);
         Assert.Contains("UIRoot/EliteBoss_Dlg/m_Grid/Item001/m_OwnerText: label \"Boss owner Elitist\"", output);
         Assert.Contains("UIRoot/EliteBoss_Dlg/m_Grid/Item001/m_RemainHp: label \"[ffcc33]30,000[-]/30,000\"", output);

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>
@@ -88,14 +86,8 @@ public class CardTests : IClassFixture<CardServer>
     [Fact]
     public void AtLevelFiveACardLevelsUpAndItsSkillWithASkillPoint()
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome("Celine"), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=Celine&level=5").Result);
-        }
-        string output = m_Server.Play("click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-            "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n" + Cards + Swordsman + Bottom + "m_UpgradeBtn\n" +
+        string prefs = m_Server.NewPlayer("Celine", "level=5");
+        string output = m_Server.Play(GameRun.LogBackIn + Cards + Swordsman + Bottom + "m_UpgradeBtn\n" +
             "click UIRoot/CardUpgrade_Panel/m_CardHolderList/0\nclick UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000\n" +
             "click UIRoot/MaterialBagSelect_Panel/m_LeftBtn\nclick UIRoot/CardUpgrade_Panel/m_UpgradeBtn\nwait 200\nshow\n" +
             "click UIRoot/CardUpgradeLevelUpResult_Dlg/m_CloseBtn\nclick UIRoot/CardUpgrade_Panel/m_BackBtn\n" + Bottom + "m_SkillPointBtn\n" +

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Net.Http;
 using Xunit;
 
@@ -10,9 +8,6 @@ using Xunit;
 /// </summary>
 public class ExpeditionTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string ToExpeditions = "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_ExpeditionBtn\n";
     private const string ThreeStars = "UIRoot/Expedition_Panel/m_UnFinishGrid/__star03/";
     private const string Popup = "UIRoot/PopupS_Dlg/m_ContentText: label ";
@@ -32,20 +27,11 @@ public class ExpeditionTests : IClassFixture<ServerProcess>
         }
     }
 
-    /// <summary>A new player brought to the given figures; returns the player's PlayerPrefs file.</summary>
-    private string NewPlayer(string nickname, string figures)
-    {
-        string prefs = Path.Combine(Path.GetTempPath(), "expedition-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        Assert.Equal("success", Web("test_player.php?nickname=" + nickname + "&" + figures));
-        return prefs;
-    }
-
     [Fact]
     public void ATaskTakenWithOneCardOfEachTypeIsCollectedForItsRewardAndStars()
     {
-        string prefs = NewPlayer("Edvard", "level=20");
-        string output = m_Server.Play(LogBackIn + ToExpeditions + "show\nclick " + ThreeStars + "m_StartBtn\n" +
+        string prefs = m_Server.NewPlayer("Edvard", "level=20");
+        string output = m_Server.Play(GameRun.LogBackIn + ToExpeditions + "show\nclick " + ThreeStars + "m_StartBtn\n" +
             "click UIRoot/ExpeditionDetailInfo_Panel/m_AutoBtn\nshow\nclick UIRoot/ExpeditionDetailInfo_Panel/m_StartBtn\n" +
             "click UIRoot/PopupS_Dlg/m_OkBtn\nclick UIRoot/Expedition_Panel/m_OnGoingBtn\nshow\nclick UIRoot/Expedition_Panel/m_SmallRewardBtn\nshow", prefs);
         Assert.Contains(ThreeStars + "m_ExpeditionName: label \"Dragon Rumour\"", output);
@@ -59,7 +45,7 @@ public class ExpeditionTests : IClassFixture<ServerProcess>
         Assert.Contains(Popup + "\"Cannot expedition receive reward\"", output);
 
         Assert.Equal("success", Web("test_time.php?nickname=Edvard&hours=4"));
-        output = m_Server.Play(LogBackIn + ToExpeditions + "click UIRoot/Expedition_Panel/m_FinishedBtn\nshow\n" +
+        output = m_Server.Play(GameRun.LogBackIn + ToExpeditions + "click UIRoot/Expedition_Panel/m_FinishedBtn\nshow\n" +
             "click UIRoot/Expedition_Panel/m_FinishedGrid/m_FinishPrefab(Clone)/m_ReceiveBtn\nshow\n" +
             "click UIRoot/ExpeditionSubResult_Dlg/m_CloseBtn\nclick UIRoot/Expedition_Panel/m_SmallRewardBtn\nshow", prefs);
         Assert.Contains("UIRoot/Expedition_Panel/m_ExpeditionFinishedNumLabParent/m_ExpeditionFinishedNumLab: label \"1\"", output);
@@ -75,9 +61,9 @@ public class ExpeditionTests : IClassFixture<ServerProcess>
     [Fact]
     public void ATaskIsRerolledForGoldWhileTheGoldLasts()
     {
-        string prefs = NewPlayer("Eskil", "level=20&gold=30");
+        string prefs = m_Server.NewPlayer("Eskil", "level=20&gold=30");
         string reset = "click " + ThreeStars + "m_ResetBtn\nshow\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow\nclick UIRoot/PopupS_Dlg/m_OkBtn\n";
-        string output = m_Server.Play(LogBackIn + ToExpeditions + reset + reset, prefs);
+        string output = m_Server.Play(GameRun.LogBackIn + ToExpeditions + reset + reset, prefs);
         Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Expedition rest task tips 30\"", output);
         Assert.Contains("On_UpdateMoneyInfo 500 0", output);
         Assert.Contains("On_ResetExpeditionResult:Done.", output);

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>
@@ -9,9 +6,6 @@ using Xunit;
 /// </summary>
 public class Fight5Tests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string ToFiveBattle = "click UIRoot/Home_Panel/HomeBtnShow/m_FiveBattleBtn\n";
     private const string Home = "UIRoot/FiveBattleHome_Panel/";
 
@@ -22,23 +16,11 @@ public class Fight5Tests : IClassFixture<ServerProcess>
         m_Server = server;
     }
 
-    /// <summary>A new player brought to the given figures through test_player.php; returns its PlayerPrefs file.</summary>
-    private string NewPlayer(string nickname, string figures)
-    {
-        string prefs = Path.Combine(Path.GetTempPath(), "fight5-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
-        }
-        return prefs;
-    }
-
     [Fact]
     public void AWonRoundLeadsToTheNextOpponentWhoseHiddenCardIsShownForGold()
     {
-        string prefs = NewPlayer("Quintus", "level=20&gold=15&energy=30");
-        string output = m_Server.Play(LogBackIn + ToFiveBattle + "show\nclick " + Home + "m_FiveBattleChooseItem/m_ScoreBtns/0\nshow\n" +
+        string prefs = m_Server.NewPlayer("Quintus", "level=20&gold=15&energy=30");
+        string output = m_Server.Play(GameRun.LogBackIn + ToFiveBattle + "show\nclick " + Home + "m_FiveBattleChooseItem/m_ScoreBtns/0\nshow\n" +
             "click " + Home + "m_AttackOneBtn\nshow\nclick UIRoot/FiveBattleCalNum_Dlg/m_AttackBtn\n" +
             "click UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\nwait 60\n" +
             "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\nclick UIRoot/SettlementData_Dlg/m_CloseBtn\nwait 60\n" +

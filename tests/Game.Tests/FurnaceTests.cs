@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>A server whose new characters start with two Iron Swords, 10 Debris and 5 Crystals.</summary>
@@ -20,9 +18,6 @@ public sealed class FurnaceServer : IDisposable
 /// </summary>
 public class FurnaceTests : IClassFixture<FurnaceServer>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 60\n";
     private const string Furnace = "UIRoot/SmeltingFurnace_Panel/";
     private const string Making = Furnace + "m_ComposeOnGoingGrid02/Item101002/";
     private const string MakeASword = "click " + Furnace + "m_ComposeGrid01/Item101002\nshow\nclick UIRoot/ComposeEquipment_Dlg/m_OkBtn\n";
@@ -37,13 +32,8 @@ public class FurnaceTests : IClassFixture<FurnaceServer>
     /// <summary>A new player who founds a guild and opens its furnace with the commands after it.</summary>
     private string FounderAtTheFurnace(string nickname, string commands)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "furnace-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&level=7&gold=300").Result);
-        }
-        return m_Server.Play(LogBackIn + "click UIRoot/TopUI_Dlg/m_GuildBtn\n" +
+        string prefs = m_Server.NewPlayer(nickname, "level=7&gold=300");
+        return m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_GuildBtn\n" +
             "type UIRoot/GuildHomeEmpty_Panel/m_GuildCreatePanel/m_NameField " + nickname + "s\n" +
             "click UIRoot/GuildHomeEmpty_Panel/m_GuildCreatePanel/m_CreateBtn\nclick UIRoot/GuildHome_Panel/m_FurnanceBtn\n" + commands, prefs);
     }

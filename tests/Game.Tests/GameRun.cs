@@ -2,8 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
+using Xunit;
 
 /// <summary>
 /// The server stand-in and the game, each a process of its own as a player starts them: the game is
@@ -82,6 +84,24 @@ public sealed class ServerProcess : IDisposable
         }
     }
 
+    /// <summary>Brings the player of the nickname to the figures (e.g. "level=7&amp;gold=300") through test_player.php, the server stand-in's page for tests.</summary>
+    public void SetFigures(string nickname, string figures)
+    {
+        using (HttpClient web = new HttpClient())
+        {
+            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
+        }
+    }
+
+    /// <summary>A new player on the home screen, brought to the figures through test_player.php; returns its PlayerPrefs file.</summary>
+    public string NewPlayer(string nickname, string figures)
+    {
+        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        Play(GameRun.ToHome(nickname), prefs);
+        SetFigures(nickname, figures);
+        return prefs;
+    }
+
     private Process Launch(string program, string args, string prefsFile, string startItems = null)
     {
         ProcessStartInfo info = new ProcessStartInfo("dotnet", "exec " + program + " " + args)
@@ -136,6 +156,11 @@ public sealed class ServerProcess : IDisposable
 /// <summary>Command scripts shared by the tests.</summary>
 public static class GameRun
 {
+    /// <summary>Logs the player of the PlayerPrefs file back in, on the server last chosen.</summary>
+    public const string LogBackIn =
+        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
+        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
+
     /// <summary>ServerProcess.ToHome for a new character of the given nickname (4 to 16 characters, unique on the server).</summary>
     public static string ToHome(string nickname)
     {

@@ -1,7 +1,4 @@
-using System;
 using System.Globalization;
-using System.IO;
-using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -11,9 +8,6 @@ using Xunit;
 /// </summary>
 public class GuildBossTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 60\n";
     private const string OpenGuild = "click UIRoot/TopUI_Dlg/m_GuildBtn\n";
     private const string Home = "UIRoot/GuildHome_Panel/";
     private const string Empty = "UIRoot/GuildHomeEmpty_Panel/";
@@ -32,12 +26,7 @@ public class GuildBossTests : IClassFixture<ServerProcess>
     /// <summary>A new player with the figures given (through test_player.php) and a guild of its own or, with no guild name, none.</summary>
     private string NewPlayer(string nickname, string figures, string guild)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "guildboss-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
-        }
+        string prefs = m_Server.NewPlayer(nickname, figures);
         if (guild != null)
         {
             Play(prefs, OpenGuild + "type " + Empty + "m_GuildCreatePanel/m_NameField " + guild + "\nclick " + Empty + "m_GuildCreatePanel/m_CreateBtn\n");
@@ -47,7 +36,7 @@ public class GuildBossTests : IClassFixture<ServerProcess>
 
     private string Play(string prefs, string commands)
     {
-        return m_Server.Play(LogBackIn + commands, prefs);
+        return m_Server.Play(GameRun.LogBackIn + commands, prefs);
     }
 
     [Fact]

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Net.Http;
 using Xunit;
 
@@ -9,9 +7,7 @@ using Xunit;
 /// </summary>
 public class GuildMarketTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 60\nclick UIRoot/TopUI_Dlg/m_GuildBtn\n";
+    private const string LogBackIn = GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_GuildBtn\n";
     private const string Home = "UIRoot/GuildHome_Panel/";
     private const string Market = "UIRoot/GuildMarket_Panel/m_Grid/Item000/";
     private const string Bid = "UIRoot/GuildMarketAuction_Dlg/";
@@ -34,9 +30,7 @@ public class GuildMarketTests : IClassFixture<ServerProcess>
     /// <summary>A new player who founds the guild and donates to it, then plays the commands; returns what the game printed.</summary>
     private string Found(string nickname, string guild, string commands)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "market-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        Web("test_player.php?nickname=" + nickname + "&level=7&gold=300");
+        string prefs = m_Server.NewPlayer(nickname, "level=7&gold=300");
         m_Server.Play(LogBackIn + "type UIRoot/GuildHomeEmpty_Panel/m_GuildCreatePanel/m_NameField " + guild + "\n" +
             "click UIRoot/GuildHomeEmpty_Panel/m_GuildCreatePanel/m_CreateBtn\n" +
             "click " + Home + "m_DonateBtn\nclick UIRoot/GuildDonate_Dlg/m_GoldDonateBtn\n" +

@@ -1,7 +1,4 @@
-using System;
 using System.Globalization;
-using System.IO;
-using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -11,9 +8,6 @@ using Xunit;
 /// </summary>
 public class GuildPveTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 60\n";
     private const string Empty = "UIRoot/GuildHomeEmpty_Panel/";
     private const string Map = "UIRoot/GuildLevel_Panel/";
     /// <summary>The region's row is named 999999 minus its id.</summary>
@@ -30,13 +24,8 @@ public class GuildPveTests : IClassFixture<ServerProcess>
     /// <summary>A new player who founds a guild of the given name; the commands then run in that login.</summary>
     private string Founder(string nickname, string guild, string commands)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "guildpve-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&level=7&gold=300").Result);
-        }
-        return m_Server.Play(LogBackIn + "click UIRoot/TopUI_Dlg/m_GuildBtn\ntype " + Empty + "m_GuildCreatePanel/m_NameField " + guild + "\n" +
+        string prefs = m_Server.NewPlayer(nickname, "level=7&gold=300");
+        return m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_GuildBtn\ntype " + Empty + "m_GuildCreatePanel/m_NameField " + guild + "\n" +
             "click " + Empty + "m_GuildCreatePanel/m_CreateBtn\n" + commands, prefs);
     }
 

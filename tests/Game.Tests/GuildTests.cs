@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>
@@ -10,9 +7,6 @@ using Xunit;
 /// </summary>
 public class GuildTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 60\n";
     private const string OpenGuild = "click UIRoot/TopUI_Dlg/m_GuildBtn\n";
     private const string Home = "UIRoot/GuildHome_Panel/";
     private const string Empty = "UIRoot/GuildHomeEmpty_Panel/";
@@ -25,27 +19,9 @@ public class GuildTests : IClassFixture<ServerProcess>
         m_Server = server;
     }
 
-    /// <summary>A new player, brought to the given figures; returns the player's PlayerPrefs file.</summary>
-    private string NewPlayer(string nickname, string figures)
-    {
-        string prefs = Path.Combine(Path.GetTempPath(), "guild-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        SetFigures(nickname, figures);
-        return prefs;
-    }
-
-    /// <summary>Sets a player's figures (e.g. "level=7&amp;gold=300"), seen at the next login.</summary>
-    private void SetFigures(string nickname, string figures)
-    {
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
-        }
-    }
-
     private string Play(string prefs, string commands)
     {
-        return m_Server.Play(LogBackIn + commands, prefs);
+        return m_Server.Play(GameRun.LogBackIn + commands, prefs);
     }
 
     private static string Found(string name)
@@ -63,8 +39,8 @@ public class GuildTests : IClassFixture<ServerProcess>
     /// <summary>A new guild of two: its leader's and its member's PlayerPrefs files.</summary>
     private string[] GuildOfTwo(string leaderName, string memberName, string guildName)
     {
-        string leader = NewPlayer(leaderName, "level=7&gold=300");
-        string member = NewPlayer(memberName, "level=7");
+        string leader = m_Server.NewPlayer(leaderName, "level=7&gold=300");
+        string member = m_Server.NewPlayer(memberName, "level=7");
         Play(leader, OpenGuild + Found(guildName));
         Play(member, OpenGuild + Search(guildName) +
             "click " + Empty + "m_GuildSearchPanel/m_Grid/Item000/m_Btn\nclick UIRoot/GuildDetailInfo_Dlg/m_JoinBtn\n");
@@ -82,16 +58,16 @@ public class GuildTests : IClassFixture<ServerProcess>
     [Fact]
     public void FoundingAGuildNeedsTheLevelGoldAndAFreeName()
     {
-        string output = Play(NewPlayer("Founder", "level=7&gold=300"), OpenGuild + Found("Lions"));
+        string output = Play(m_Server.NewPlayer("Founder", "level=7&gold=300"), OpenGuild + Found("Lions"));
         Assert.Contains("Bring In: GuildHome_Panel", output);
         Assert.Contains(Home + "m_NameText: label \"Lions\"", output);
         Assert.Contains(Home + "m_MemberNumText: label \"1/20\"", output);
         Assert.Contains("UIRoot/TopUI_Dlg/m_Gold: label \"200\"", output);
         Assert.Contains(Home + "m_DismissBtn: button", output);
 
-        string other = NewPlayer("Follower", "level=6&gold=50");
+        string other = m_Server.NewPlayer("Follower", "level=6&gold=50");
         Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Tips guild is lock 7\"", Play(other, OpenGuild + "show"));
-        SetFigures("Follower", "level=7");
+        m_Server.SetFigures("Follower", "level=7");
         output = Play(other, OpenGuild + Found("lions") + Found("Tigers"));
         Assert.Contains("label \"Name exists\"", output);
         Assert.Contains("UIRoot/Popup_Dlg/m_ContentText", output);
@@ -101,8 +77,8 @@ public class GuildTests : IClassFixture<ServerProcess>
     [Fact]
     public void AnApplicantFindsTheGuildIsLetInAndSeesItsHome()
     {
-        string leader = NewPlayer("Warden", "level=7&gold=300");
-        string applicant = NewPlayer("Hopeful", "level=8");
+        string leader = m_Server.NewPlayer("Warden", "level=7&gold=300");
+        string applicant = m_Server.NewPlayer("Hopeful", "level=8");
         Play(leader, OpenGuild + Found("Wardens"));
 
         string output = Play(applicant, OpenGuild + Search("Nobody") + Search("wardens") +
@@ -126,7 +102,7 @@ public class GuildTests : IClassFixture<ServerProcess>
     [Fact]
     public void DonationsRaiseTheGuildALevelAndTheHistoryTellsIt()
     {
-        string leader = NewPlayer("Giver", "level=7&gold=300&coin=50000");
+        string leader = m_Server.NewPlayer("Giver", "level=7&gold=300&coin=50000");
         Play(leader, OpenGuild + Found("Givers"));
         string output = Play(leader, OpenGuild + "click " + Home + "m_LevelUpBtn\nshow\nclick UIRoot/PopupS_Dlg/m_OkBtn\n" +
             "click " + Home + "m_DonateBtn\nclick UIRoot/GuildDonate_Dlg/m_GoldDonateBtn\n" +
@@ -196,7 +172,7 @@ public class GuildTests : IClassFixture<ServerProcess>
     [Fact]
     public void TheDailyBoxOpensWithTheDaysLivenessAndGivesTheThingChosen()
     {
-        string leader = NewPlayer("Opener", "level=7&gold=300&coin=1000");
+        string leader = m_Server.NewPlayer("Opener", "level=7&gold=300&coin=1000");
         Play(leader, OpenGuild + Found("Openers"));
         string output = Play(leader, OpenGuild + DonateGold(20) + "click " + Home + "m_GuildLevenessBtn\nshow\n" +
             "click UIRoot/GuildLivenessDetailInfo_Panel/m_Grid/9999999999900/mObj2/mObj2_ReceiveBtn\nshow\n" +
@@ -210,7 +186,7 @@ public class GuildTests : IClassFixture<ServerProcess>
     [Fact]
     public void AnExpeditionSetsOutWhenACardAndAHiredOneFillIt()
     {
-        string leader = NewPlayer("Scout", "level=7&gold=300");
+        string leader = m_Server.NewPlayer("Scout", "level=7&gold=300");
         Play(leader, OpenGuild + Found("Scouts"));
         string quest = "UIRoot/GuildExpedition_Panel/m_Expedition_Guild_UnFinishedItem/";
         string output = Play(leader, OpenGuild + DonateGold(100) + "click " + Home + "m_GuildLevenessBtn\n" +
@@ -229,7 +205,7 @@ public class GuildTests : IClassFixture<ServerProcess>
     [Fact]
     public void ACardIsLentToTheGuildAndTakenBack()
     {
-        string owner = NewPlayer("Lender", "level=7&gold=300");
+        string owner = m_Server.NewPlayer("Lender", "level=7&gold=300");
         Play(owner, OpenGuild + Found("Lenders"));
         string output = Play(owner, OpenGuild + "click " + Home + "m_EmployBtn\n" +
             "click UIRoot/HomeEmployCard_Panel/m_Grid/1_00/m_AddBtn\nclick UIRoot/SelectCard_Dlg/m_CardGrid/m_CardPrefab(Clone)\nshow\n" +

@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>
@@ -10,9 +7,6 @@ using Xunit;
 /// </summary>
 public class LostIslandTests : IClassFixture<ServerProcess>
 {
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string ToIsland = "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_LostIsland\nwait 60\n";
     private const string Stage = "click UIRoot/LostIsLand_Panel/m_LevelHolder/00";
     private const string Auto = "wait 60\nclick UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\n";
@@ -29,23 +23,11 @@ public class LostIslandTests : IClassFixture<ServerProcess>
         m_Server = server;
     }
 
-    /// <summary>A new player, brought to the given figures (e.g. "level=20&amp;gold=40"); returns the player's PlayerPrefs file.</summary>
-    private string NewPlayer(string nickname, string figures)
-    {
-        string prefs = Path.Combine(Path.GetTempPath(), "island-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
-        }
-        return prefs;
-    }
-
     [Fact]
     public void AStageWonLeavesItsRewardAndTheNextStageOpens()
     {
-        string prefs = NewPlayer("Isolde", "level=20");
-        string output = m_Server.Play(LogBackIn + ToIsland + FirstStageWithFirstTeam + TakeReward + Stage + "70002\n" +
+        string prefs = m_Server.NewPlayer("Isolde", "level=20");
+        string output = m_Server.Play(GameRun.LogBackIn + ToIsland + FirstStageWithFirstTeam + TakeReward + Stage + "70002\n" +
             "click UIRoot/LostIsLand_Panel/m_SmallBack\nwait 30\nclick UIRoot/LostIsLand_Panel/m_BigBackBtn\nwait 60", prefs);
         Assert.Contains("Bring In: LostIsLand_Panel", output);
         Assert.Contains("m_LostIsLandInfo/m_CardList/1/m_Holder/Card(Clone)/m_NameLab: label \"Goblin\"", output);
@@ -64,15 +46,15 @@ public class LostIslandTests : IClassFixture<ServerProcess>
     [Fact]
     public void ACardFallenOnTheIslandIsRevivedForGoldAndAResetRevivesAllOnceADay()
     {
-        string prefs = NewPlayer("Ingmar", "level=20&gold=40");
+        string prefs = m_Server.NewPlayer("Ingmar", "level=20&gold=40");
         // The saved island team left without the fallen mage is the swordsman alone, who loses.
-        string lost = m_Server.Play(LogBackIn + ToIsland + FirstStageWithFirstTeam + TakeReward + Stage + "70002\n" +
+        string lost = m_Server.Play(GameRun.LogBackIn + ToIsland + FirstStageWithFirstTeam + TakeReward + Stage + "70002\n" +
             "click UIRoot/LostIsLand_Panel/m_StartBtn\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\n" + Auto +
             "click UIRoot/MatchEnd_Dlg/m_OkButton\nwait 60", prefs);
         Assert.Contains("win team: 1", lost);
         Assert.Contains("On_NotifyItemUpdate 1001010", lost);
 
-        string output = m_Server.Play(LogBackIn + ToIsland + Stage + "70002\nclick UIRoot/LostIsLand_Panel/m_StartBtn\n" +
+        string output = m_Server.Play(GameRun.LogBackIn + ToIsland + Stage + "70002\nclick UIRoot/LostIsLand_Panel/m_StartBtn\n" +
             "click UIRoot/TeamCardSet_Dlg/m_TeamCardSelect_TeamItem/m_CardSelectPanel/m_Grid/R98_E100_L99_I00\nshow\n" +
             "click UIRoot/Popup_Dlg/m_OkBtn\nshow\nclick UIRoot/PopupS_Dlg/m_OkBtn\nclick UIRoot/TeamCardSet_Dlg/m_BackBtn\n" +
             "click UIRoot/LostIsLand_Panel/m_SmallBack\nwait 30\nclick UIRoot/LostIsLand_Panel/m_Reset\nshow\n" +

@@ -8,9 +8,6 @@ using Xunit;
 /// <summary>Mail: between players, and a system mail's items.</summary>
 public class MailTests : IClassFixture<ServerProcess>
 {
-    private const string Continue =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string Popup = "UIRoot/PopupS_Dlg/m_ContentText: label ";
 
     private readonly ServerProcess m_Server;
@@ -39,7 +36,7 @@ public class MailTests : IClassFixture<ServerProcess>
         m_Server.Play(GameRun.ToHome("Mara"), mara);
         string output = m_Server.Play(GameRun.ToHome("Nils") + Write("Mara", "See you at the arena"));
         Assert.Contains("Removing UI : MailSend_Dlg", output);
-        output = m_Server.Play(Continue + "show\nclick UIRoot/Home_Panel/m_MailBtn\nclick UIRoot/HomeMail_Dlg/m_Grid/Item000/m_OpenBtn\nshow\n" +
+        output = m_Server.Play(GameRun.LogBackIn + "show\nclick UIRoot/Home_Panel/m_MailBtn\nclick UIRoot/HomeMail_Dlg/m_Grid/Item000/m_OpenBtn\nshow\n" +
             "click UIRoot/MailDetail_Dlg/m_DeleteBtn\nshow", mara);
         Assert.Contains("UIRoot/Home_Panel/m_MailBtn/MailNum/m_MailNumLabel: label \"1\"", output);
         Assert.Contains("UIRoot/MailDetail_Dlg/m_MailItem/m_SenderLabel: label \"Nils\"", output);
@@ -57,7 +54,7 @@ public class MailTests : IClassFixture<ServerProcess>
         {
             Assert.Equal("success", await web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_mail.php?nickname=Olga&item=99999&count=300"));
         }
-        string output = m_Server.Play(Continue + "click UIRoot/Home_Panel/m_MailBtn\nclick UIRoot/HomeMail_Dlg/m_Grid/Item000/m_OpenBtn\nshow\n" +
+        string output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/Home_Panel/m_MailBtn\nclick UIRoot/HomeMail_Dlg/m_Grid/Item000/m_OpenBtn\nshow\n" +
             "click UIRoot/MailDetail_Dlg/m_TakeBtn\nwait 60\nshow", olga);
         Assert.Contains("UIRoot/MailDetail_Dlg/m_MailItem/m_RewardItemList/0/m_NumLabel: label \"x300\"", output);
         Assert.Contains("UIRoot/MailDetail_Dlg/m_DeleteBtn: button disabled", output);

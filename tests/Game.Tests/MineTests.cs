@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Net.Http;
 using Xunit;
 
@@ -22,9 +21,6 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
         }
     }
 
-    private const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string ToMines = "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_MineBtn\n";
     private const string WithFirstTeam = "click UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\n";
     private const string SearchAndFight = "click UIRoot/Mine_Panel/m_SearchBtn\nshow\nclick UIRoot/SearchMine_Dlg/m_LeftBtn\n" + WithFirstTeam +
@@ -52,17 +48,14 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
     /// <summary>A new player of level 20 with 2000 coins; returns the player's PlayerPrefs file.</summary>
     private string NewMiner(string nickname)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "mine-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        Assert.Equal("success", Web("test_player.php?nickname=" + nickname + "&level=20&coin=2000"));
-        return prefs;
+        return m_Server.NewPlayer(nickname, "level=20&coin=2000");
     }
 
     [Fact]
     public void ADugMineIsMannedAndItsFruitCollectedOnceItIsSpent()
     {
         string prefs = NewMiner("Dagny");
-        string output = m_Server.Play(LogBackIn + ToMines + "show\nclick UIRoot/Mine_Panel/m_MiningBtn\nshow\n" +
+        string output = m_Server.Play(GameRun.LogBackIn + ToMines + "show\nclick UIRoot/Mine_Panel/m_MiningBtn\nshow\n" +
             "click UIRoot/SearchMine_Dlg/m_LeftBtn\n" + WithFirstTeam + "show\nclick UIRoot/PopupS_Dlg/m_OkBtn\nshow\n" +
             "click UIRoot/Mine_Panel/m_SearchBtn\nshow", prefs);
         Assert.Contains("UIRoot/Mine_Panel/m_AttackMineLabel: label \"Attack mine 10 10\"", output);
@@ -77,7 +70,7 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
         Assert.Contains(Popup + "\"Limit number\"", output);
 
         Assert.Equal("success", Web("test_time.php?nickname=Dagny&hours=8"));
-        output = m_Server.Play(LogBackIn + ToMines + "show\nclick UIRoot/Mine_Panel/m_Grid/0001/m_GetResourcesBtn\nshow", prefs);
+        output = m_Server.Play(GameRun.LogBackIn + ToMines + "show\nclick UIRoot/Mine_Panel/m_Grid/0001/m_GetResourcesBtn\nshow", prefs);
         Assert.Contains("UIRoot/Mine_Panel/m_Grid/0001/m_RemainingLabel: label \"Mine remaining 00:00:00\"", output);
         Assert.Contains("UIRoot/Mine_Panel/m_Grid/0001/m_CumulativeProductionLabel01: label \"Mine complete ", output);
         Assert.Contains("On_getMineResourcesResutl,mineID: ", output);
@@ -91,20 +84,20 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
         m_Server = m_Second;
         string holder = NewMiner("Hjalmar");
         string helper = NewMiner("Helga");
-        Assert.Equal("success", Web("test_player.php?nickname=Hjalmar&gold=100"));
+        m_Server.SetFigures("Hjalmar", "gold=100");
         string empty = "click UIRoot/TopUI_Dlg/m_GuildBtn\n";
-        m_Server.Play(LogBackIn + empty + "type UIRoot/GuildHomeEmpty_Panel/m_GuildCreatePanel/m_NameField Diggers\n" +
+        m_Server.Play(GameRun.LogBackIn + empty + "type UIRoot/GuildHomeEmpty_Panel/m_GuildCreatePanel/m_NameField Diggers\n" +
             "click UIRoot/GuildHomeEmpty_Panel/m_GuildCreatePanel/m_CreateBtn\n" + ToMines + SearchAndFight, holder);
-        m_Server.Play(LogBackIn + empty + "type UIRoot/GuildHomeEmpty_Panel/m_GuildSearchPanel/m_SearchField Diggers\n" +
+        m_Server.Play(GameRun.LogBackIn + empty + "type UIRoot/GuildHomeEmpty_Panel/m_GuildSearchPanel/m_SearchField Diggers\n" +
             "click UIRoot/GuildHomeEmpty_Panel/m_GuildSearchPanel/m_SearchBtn\nclick UIRoot/GuildHomeEmpty_Panel/m_GuildSearchPanel/m_Grid/Item000/m_Btn\n" +
             "click UIRoot/GuildDetailInfo_Dlg/m_JoinBtn\n", helper);
-        string output = m_Server.Play(LogBackIn + "click UIRoot/TopUI_Dlg/m_GuildBtn\nclick UIRoot/GuildHome_Panel/m_ApplyBtn\n" +
+        string output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_GuildBtn\nclick UIRoot/GuildHome_Panel/m_ApplyBtn\n" +
             "click UIRoot/GuildApplicant_Panel/m_Grid/Item000/m_PassBtn\n" + ToMines + "click UIRoot/Mine_Panel/m_Grid/0001/m_InviteBtn\nshow\n" +
             "click UIRoot/MineInvitation_Dlg/m_Grid/00/m_SelectBox\nclick UIRoot/MineInvitation_Dlg/m_InvitationBtn", holder);
         Assert.Contains("UIRoot/MineInvitation_Dlg/m_Grid/00/m_NameLabel: label \"Helga\"", output);
         Assert.Contains("On_inviteSharingMineHoleResult", output);
 
-        output = m_Server.Play(LogBackIn + ToMines + "show\nclick UIRoot/Mine_Panel/m_ApplyBtn\nclick UIRoot/MineLookInfo_Dlg/m_Grid/00/m_LookBtn\nshow\n" +
+        output = m_Server.Play(GameRun.LogBackIn + ToMines + "show\nclick UIRoot/Mine_Panel/m_ApplyBtn\nclick UIRoot/MineLookInfo_Dlg/m_Grid/00/m_LookBtn\nshow\n" +
             "click UIRoot/MineDetialInfoOther_Panel/m_HelpBtn\nclick UIRoot/SelectCard_Dlg/m_CardGrid/m_CardPrefab(Clone)\nshow", helper);
         Assert.Contains("UIRoot/Mine_Panel/m_ApplyNumLabelParent/m_ApplyNumLabel: label \"1\"", output);
         Assert.Contains("UIRoot/MineDetialInfoOther_Panel/m_MineInfo/m_NameLabel: label \"Hjalmar\"", output);
@@ -112,7 +105,7 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
         Assert.Contains(Popup + "\"Done.\"", output);
         Assert.Contains("UIRoot/MineLookInfo_Dlg/m_AlreadyInvitationGrid/00/m_OwnerLabel: label \"Hjalmar\"", output);
 
-        output = m_Server.Play(LogBackIn + ToMines + "show", holder);
+        output = m_Server.Play(GameRun.LogBackIn + ToMines + "show", holder);
         Assert.Contains("UIRoot/Mine_Panel/m_Grid/0001/m_FriendName: label \"Helga\"", output);
     }
 
@@ -120,7 +113,7 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
     public void APublicMineTakenInAFightIsAttackedByAnotherAndTheAttackIsInItsHistory()
     {
         string holder = NewMiner("Hadwig");
-        string output = m_Server.Play(LogBackIn + ToMines + SearchAndFight, holder);
+        string output = m_Server.Play(GameRun.LogBackIn + ToMines + SearchAndFight, holder);
         Assert.Contains("On_UpdateMoneyInfo 1000 0", output);
         Assert.Contains("UIRoot/SearchMine_Dlg/m_SearchMineResult/m_MineName: label \"Blood bath\"", output);
         Assert.Contains("UIRoot/SearchMine_Dlg/m_SearchMineResult/m_CardHolderList/1/m_Holder/Card(Clone)/m_NameLab: label \"Slime\"", output);
@@ -134,7 +127,7 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
         Assert.Equal("success", Web("test_time.php?nickname=Hadwig&hours=1"));
         string attacker = NewMiner("Aswin");
         // The swordsman alone loses to the three holding the mine.
-        output = m_Server.Play(LogBackIn + ToMines + SearchAndFight.Replace("m_HomeCardTeamListItem/m_TeamBtnList/0",
+        output = m_Server.Play(GameRun.LogBackIn + ToMines + SearchAndFight.Replace("m_HomeCardTeamListItem/m_TeamBtnList/0",
             "m_TeamCardSelect_TeamItem/m_CardSelectPanel/m_Grid/R98_E100_L99_I00"), attacker);
         Assert.Contains("On_RequestMineHolePvPOpponentOK,Num:1", output);
         Assert.Contains("UIRoot/SearchMine_Dlg/m_SearchMineResult/m_MyName: label \"Hadwig\"", output);
@@ -143,7 +136,7 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
         Assert.Contains("win team: 1", output);
         Assert.Contains("On_UpdateAttackBattlefieldReport: True", output);
 
-        output = m_Server.Play(LogBackIn + ToMines + "show\nclick UIRoot/Mine_Panel/m_RecordBtn\nshow\n" +
+        output = m_Server.Play(GameRun.LogBackIn + ToMines + "show\nclick UIRoot/Mine_Panel/m_RecordBtn\nshow\n" +
             "click UIRoot/MineHistroy_Dlg/m_Grid/0/m_ReplayBtn\nwait 60", holder);
         Assert.Contains("UIRoot/Mine_Panel/MineBattleNum/m_MineBattleNumLabel: label \"1\"", output);
         Assert.Contains("UIRoot/MineHistroy_Dlg/m_Grid/0/m_AttackCardList/0/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Swordsman[-]\"", output);

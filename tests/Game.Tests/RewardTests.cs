@@ -1,6 +1,3 @@
-using System;
-using System.IO;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>Missions, achievements and rewards: daily missions, achievements, sign-in, level-up and online gifts.</summary>
@@ -19,14 +16,8 @@ public class RewardTests : IClassFixture<ServerProcess>
     /// <summary>A new player, brought to the figures (e.g. "level=8") through test_player.php, then logged in again for the commands.</summary>
     private string PlayAs(string nickname, string figures, string commands)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome(nickname), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=" + nickname + "&" + figures).Result);
-        }
-        return m_Server.Play("click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-            "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n" + commands, prefs);
+        string prefs = m_Server.NewPlayer(nickname, figures);
+        return m_Server.Play(GameRun.LogBackIn + commands, prefs);
     }
 
     [Fact]

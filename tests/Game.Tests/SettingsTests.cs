@@ -5,9 +5,6 @@ using Xunit;
 /// <summary>The tutorial's end, and the More menu: options, push switches, support links, quitting.</summary>
 public class SettingsTests : IClassFixture<ServerProcess>
 {
-    private const string Continue =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string More = "click UIRoot/TopUI_Dlg/m_MoreBtn\n";
 
     private readonly ServerProcess m_Server;
@@ -28,7 +25,7 @@ public class SettingsTests : IClassFixture<ServerProcess>
         string prefs = NewPrefs();
         // The battle's end saves the state that the next login starts from.
         Assert.Contains("tutor_end {fb_content_id=4}", m_Server.Play(GameRun.ToHome("Quinn") + "wait 600", prefs));
-        string output = m_Server.Play(Continue, prefs);
+        string output = m_Server.Play(GameRun.LogBackIn, prefs);
         Assert.Contains("Scene Menu_Main", output);
         Assert.DoesNotContain("Scene Menu_Battle", output);
     }
@@ -48,7 +45,7 @@ public class SettingsTests : IClassFixture<ServerProcess>
         string prefs = NewPrefs();
         m_Server.Play(GameRun.ToHome("Sven") + More + "click UIRoot/More_Panel/m_PushBtn\nclick UIRoot/Push_Dlg/m_PVPCheck\n" +
             "click UIRoot/Push_Dlg/m_SaveBtn", prefs);
-        string output = m_Server.Play(Continue + More + "click UIRoot/More_Panel/m_PushBtn\nshow", prefs);
+        string output = m_Server.Play(GameRun.LogBackIn + More + "click UIRoot/More_Panel/m_PushBtn\nshow", prefs);
         Assert.Contains("UIRoot/Push_Dlg/m_PVPCheck: checkbox off", output);
         Assert.Contains("UIRoot/Push_Dlg/m_SummonCheck: checkbox on", output);
     }

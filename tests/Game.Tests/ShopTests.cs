@@ -1,6 +1,4 @@
 using System;
-using System.IO;
-using System.Net.Http;
 using Xunit;
 
 /// <summary>A server whose new characters start with 1000 gold and 5000 coins besides the level's purse.</summary>
@@ -76,14 +74,8 @@ public class ShopTests : IClassFixture<RichServer>
     [Fact]
     public void TheArenaShopSellsForArenaCoins()
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-        m_Server.Play(GameRun.ToHome("Arne"), prefs);
-        using (HttpClient web = new HttpClient())
-        {
-            Assert.Equal("success", web.GetStringAsync("http://127.0.0.1:" + m_Server.WebPort + "/test_player.php?nickname=Arne&level=" + GameEnum.OPEN_PVP_LEVEL).Result);
-        }
-        string output = m_Server.Play("click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-            "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n" +
+        string prefs = m_Server.NewPlayer("Arne", "level=" + GameEnum.OPEN_PVP_LEVEL);
+        string output = m_Server.Play(GameRun.LogBackIn +
             "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_Arena\nclick UIRoot/PVPHome_Panel/m_ArenaShopBtn\n" +
             "click UIRoot/ShopHome_Dlg/m_RefreshBtn\nclick UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_BuyBtn\nclick UIRoot/BuyVIPItem_Dlg/m_OKBtn\nshow", prefs);
         Assert.Contains("UIRoot/ShopHome_Dlg/m_Title: label \"Arena Shop\"", output);

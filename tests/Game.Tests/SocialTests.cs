@@ -6,9 +6,6 @@ using Xunit;
 /// <summary>Friends (requests, the lists, energy) and chat, between players of one server.</summary>
 public class SocialTests : IClassFixture<ServerProcess>
 {
-    private const string Continue =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
-        "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
     private const string Friends = "click UIRoot/TopUI_Dlg/m_SocialBtn\nclick UIRoot/HomeFriend_Panel/m_FriendBtn\n";
     private const string Requests = "click UIRoot/TopUI_Dlg/m_SocialBtn\nclick UIRoot/HomeFriend_Panel/m_ApplyBtn\n";
     private const string Popup = "UIRoot/PopupS_Dlg/m_ContentText: label ";
@@ -49,7 +46,7 @@ public class SocialTests : IClassFixture<ServerProcess>
     private void MakeFriends(string a, string aPrefs, string b, string bPrefs)
     {
         Ask(a, aPrefs, b, bPrefs);
-        Assert.Contains("On_AcceptFriendResult eSuccess", m_Server.Play(Continue + Requests + "click UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_AcceptBtn", aPrefs));
+        Assert.Contains("On_AcceptFriendResult eSuccess", m_Server.Play(GameRun.LogBackIn + Requests + "click UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_AcceptBtn", aPrefs));
     }
 
     [Fact]
@@ -58,10 +55,10 @@ public class SocialTests : IClassFixture<ServerProcess>
         string anna = NewPrefs();
         string benno = NewPrefs();
         Ask("Anna", anna, "Benno", benno);
-        string output = m_Server.Play(Continue + Requests + "show\nclick UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_AcceptBtn\nshow", anna);
+        string output = m_Server.Play(GameRun.LogBackIn + Requests + "show\nclick UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_AcceptBtn\nshow", anna);
         Assert.Contains("UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_NameText: label \"Benno\"", output);
         Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendNumInfo: label \"1/20\"", output);
-        output = m_Server.Play(Continue + Friends + "show", benno);
+        output = m_Server.Play(GameRun.LogBackIn + Friends + "show", benno);
         Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendObj/m_Grid/Item000/m_NameText: label \"Anna\"", output);
     }
 
@@ -70,7 +67,7 @@ public class SocialTests : IClassFixture<ServerProcess>
     {
         string cleo = NewPrefs();
         Ask("Cleo", cleo, "Dora", NewPrefs());
-        string output = m_Server.Play(Continue + Requests + "click UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_RefuseBtn\nshow", cleo);
+        string output = m_Server.Play(GameRun.LogBackIn + Requests + "click UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_RefuseBtn\nshow", cleo);
         Assert.Contains("On_RefuseFriendResult eSuccess", output);
         Assert.DoesNotContain("m_ApplyObj/m_Grid/Item000", LastScreen(output));
     }
@@ -81,11 +78,11 @@ public class SocialTests : IClassFixture<ServerProcess>
         string emil = NewPrefs();
         string finn = NewPrefs();
         MakeFriends("Emil", emil, "Finn", finn);
-        string output = m_Server.Play(Continue + Friends + "click UIRoot/HomeFriend_Panel/m_FriendObj/m_Grid/Item000/m_DeleteBtn\n" +
+        string output = m_Server.Play(GameRun.LogBackIn + Friends + "click UIRoot/HomeFriend_Panel/m_FriendObj/m_Grid/Item000/m_DeleteBtn\n" +
             "click UIRoot/Popup_Dlg/m_OkBtn\nshow", emil);
         Assert.Contains("On_DeleteFriendResult eSuccess", output);
         Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendNumInfo: label \"0/20\"", output);
-        Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendNumInfo: label \"0/20\"", m_Server.Play(Continue + Friends + "show", finn));
+        Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendNumInfo: label \"0/20\"", m_Server.Play(GameRun.LogBackIn + Friends + "show", finn));
     }
 
     [Fact]
@@ -94,11 +91,11 @@ public class SocialTests : IClassFixture<ServerProcess>
         string gina = NewPrefs();
         string hugo = NewPrefs();
         MakeFriends("Gina", gina, "Hugo", hugo);
-        string output = m_Server.Play(Continue + Friends + "click UIRoot/HomeFriend_Panel/m_FriendObj/m_SendAllBtn\nshow\n" +
+        string output = m_Server.Play(GameRun.LogBackIn + Friends + "click UIRoot/HomeFriend_Panel/m_FriendObj/m_SendAllBtn\nshow\n" +
             "click UIRoot/HomeFriend_Panel/m_FriendObj/m_SendAllBtn\nshow", gina);
         Assert.Contains(Popup + "\"Done.\"", output);
         Assert.Contains(Popup + "\"You have sent energy to every friend today.\"", output);
-        output = m_Server.Play(Continue + Friends + "show\nclick UIRoot/HomeFriend_Panel/m_FriendObj/m_GetAllBtn\nshow", hugo);
+        output = m_Server.Play(GameRun.LogBackIn + Friends + "show\nclick UIRoot/HomeFriend_Panel/m_FriendObj/m_GetAllBtn\nshow", hugo);
         MatchCollection energy = Regex.Matches(output, "m_Energy: label \"(\\d+)/");
         Assert.Equal(int.Parse(energy[0].Groups[1].Value) + 5, int.Parse(energy[energy.Count - 1].Groups[1].Value));
         Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendObj/m_GetAllBtn: button disabled", LastScreen(output));
