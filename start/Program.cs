@@ -98,11 +98,15 @@ public static class Program
         return true;
     }
 
-    /// <summary>The object at path; while it is missing, frames run as in Settle, for at most 300 (a slow server's reply may bring it).</summary>
+    /// <summary>
+    /// The object at path once it is ready: while it is missing (a slow server's reply may bring it), or a script
+    /// on it or above it has yet to Start (which is where click handlers are attached), frames run as in Settle,
+    /// for at most 300.
+    /// </summary>
     private static GameObject Find(string path)
     {
         GameObject found = GameObject.Find(path);
-        for (int i = 0; found == null && i < 300 && !EngineLoop.QuitRequested; i++)
+        for (int i = 0; (found == null || EngineLoop.Starting(found)) && i < 300 && !EngineLoop.QuitRequested; i++)
         {
             EngineLoop.RunFrame();
             Thread.Sleep(10);

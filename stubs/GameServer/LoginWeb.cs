@@ -44,28 +44,41 @@ namespace GameServer
             while (true)
             {
                 HttpListenerContext context = m_Listener.GetContext();
-                string page = Path.GetFileName(context.Request.Url.AbsolutePath);
-                NameValueCollection form = Form(context.Request);
-                string reply;
                 try
                 {
-                    lock (m_World)
-                    {
-                        reply = Answer(page, form);
-                    }
+                    Reply(context);
                 }
                 catch (Exception e)
                 {
-                    Console.WriteLine("web " + page + " failed: " + e);
-                    reply = null;
+                    // A game that quits before its reply is written ends that request only.
+                    Console.WriteLine("web reply not written: " + e.Message);
                 }
-                Console.WriteLine("web " + page + " " + Describe(form) + " -> " + (reply ?? "404"));
-                byte[] bytes = Encoding.UTF8.GetBytes(reply ?? "not found");
-                context.Response.StatusCode = reply == null ? 404 : 200;
-                context.Response.ContentType = "text/plain; charset=utf-8";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
             }
+        }
+
+        private void Reply(HttpListenerContext context)
+        {
+            string page = Path.GetFileName(context.Request.Url.AbsolutePath);
+            NameValueCollection form = Form(context.Request);
+            string reply;
+            try
+            {
+                lock (m_World)
+                {
+                    reply = Answer(page, form);
+                }
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("web " + page + " failed: " + e);
+                reply = null;
+            }
+            Console.WriteLine("web " + page + " " + Describe(form) + " -> " + (reply ?? "404"));
+            byte[] bytes = Encoding.UTF8.GetBytes(reply ?? "not found");
+            context.Response.StatusCode = reply == null ? 404 : 200;
+            context.Response.ContentType = "text/plain; charset=utf-8";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
         }
 
         /// <summary>The page's reply text; null for a page this service doesn't have.</summary>

@@ -128,6 +128,15 @@ namespace UnityEngine
         public static void SetMouseButton(int button, bool held) { Input.SetMouse(button, held); }
         public static void SetMousePosition(Vector3 position) { Input.mousePosition = position; }
 
+        /// <summary>Whether a script on the object or one of its parents is still to Start (the next frame starts it).</summary>
+        public static bool Starting(GameObject go)
+        {
+            for (Transform t = go.transform; t != null; t = t.parent)
+                foreach (Component c in t.gameObject.m_Components)
+                    if (c is MonoBehaviour mb && mb.m_Awoken && !mb.m_Started && Runs(mb)) return true;
+            return false;
+        }
+
         static bool Runs(MonoBehaviour mb) { return !mb.m_Destroyed && mb.m_Enabled && mb.m_GameObject.activeInHierarchy; }
 
         static List<MonoBehaviour> LiveBehaviours()

@@ -19,7 +19,8 @@ public sealed class ServerProcess : IDisposable
     /// and the game goes to Menu_Main. Use string.Format(ToHome, nickname), or GameRun.ToHome(nickname).
     /// </summary>
     public const string ToHome =
-        "click UIRoot/Start_Panel/m_GuestLoginBtn\n" +
+        "click UIRoot/Start_Panel/m_StartUpBtn\n" +
+        "click UIRoot/Start_Panel/m_FirstLoginScreen/m_GuestLoginBtn\n" +
         "click UIRoot/ServerList_Dlg/m_Grid/Item099/m_SelectBtn\n" +
         "type UIRoot/FirstLogin_Panel/m_Input {0}\n" +
         "click UIRoot/FirstLogin_Panel/m_SendBtn\n" +
@@ -158,7 +159,8 @@ public static class GameRun
 {
     /// <summary>Logs the player of the PlayerPrefs file back in, on the server last chosen.</summary>
     public const string LogBackIn =
-        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueBtn\n" +
+        "click UIRoot/Start_Panel/m_StartUpBtn\n" +
+        "click UIRoot/Start_Panel/m_StartContinue/m_ContinueObj/m_ContinueBtn\n" +
         "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
 
     /// <summary>ServerProcess.ToHome for a new character of the given nickname (4 to 16 characters, unique on the server).</summary>

@@ -10,7 +10,8 @@ public class LoginTests : IClassFixture<ServerProcess>
     }
 
     private const string GuestToNickname =
-        "click UIRoot/Start_Panel/m_GuestLoginBtn\n" +
+        "click UIRoot/Start_Panel/m_StartUpBtn\n" +
+        "click UIRoot/Start_Panel/m_FirstLoginScreen/m_GuestLoginBtn\n" +
         "click UIRoot/ServerList_Dlg/m_Grid/Item099/m_SelectBtn\n";
 
     [Fact]
