@@ -102,6 +102,7 @@ public class Panel_Register : MonoBehaviour {
 				PanelManagerCtrl.ShowDialog("Banding_Dlg");
 				PanelManagerCtrl.GetDialogComponent<Panel_Txt>("Banding_Dlg").Set(StringLoc.Loc("tBandingtips"));
 				Panel_StartNew.LoginType=1;
+				PlayerInfomation.Instance.IsGuest = false;
 				PlayerInfoDataTool.SaveNickNameInLocal();
 				MenuObject.Instance.BandingOK();
 			}else{

@@ -55,7 +55,9 @@ public class Panel_ShopHome : MonoBehaviour {
 
     void Start()
     {
-        Panel_Top.Instance.ShowBottom(false);
+        // The level map scene (the island's shop) has no top bar.
+        if (Panel_Top.Instance != null)
+            Panel_Top.Instance.ShowBottom(false);
 
         MenuObject.Instance.onCloseDlg += onCloseDlg;
         MenuObject.Instance.OnNoEnoughGold += OnNoEnoughGold;

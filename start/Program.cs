@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Starts the game and reads typed input, one command a line:
 ///   show                 prints the screen (the active widgets and their state)
-///   click PATH           clicks the object at PATH (as GameObject.Find takes it)
+///   click PATH           clicks the object at PATH (as GameObject.Find takes it; a step NAME#N is the Nth of that name)
 ///   type PATH TEXT       types TEXT into the input at PATH
 ///   key NAME             presses a key (e.g. Escape)
 ///   flick DX DY          a throw in battle: up is forward, the length is the power (up to 100)
@@ -105,14 +105,47 @@ public static class Program
     /// </summary>
     private static GameObject Find(string path)
     {
-        GameObject found = GameObject.Find(path);
+        GameObject found = Lookup(path);
         for (int i = 0; (found == null || EngineLoop.Starting(found)) && i < 300 && !EngineLoop.QuitRequested; i++)
         {
             EngineLoop.RunFrame();
             Thread.Sleep(10);
-            found = GameObject.Find(path);
+            found = Lookup(path);
         }
         return found;
+    }
+
+    /// <summary>
+    /// The active object at path as GameObject.Find takes it, where a step "name#N" is the Nth (from 1) active
+    /// child of that name, for rows that share one (as `show` lists them, in order).
+    /// </summary>
+    private static GameObject Lookup(string path)
+    {
+        if (!path.Contains('#'))
+        {
+            return GameObject.Find(path);
+        }
+        Transform at = null;
+        foreach (string step in path.Trim('/').Split('/'))
+        {
+            string[] parts = step.Split('#');
+            int nth = parts.Length > 1 && int.TryParse(parts[1], out nth) ? nth : 1;
+            Transform next = null;
+            foreach (Transform child in at == null ? Array.ConvertAll(EngineLoop.RootObjects(), go => go.transform) : (System.Collections.IEnumerable)at)
+            {
+                if (child.name == parts[0] && child.gameObject.activeInHierarchy && --nth == 0)
+                {
+                    next = child;
+                    break;
+                }
+            }
+            if (next == null)
+            {
+                return null;
+            }
+            at = next;
+        }
+        return at.gameObject;
     }
 
     /// <summary>

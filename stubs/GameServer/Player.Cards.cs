@@ -28,8 +28,8 @@ namespace GameServer
         public readonly HashSet<int> SoulsSold = new HashSet<int>();
 
         /// <summary>
-        /// Gives a new character the items of $GAME_START_ITEMS ("id:count,id:count", coins and gold
-        /// by their item ids), a starting bag for trying things out; none when it is unset.
+        /// Gives a new character the items of $GAME_START_ITEMS ("id:count,id:count", coins, gold and
+        /// the other moneys by their item ids), a starting bag for trying things out; none when it is unset.
         /// </summary>
         public void GiveStartItems()
         {
@@ -38,9 +38,9 @@ namespace GameServer
             {
                 string[] idCount = pair.Split(':');
                 int id, count;
-                if (idCount.Length == 2 && int.TryParse(idCount[0], out id) && int.TryParse(idCount[1], out count) && HasRoom(id, count))
+                if (idCount.Length == 2 && int.TryParse(idCount[0], out id) && int.TryParse(idCount[1], out count))
                 {
-                    PutItem(id, count);
+                    GiveItem(id, count);
                 }
             }
             Changed.Clear();

@@ -62,6 +62,16 @@ public class SettingsTests : IClassFixture<ServerProcess>
     }
 
     [Fact]
+    public void ABoundGuestIsNoLongerOfferedTheBind()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Vera") + More + "click UIRoot/More_Panel/m_BindBtn\n" +
+            "type UIRoot/Register_Dlg/m_UserNameInput vera@example.com\ntype UIRoot/Register_Dlg/m_PasswordInput secret1\n" +
+            "type UIRoot/Register_Dlg/m_PasswordRepeatInput secret1\nclick UIRoot/Register_Dlg/m_RegisterBtn\nshow");
+        Assert.Contains("Bring In: Banding_Dlg", output);
+        Assert.DoesNotContain("UIRoot/More_Panel/m_BindBtn: button", output.Substring(output.LastIndexOf("Bring In: Banding_Dlg")));
+    }
+
+    [Fact]
     public void QuitAsksFirst()
     {
         string output = m_Server.Play(GameRun.ToHome("Umar") + More + "click UIRoot/More_Panel/m_QuitBtn\nshow\nclick UIRoot/Quit_Dlg/m_OKBtn");

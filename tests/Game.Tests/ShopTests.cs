@@ -1,10 +1,10 @@
 using System;
 using Xunit;
 
-/// <summary>A server whose new characters start with 1000 gold and 5000 coins besides the level's purse.</summary>
+/// <summary>A server whose new characters start with 1000 gold, 5000 coins and 110 island honor besides the level's purse.</summary>
 public sealed class RichServer : IDisposable
 {
-    public readonly ServerProcess Server = new ServerProcess("100000:1000,99999:5000");
+    public readonly ServerProcess Server = new ServerProcess("100000:1000,99999:5000,100003:110");
 
     public void Dispose()
     {
@@ -40,6 +40,24 @@ public class ShopTests : IClassFixture<RichServer>
         Assert.Contains("Bring In: BuyShopResult_Panel", output);
         Assert.Contains(Coin + "\"5300\"", output);
         Assert.Contains(Gold + "\"100\"", output);
+    }
+
+    [Fact]
+    public void AMaterialSoldOnTheLostIslandLeadsToItsShop()
+    {
+        string prefs = m_Server.NewPlayer("Islay", "level=20");
+        // The Archer's evolution stone: its second source is the island's shop, which opens on the island map.
+        string output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_CardBtn\nclick UIRoot/CardAllTeam_Panel/m_TeamList/0/m_CardList/2\n" +
+            "click UIRoot/CardInfoHome_Panel/m_CardInfoHomeBottom/m_EvolveBtn\nclick UIRoot/CardAdvanced_Dlg/m_MaterialList/1\n" +
+            "click UIRoot/ToolTipShard_Dlg/m_SearchInfoItem/m_Grid/m_SearchPrefab(Clone)#2/m_GoBtn\nshow\n" +
+            "click UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_BuyBtn\nclick UIRoot/BuyVIPItem_Dlg/m_OKBtn\nshow\n" +
+            "click UIRoot/ShopHome_Dlg/m_ShopItemList/2/m_BuyBtn\nclick UIRoot/BuyVIPItem_Dlg/m_OKBtn\nshow", prefs);
+        Assert.Contains("Bring In: LostIsLand_Panel", output);
+        Assert.Contains("UIRoot/ShopHome_Dlg/m_Title: label \"Island Shop\"", output);
+        Assert.Contains("UIRoot/ShopHome_Dlg/m_ShopItemList/2/m_PriceLab01: label \"100[LM]\"", output);
+        Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Not enough honor\"", output);
+        Assert.Contains("On_LostIslandShop_buy_succeed:2,3,1", output);
+        Assert.Contains("UIRoot/ShopHome_Dlg/m_MyMoney: label \"10\"", output);
     }
 
     [Fact]
