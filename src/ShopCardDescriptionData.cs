@@ -1,6 +1,7 @@
 /// <summary>
 /// One row of shopCardBag.description: what a card draw can give. Columns: 0 Id, 1 SType (the
-/// draw: 1 or 2), 2 Type (the list it is shown in: 1 to 3), 3 PropId, 4 PropNum.
+/// draw: 1 or 2; 3, the PvE event's box, is the server's), 2 Type (the list it is shown in: 1 to
+/// 3), 3 PropId, 4 PropNum.
 /// </summary>
 public class ShopCardDescriptionData
 {

@@ -47,10 +47,12 @@ namespace GameServer
             Client.On_GetPveMapCountInfoResult(count);
         }
 
-        /// <summary>No PvE event is scheduled on this server: the player's event points, no event times.</summary>
+        /// <summary>The PvE event as this server schedules it (World.PveEvent.cs): its times, the player's points, its maps.</summary>
         private void requestPVEActivity()
         {
-            Client.On_requestPVEActivityResult(0, 0, 0, 0, 0, GameEnum.BaseSummonPrice, m_Player.PveActivity);
+            Client.On_requestPVEActivityResult(m_World.EventRunning(m_Now) ? 1 : 0, Unix32(m_World.EventEnd), Unix32(m_World.PointEnd),
+                Unix32(m_World.DoubleBegin), Unix32(m_World.EventEnd), GameEnum.BaseSummonPrice, m_Player.PveActivity);
+            SendEventMaps();
         }
 
         /// <summary>
@@ -133,7 +135,11 @@ namespace GameServer
                 Client.On_UpdateMapStar(game.MapId, stars);
             }
             int line = Table.Int(stage, "MapTypeSub");
-            if (game.MapId > Progress(line))
+            if (line == LINE_EVENT)
+            {
+                EventStageWon(game.MapId, Table.Int(stage, "BaseMapID"));
+            }
+            else if (game.MapId > Progress(line))
             {
                 SetProgress(line, game.MapId);
             }
@@ -164,6 +170,10 @@ namespace GameServer
         {
             int id = Table.Int(stage, "Id");
             int line = Table.Int(stage, "MapTypeSub");
+            if (line == LINE_EVENT)
+            {
+                return EventStageOpen(stage);
+            }
             if (line != LINE_NORMAL && line != LINE_HARD && line != LINE_NIGHTMARE)
             {
                 return false;
@@ -264,6 +274,7 @@ namespace GameServer
                     AddReward(drops, itemId, 1);
                 }
             }
+            EventPoints(stage, drops);
             return drops;
         }
 
@@ -346,6 +357,10 @@ namespace GameServer
             {
                 return EServerErrorType.eGS_MapError;
             }
+            if (Table.Int(stage, "MapTypeSub") == LINE_EVENT && !EventStageOpen(stage))
+            {
+                return EServerErrorType.ePve_activity_end;
+            }
             if (Table.Int(stage, "AttackNum") > 0 && DayCount(mapId).attackCount + count > Table.Int(stage, "AttackNum"))
             {
                 return EServerErrorType.ServerErrorType_SweepMapsRepeatMapCount;
@@ -384,6 +399,7 @@ namespace GameServer
             SendMoney();
             SendEnergy();
             GetPveMapCountInfo();
+            Client.On_UpdatePveActivityPoint(m_Player.PveActivity);
         }
 
         /// <summary>

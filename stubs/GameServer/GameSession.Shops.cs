@@ -37,9 +37,14 @@ namespace GameServer
         private const string ISLAND_SHOP = "shop.LS";
         private const string GUILD_SHOP = "shop.Guild";
 
-        /// <summary>The card shop (shop type 1); other shop types are not kept here.</summary>
+        /// <summary>The card shop (shop type 1) and the PvE event's box (the activity shop); other shop types are not kept here.</summary>
         private void RequestPlayerShopInfo(int shopType)
         {
+            if (shopType == (int)SHOP_TYPE.SHOP_TYPE_ACTIVITY)
+            {
+                EventShopInfo();
+                return;
+            }
             if (shopType != CARD_SHOP)
             {
                 Log("RequestPlayerShopInfo: no shop of type " + shopType + ", no reply");
@@ -65,6 +70,11 @@ namespace GameServer
 
         private void BuyCardBag(SBuyItemInfo buyInfo, int count)
         {
+            if (buyInfo.itemID == EVENT_BOX_ID)
+            {
+                DrawEventBox(buyInfo, count);
+                return;
+            }
             int[] bag = FindCardBag(buyInfo.itemID);
             if (bag == null || bag[6] > 0)
             {

@@ -5,8 +5,8 @@ namespace GameServer
     /// <summary>
     /// test_player.php, a page of this stand-in only, for tests' own calls: sets a player's figures
     /// (nickname=...&amp;level=...&amp;exp=...&amp;gold=...&amp;coin=...&amp;energy=...&amp;mission=...&amp;pvp=..., each optional but the
-    /// nickname; mission is the last normal stage cleared, pvp the arena tries left), as a player
-    /// reaches them by playing. The player sees them at the next login.
+    /// nickname; mission is the last normal stage cleared, pvp the arena tries left; points=..., the
+    /// PvE event points left to spend), as a player reaches them by playing. The player sees them at the next login.
     /// </summary>
     public partial class LoginWeb
     {
@@ -46,6 +46,10 @@ namespace GameServer
             if (int.TryParse(form["pvp"], out value))
             {
                 player.PvpLeftNum = value;
+            }
+            if (int.TryParse(form["points"], out value))
+            {
+                player.PveActivity.leftpointNumber = value;
             }
             return "success";
         }

@@ -21,6 +21,11 @@ namespace GameServer
         /// </summary>
         public bool GiveItem(int id, int count)
         {
+            if (id == GameEnum.PveEventMoneyID)
+            {
+                GainEventPoints(count);
+                return true;
+            }
             switch (id)
             {
                 case ITEM_BOSS_MONEY: EnergyStone += count; return true;
