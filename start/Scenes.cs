@@ -94,11 +94,17 @@ public class FirstPanel : MonoBehaviour
     void OnUISceneLoad()
     {
         PanelManagerCtrl.BringIn(m_PanelName, SwitchType.None);
-        // The lost island's shop, asked for from another scene (PlayerInfoDataTool.SearchMaterial), opens on its map.
+        // The lost island's shop, asked for from another scene (PlayerInfoDataTool.SearchMaterial), opens once its map is up.
         if (TempData.GlobalDatas.RemoveData("IsLostIslandShop"))
         {
-            PanelManagerCtrl.ShowDialog("ShopHome_Dlg");
-            PanelManagerCtrl.GetDialogComponent<Panel_ShopHome>("ShopHome_Dlg").Set(ShopHomeType.ShopHomeType_LostIsLand);
+            StartCoroutine(OpenLostIslandShop());
         }
+    }
+
+    System.Collections.IEnumerator OpenLostIslandShop()
+    {
+        yield return null;
+        PanelManagerCtrl.ShowDialog("ShopHome_Dlg");
+        PanelManagerCtrl.GetDialogComponent<Panel_ShopHome>("ShopHome_Dlg").Set(ShopHomeType.ShopHomeType_LostIsLand);
     }
 }

@@ -42,7 +42,7 @@ namespace UnityEngine
         /// <summary>Set by Application.Quit; the start program ends its loop on it.</summary>
         public static bool QuitRequested;
 
-        /// <summary>Runs one frame: Start (also of the scripts that a Start adds), Update, invokes, coroutines, LateUpdate, end-of-frame coroutines,
+        /// <summary>Runs one frame: Start, Update, invokes, coroutines, LateUpdate, end-of-frame coroutines,
         /// destroys that are due, then a pending level load.</summary>
         public static void RunFrame()
         {
@@ -51,11 +51,8 @@ namespace UnityEngine
             Time.deltaTime = FrameStep * Time.timeScale;
             Time.time += Time.deltaTime;
 
-            // Scripts added by a Start (a dialog its panel opens) start in the same frame, before any Update.
-            List<MonoBehaviour> starting;
-            while ((starting = LiveBehaviours().FindAll(mb => mb.m_Awoken && !mb.m_Started && Runs(mb))).Count > 0)
-                foreach (MonoBehaviour mb in starting)
-                    if (!mb.m_Started && Runs(mb)) { mb.m_Started = true; mb.CallMessage("Start"); }
+            foreach (MonoBehaviour mb in LiveBehaviours())
+                if (mb.m_Awoken && !mb.m_Started && Runs(mb)) { mb.m_Started = true; mb.CallMessage("Start"); }
             foreach (MonoBehaviour mb in LiveBehaviours())
                 if (mb.m_Started && Runs(mb)) mb.CallMessage("Update");
             RunInvokes();
