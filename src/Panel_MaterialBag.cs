@@ -108,7 +108,7 @@ public class Panel_MaterialBag : MonoBehaviour
     {
         PanelManagerCtrl.DestroyDialog(this.gameObject.name);
 
-        PanelManagerCtrl.GetPanelComponent<Panel_CardCollection>("CardAllTeam_Panel").ShowPanel(true);
+        PanelManagerCtrl.CurrentPanel.SendMessage("ShowPanel", true);
     }
 
 

@@ -26,7 +26,8 @@
 // that object's components that has it (applied after the line's classes are added; a value has no spaces):
 //     Maps  PVEHomeNormalItem  m_MapType=MAP_Normal      numbers, true/false, strings, enums by name or number;
 //     .  TopChatObj  m_TypeList=1,2,3                    a List or array of those as a comma list (empty after '=': none)
-//     m_List/0  NGUICheckbox  radioButtonRoot=..         a Component or GameObject field: ".." is the object's parent
+//     m_List/0  NGUICheckbox  radioButtonRoot=..         a Component or GameObject field: ".." is the object's parent, "." the
+//                                                        object itself, "../a/b" a path from the parent (a line above made it)
 // A script's field of a Component or GameObject type that is still null before its Awake is bound to the
 // descendant named like the field (e.g. "m_ItemPrefab"), so a panel's row prefab is written as
 //     m_ItemPrefab  MailItem -template

@@ -105,7 +105,7 @@ namespace UnityEngine
         }
 
         // A view's "name=value" on an object: sets the serialized field of that name on the first of the object's components that has one
-        // (a Component or GameObject field takes ".." for the object's parent).
+        // (a Component or GameObject field takes "." for the object itself, ".." for its parent, "../a/b" for a path from its parent).
         internal static bool SetValue(GameObject go, string name, string text)
         {
             foreach (Component c in go.m_Components)
@@ -113,10 +113,17 @@ namespace UnityEngine
                 {
                     FieldInfo f = t.GetField(name, Declared);
                     if (f == null || !Serialized(f, false)) continue;
-                    f.SetValue(c, text == ".." && IsReference(f.FieldType) ? Element(go.transform.parent.gameObject, f.FieldType) : Parse(f.FieldType, text));
+                    f.SetValue(c, text.StartsWith(".") && IsReference(f.FieldType) ? Element(Relative(go, text), f.FieldType) : Parse(f.FieldType, text));
                     return true;
                 }
             return false;
+        }
+
+        static GameObject Relative(GameObject go, string path)
+        {
+            Transform t = go.transform;
+            foreach (string part in path.Split('/')) t = part == "." ? t : part == ".." ? t.parent : t.Find(part);
+            return t.gameObject;
         }
 
         // int, float and the other numbers, bool, string, an enum by name or number; an array or List of those as a comma list.

@@ -4,11 +4,11 @@ using Xunit;
 
 /// <summary>
 /// A server whose new characters start with coins, gold, EXP cards, evolution stones, devil fruits,
-/// a second Archer and twelve Knight shards.
+/// a second Archer, three Mage shards and twenty-two Knight shards.
 /// </summary>
 public sealed class CardServer : IDisposable
 {
-    public readonly ServerProcess Server = new ServerProcess("99999:5000,100000:100,4001100:5,50001:5,20001:5,20002:3,1003010:1,1004999:12");
+    public readonly ServerProcess Server = new ServerProcess("99999:5000,100000:100,4001100:5,50001:5,20001:5,20002:3,1003010:1,1002999:3,1004999:22");
 
     public void Dispose()
     {
@@ -143,15 +143,35 @@ public class CardTests : IClassFixture<CardServer>
     }
 
     [Fact]
-    public void KnightShardsMergeIntoAKnight()
+    public void KnightShardsMergeIntoAKnightAndTheBagTellsWhereToFindMore()
     {
-        string output = m_Server.Play(GameRun.ToHome("Chloe") + Cards + "click UIRoot/CardAllTeam_Panel/m_MaterialBtn\nshow\n" +
+        const string Bag = "click UIRoot/MaterialBag_Dlg/m_CardFragmentBtn\n";
+        const string Shards = "UIRoot/MaterialBag_Dlg/m_FragmentObj/m_FragmentGrid/";
+        string output = m_Server.Play(GameRun.ToHome("Chloe") + Cards + "click UIRoot/CardAllTeam_Panel/m_MaterialBtn\n" + Bag + "show\n" +
             "click UIRoot/MaterialBag_Dlg/m_BackBtn\nclick UIRoot/CardAllTeam_Panel/m_AllCardBtn\nwait 60\n" +
-            "click UIRoot/CardBagColleciton_Panel/m_DemonListObj/m_GridNotYetDemons/00_00\n" +
-            "click UIRoot/MergeFragmentCard_Dlg/m_SummonBtn\nwait 60\nshow");
-        Assert.Contains("UIRoot/MaterialBag_Dlg/m_FragmentObj/m_FragmentGrid/0_1004010/m_label: label \"[ffffff]× 12[-] \"", output);
-        Assert.Contains("On_splitComposeCardAck bagID2", output);
+            "click UIRoot/CardBagColleciton_Panel/m_DemonListObj/m_GridNotYetDemons/00_01\n" +
+            "click UIRoot/MergeFragmentCard_Dlg/m_SummonBtn\nwait 60\nshow\nclick UIRoot/NewCard_Dlg/m_CloseBtn\n" +
+            // The Knight is owned now: its shards merge in the bag, which tells where to find more.
+            "click UIRoot/CardBagColleciton_Panel/m_MaterialBagBtn\n" + Bag + "click " + Shards + "0_1004010\n" +
+            "click UIRoot/MergeFragmentCard_Dlg/m_SummonBtn\nwait 60\nclick " + Shards + "1_1004010\nshow\n" +
+            "click UIRoot/FindFragmentCard_Dlg/m_Grid/m_SearchPrefab(Clone)/m_GoBtn\nwait 30\nshow");
+        Assert.Contains(Shards + "0_1004010/m_label: label \"[ffffff]× 22[-] \"", output);
+        Assert.Contains(Shards + "1_1002010/m_label: label \"[ffffff]× 3[-] \"", output);
         Assert.Contains("UIRoot/NewCard_Dlg/m_CardName: label \"[00FF00]Knight[-]\"", output);
+        Assert.Equal(2, Count(output, "On_splitComposeCardAck bagID2"));
+        Assert.Contains("UIRoot/FindFragmentCard_Dlg/m_Num: label \"[ff0000]2[-]/10\"", output);
+        Assert.Contains("UIRoot/FindFragmentCard_Dlg/m_Grid/m_SearchPrefab(Clone)/m_Conent: label \"Search in summon\"", output);
+        Assert.Contains("UIRoot/Shop_Panel/m_ShopList/0/m_Title: label \"Coin Summon\"", output);
+        Assert.DoesNotContain("Exception", output.Substring(output.IndexOf("Bring In: MaterialBag_Dlg")));
+    }
+
+    [Fact]
+    public void ThePveEvolveShortcutListsTheCardsThatCanEvolve()
+    {
+        string output = m_Server.Play(GameRun.ToHome("Cornelia") + "click UIRoot/TopUI_Dlg/m_PveBtn\n" +
+            "click UIRoot/PVEHome_Panel/RewardShortcuts/m_EvolveBtn\nclick UIRoot/SelectBagEvolve_Dlg/m_Grid/CardItem001\nshow");
+        Assert.Contains("UIRoot/SelectBagEvolve_Dlg/m_Grid/CardItem001/m_CardHolder/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Archer[-]\"", output);
+        Assert.Contains("UIRoot/SelectBagEvolve_Dlg/m_MainCardHolder/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Archer[-]\"", output);
     }
 
     [Fact]

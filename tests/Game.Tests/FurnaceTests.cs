@@ -43,7 +43,7 @@ public class FurnaceTests : IClassFixture<FurnaceServer>
     {
         string output = FounderAtTheFurnace("Smith", "show\nclick " + Furnace + "m_FurnanceUpgradeBtn\nshow\n" +
             "click " + Furnace + "m_DecomposeGrid01/Item101001\nshow\nclick UIRoot/DeComposeEquipment_Dlg/m_OkBtn\nshow\n" +
-            "click " + Furnace + "m_Tabs/1\n" + MakeASword + "click " + Furnace + "m_Tabs/2\nshow\nclick " + Making + "m_SpeedupObj/m_SpeedUpBtn\n" +
+            "click " + Furnace + "m_Tabs/1\n" + MakeASword + "click " + Furnace + "m_Tabs/2\nshow\nwait 100\nclick " + Making + "m_SpeedupObj/m_SpeedUpBtn\n" +
             "type UIRoot/SmeltingFurnaceCD_Dlg/m_InputField 30\nwait 2\nclick UIRoot/SmeltingFurnaceCD_Dlg/m_OkButton\nwait 2\nshow\n" +
             "click " + Making + "m_ReceiveBtn\nshow");
         Assert.Contains(Furnace + "m_FurnanceLevel: label \"Smeltingfurnace level 0\"", output);
@@ -61,6 +61,8 @@ public class FurnaceTests : IClassFixture<FurnaceServer>
         Assert.Contains(Making + "m_ReceiveBtn: button", output);
         Assert.Contains("On_NotifyItemUpdate 101002 BagID:4", output);
         Assert.DoesNotContain(Making, output.Substring(output.LastIndexOf("UIRoot/TopUI_Dlg/m_Gold")));
+        // The making row's effect plays and goes while the sword is being made.
+        Assert.DoesNotContain("Exception", output.Substring(output.IndexOf("Bring In: SmeltingFurnace_Panel")));
     }
 
     [Fact]
