@@ -102,7 +102,7 @@ public class CardSKillItem : MonoBehaviour
     void SetLeaderSkillText(bool IsTeam)
     {
         LogManager.Log_Debug("LeaderSkill ID:" + m_CardInfo.Data.LeaderSkill);
-        if (DataManager.Instance.SkillData.ContainsKey(m_CardInfo.Data.LeaderSkill))
+        if (m_CardInfo.Data.LeaderSkill > 0 && DataManager.Instance.SkillData.ContainsKey(m_CardInfo.Data.LeaderSkill))
         {
             string tName = DataManager.Instance.SkillData[m_CardInfo.Data.LeaderSkill].Name;
             string tDes = DataManager.Instance.SkillData[m_CardInfo.Data.LeaderSkill].Des;

@@ -2,8 +2,9 @@ using Xunit;
 
 /// <summary>
 /// Battles: the tutorial battle of a new character, and the PvE stages of the level map (Plains 1,
-/// the first tile, and its hard stage), fought on auto or quit from the pause dialog. Players reach
-/// their figures through test_player.php, the server stand-in's page for tests, then log back in.
+/// the first tile, its hard stage and the nightmare stage that opens), fought on auto or quit from
+/// the pause dialog. Players reach their figures through test_player.php, the server stand-in's
+/// page for tests, then log back in.
 /// </summary>
 public class BattleTests : IClassFixture<ServerProcess>
 {
@@ -101,5 +102,19 @@ public class BattleTests : IClassFixture<ServerProcess>
         Assert.Contains("m_AttackNumLab: label \"Attacks left: 0/3\"", output);
         Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Buy hard mode tips 10 1\"", output);
         Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Not enough gold.\"", output);
+    }
+
+    [Fact]
+    public void AHardStageWonOpensItsNightmareStage()
+    {
+        string prefs = m_Server.NewPlayer("Nadia", "level=10&mission=10103");
+        string output = m_Server.Play(GameRun.LogBackIn + ToLevelMap + PlainsOne + HardMode + StartWithFirstTeam +
+            "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\nclick UIRoot/MatchEnd_Dlg/m_OkButton\nwait 30\n" +
+            PlainsOne + "click UIRoot/PveLevel_Panel/m_PveLevelDetailInfo/m_LimitBtn\nshow", prefs);
+        Assert.Contains("win team: 0", output);
+        Assert.Contains("m_PveLevelDetailInfo/m_MapName: label \"Plains 1 (Nightmare)\"", output);
+        // Its drops stand in the item table: EXP cards, and Mage shards at 30%.
+        Assert.Contains("m_PveLevelDetailInfo/m_bagItemList/1/m_NumLabel: label \"x30\"", output);
+        Assert.DoesNotContain("item ID not in the item table", output);
     }
 }

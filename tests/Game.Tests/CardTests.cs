@@ -52,11 +52,16 @@ public class CardTests : IClassFixture<CardServer>
     public void TheStrongestTeamTakesOneCardOfEachKindAndTheLeaderIsChosen()
     {
         string output = m_Server.Play(GameRun.ToHome("Conrad") + Cards + "click " + Team1 + "m_AutoBtn\n" +
-            "click UIRoot/PopupS_Dlg/m_OkBtn\nclick " + Team1 + "m_LeaderBtn\nclick " + Team1 + "m_CardList/1\nshow");
+            "click UIRoot/PopupS_Dlg/m_OkBtn\nshow\nclick " + Team1 + "m_LeaderBtn\nclick " + Team1 + "m_CardList/1\nshow");
+        string chosen = output.Substring(output.LastIndexOf("On_selectCaptainCardResult"));
         Assert.Contains("On_selectMaxPowerCardArrayResult:Done.slotVec5", output);
-        Assert.Equal(1, Count(output, Team1 + "m_CardList/0/m_Holder/m_Holder/Card(Clone)/m_NameLab"));
-        Assert.Equal(1, Count(output.Substring(output.LastIndexOf("On_selectCaptainCardResult")), "[FFFFFF]Archer[-]"));
+        Assert.Equal(1, Count(chosen, Team1 + "m_CardList/0/m_Holder/m_Holder/Card(Clone)/m_NameLab"));
+        // The strongest team is led by its Archer, who has no leader skill (LeaderSkill 0; skill 0
+        // is the plain attack).
+        Assert.Contains(Team1 + "m_CardSKillItem/m_LeaderSkilLab: label \"Leader skill: None\"", output);
+        Assert.Equal(1, Count(chosen, "[FFFFFF]Archer[-]"));
         Assert.Contains("On_selectCaptainCardResult:Done.DstbagID1Dstslot:1", output);
+        Assert.Contains(Team1 + "m_CardSKillItem/m_LeaderSkilLab: label \"Leadership Lv.1: Team STR +3.\"", chosen);
         // Team 2 opens at level 10: its default line-up is not offered yet.
         Assert.Contains("UIRoot/CardAllTeam_Panel/m_TeamList/1/m_DefaultBtn: button disabled", output);
     }

@@ -69,11 +69,12 @@ public class EquipmentTests : IClassFixture<EquipmentServer>
     public void EquipmentIsPutOnAutomaticallyAndTakenOff()
     {
         string output = m_Server.Play(GameRun.ToHome("Ella") + Swordsman + "click " + Slots + "m_AutoEquipBtn\nwait 60\nshow\n" +
-            "click " + Slots + "m_UninstallBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nwait 60\nshow");
+            "click " + Slots + "m_UninstallBtn\nshow\nclick UIRoot/Popup_Dlg/m_OkBtn\nwait 60\nshow");
         Assert.Contains("On_RequestAutoEquipResult: eSuccess", output);
         // The cap's part first, the sword's last.
         Assert.Contains(Slots + "m_Holders/0/m_Item/m_LevelLab: label \"1\"", output);
         Assert.Contains(Slots + "m_Holders/4/m_Item/m_LevelLab: label \"1\"", output);
+        Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Take off this equipment?\"", output);
         Assert.Contains("On_UninstallEquipResult: eSuccess", output);
         Assert.Contains(Slots + "m_UninstallBtn: button disabled", output.Substring(output.LastIndexOf("On_UninstallEquipResult")));
     }

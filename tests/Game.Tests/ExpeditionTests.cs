@@ -56,6 +56,7 @@ public class ExpeditionTests : IClassFixture<ServerProcess>
         Assert.Contains("On_GetExpeditionRewardResult:Done.", output);
         Assert.Contains("On_UpdateMoneyInfo 3500 20", output);
         Assert.Contains("Bring In: ExpeditionReward_Dlg", output);
+        Assert.Contains("UIRoot/ExpeditionReward_Dlg/m_TitleTips: label \"Collect 20 stars this week for this reward.\"", output);
     }
 
     [Fact]

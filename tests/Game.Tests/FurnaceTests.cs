@@ -61,6 +61,8 @@ public class FurnaceTests : IClassFixture<FurnaceServer>
         Assert.Contains(Making + "m_ReceiveBtn: button", output);
         Assert.Contains("On_NotifyItemUpdate 101002 BagID:4", output);
         Assert.DoesNotContain(Making, output.Substring(output.LastIndexOf("UIRoot/TopUI_Dlg/m_Gold")));
+        // The guild's ore, crude oil and slag stand in the item table.
+        Assert.DoesNotContain("item ID not in the item table", output);
     }
 
     [Fact]

@@ -57,6 +57,8 @@ public class HomeTests : IClassFixture<GoldServer>, IClassFixture<ServerProcess>
         string output = m_Server.Play(GameRun.ToHome("Hilda") + Info + "show\nclick UIRoot/PlayerInformation_Dlg/m_PermissionViewBtn\nshow");
         Assert.Contains("UIRoot/PlayerInformation_Dlg/m_Gold: label \"100\"", output);
         Assert.Contains("UIRoot/PlayerInformation_Dlg/m_Energy: label \"52/52\"", output);
+        // The three starting cards of the four that can be collected.
+        Assert.Contains("UIRoot/PlayerInformation_Dlg/m_Demon: label \"Cards: 3/4\"", output);
         Assert.Contains("UIRoot/VIPInfo_Dlg/_ContentGrid/01/_Hope: label \"Restore hope 3\"", output);
     }
 

@@ -134,7 +134,9 @@ public class SocialTests : IClassFixture<ServerProcess>
     public void InvitesGoOutByMailAndText()
     {
         string output = m_Server.Play(GameRun.ToHome("Mila") + "click UIRoot/TopUI_Dlg/m_SocialBtn\n" +
-            "click UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_EmailBtn\nclick UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_MessageBtn");
+            "click UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_EmailBtn\nclick UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_MessageBtn\nshow");
+        // The invite rewards: the first of the chain, none reached yet.
+        Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_Grid/4/m_AchievementStateLabel: label \"0/1\"", output);
         Assert.Contains("Application.OpenURL mailto:?subject=", output);
         Assert.Contains("Application.OpenURL sms:?body=Mila", output);
     }
