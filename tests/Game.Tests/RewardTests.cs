@@ -45,7 +45,7 @@ public class RewardTests : IClassFixture<ServerProcess>
         Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_AchievementName: label \"Own 5 cards.\"", output);
         Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_GetGift: button\n", output.Replace("\r", ""));
         Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_AchievementName: label \"Own 5 cards.\" #808080", output);
-        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_ProgressLab: label \"Achievement progress 1 3\"", output);
+        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_ProgressLab: label \"Achievement progress 1 5\"", output);
         Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Already get\"", output);
     }
 
