@@ -63,6 +63,8 @@ public class FurnaceTests : IClassFixture<FurnaceServer>
         Assert.DoesNotContain(Making, output.Substring(output.LastIndexOf("UIRoot/TopUI_Dlg/m_Gold")));
         // The making row's effect plays and goes while the sword is being made.
         Assert.DoesNotContain("Exception", output.Substring(output.IndexOf("Bring In: SmeltingFurnace_Panel")));
+        // The guild's ore, crude oil and slag stand in the item table.
+        Assert.DoesNotContain("item ID not in the item table", output);
     }
 
     [Fact]
