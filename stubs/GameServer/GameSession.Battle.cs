@@ -217,7 +217,7 @@ namespace GameServer
             }
         }
 
-        /// <summary>Gives the rewards (what a full bag can't take is lost) and sends the bag entries and money they changed.</summary>
+        /// <summary>Gives the rewards (what a full bag can't take is lost) and sends the bag entries, money and shop currencies they changed.</summary>
         private void GainRewards(vectorRewardItems rewards)
         {
             foreach (SRewardItem reward in rewards)
@@ -226,6 +226,7 @@ namespace GameServer
             }
             SendChanges();
             SendMoney();
+            SendShopCurrencies();
         }
 
         /// <summary>A card of the bag as it enters a battle.</summary>

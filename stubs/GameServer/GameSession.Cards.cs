@@ -346,6 +346,10 @@ namespace GameServer
         private void LevelUpSkill(byte srcbagID, uint srcslot, int skillID)
         {
             EServerErrorType result = RaiseSkill(srcbagID, srcslot, ref skillID);
+            if (result.Get() == EServerErrorType.eSuccess)
+            {
+                TrackMission(GameEnum.MissionTrackType_SkillLevelUP, 1);
+            }
             SendChanges();
             SendSkillPoints();
             Client.On_LevelUpSkillResult(result, srcbagID, srcslot, skillID);
@@ -357,9 +361,12 @@ namespace GameServer
             EServerErrorType result = RaiseSkill(srcbagID, srcslot, ref skillID);
             if (result.Get() == EServerErrorType.eSuccess)
             {
+                int raised = 1;
                 while (RaiseSkill(srcbagID, srcslot, ref skillID).Get() == EServerErrorType.eSuccess)
                 {
+                    raised++;
                 }
+                TrackMission(GameEnum.MissionTrackType_SkillLevelUP, raised);
             }
             SendChanges();
             SendSkillPoints();

@@ -205,18 +205,29 @@ namespace GameServer
             Client.On_ResetGuildBossAttackCountResult(Error(error));
         }
 
-        /// <summary>An attack on the world boss (KillWorldBoss), or on the guild boss: one of today's attacks, and the battle is set up.</summary>
+        /// <summary>An attack on the world boss (KillWorldBoss), or on the guild boss with a guild member's card hired beside the team: one of today's attacks, and the battle is set up.</summary>
         private void KillBoss(long bossDBID, SMemberCard memberCard, EBossAttackType bossAttackType, vectorPvPAttackCard attackCardList)
         {
             if (KillWorldBoss(bossDBID, bossAttackType, attackCardList)) return;
             SBossInfo boss = NamedGuildBoss(bossDBID);
             List<SItemInfo> cards = ChosenCards(attackCardList);
+            Player owner;
+            int hireError;
+            SHireCardInfo hire = FindHire(memberCard, out owner, out hireError);
+            if (hire != null)
+            {
+                cards.Add(hire.cardInfo);
+            }
             int error = boss == null || boss.leftHP <= 0 ? EServerErrorType.eBoss_NotExist
                 : PlayerBossInfo().leftAttackNum <= 0 ? EServerErrorType.eBoss_LessAttackNumber
-                : cards.Count == 0 ? EServerErrorType.eGS_CardNotmatch
-                : EServerErrorType.eSuccess;
+                : cards.Count == 0 || cards.Count > GameEnum.TeamMaxNum ? EServerErrorType.eGS_CardNotmatch
+                : hireError;
             if (error == EServerErrorType.eSuccess)
             {
+                if (hire != null)
+                {
+                    PayHire(owner, hire);
+                }
                 m_Player.GuildBossAttacks++;
                 BossBattle(boss, m_Player.Guild, EBossAttackType.CHA_EBossAttackType_BossNormalAttak, cards);
                 Client.On_UpdatePlayerBossInfo(PlayerBossInfo());

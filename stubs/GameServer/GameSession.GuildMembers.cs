@@ -145,6 +145,31 @@ namespace GameServer
             ToGuild(m_Player.Guild, c => c.On_udpateGuildHireCardInfo(hire, m_Player.Id, (int)slot, new EOpreateType(EOpreateType.OP_ADD)), m_Player);
         }
 
+        /// <summary>
+        /// The lent card a battle request names (SMemberCard: the owner and the card's place in their
+        /// hire list; owner 0 for none), and its owner; null for none. error tells why a card named
+        /// can't be hired: it isn't lent (any more), or the player lacks the coins of its sellPrice.
+        /// </summary>
+        private SHireCardInfo FindHire(SMemberCard memberCard, out Player owner, out int error)
+        {
+            SHireCardInfo hire = null;
+            owner = memberCard.playerID == 0 ? null : OtherMember(memberCard.playerID);
+            error = memberCard.playerID == 0 ? EServerErrorType.eSuccess
+                : owner == null || !owner.HireCards.TryGetValue(memberCard.slotID, out hire) ? EServerErrorType.eEquip_CardNotExist
+                : m_Player.Coin < hire.sellPrice ? EServerErrorType.eGS_LessMoney_Coin
+                : EServerErrorType.eSuccess;
+            return error == EServerErrorType.eSuccess ? hire : null;
+        }
+
+        /// <summary>A hire is paid: its sellPrice goes from the player's coins to what the card earned its owner (sellMoney, paid out when it is taken back).</summary>
+        private void PayHire(Player owner, SHireCardInfo hire)
+        {
+            m_Player.Coin -= hire.sellPrice;
+            hire.sellMoney += hire.sellPrice;
+            SendMoney();
+            ToPlayer(owner, c => c.On_GetPlayerHireCardResult(owner.HireCards));
+        }
+
         /// <summary>Takes a lent card back; the owner gets what hires earned and the half hours it was lent.</summary>
         private void UnsetHireCard(int slot)
         {

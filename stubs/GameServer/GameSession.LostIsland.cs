@@ -68,17 +68,29 @@ namespace GameServer
             Client.On_CreateIslandGameResult(enemies, Error(EServerErrorType.eSuccess));
         }
 
-        /// <summary>The team for the stage: whole cards of the card bag not dead on the island. Hired guild cards are not taken.</summary>
+        /// <summary>The team for the stage: whole cards of the card bag not dead on the island, and the guild member's card hired (paid now).</summary>
         private void SetIslandAttackCard(vectorPvPAttackCard attackCardList, SMemberCard memberCard)
         {
             List<int> slots = TeamSlots(attackCardList);
-            if (slots == null || slots.Exists(s => Player.IslandDead(m_Player.FindCard(s), Clock.Unix(m_Now))))
+            Player owner;
+            int error;
+            SHireCardInfo hire = FindHire(memberCard, out owner, out error);
+            if (slots == null || slots.Exists(s => Player.IslandDead(m_Player.FindCard(s), Clock.Unix(m_Now))) || (hire != null && slots.Count >= GameEnum.TeamMaxNum))
             {
-                Client.On_SetIslandAttackCardFailed(Error(EServerErrorType.eGS_CardNotmatch));
+                error = EServerErrorType.eGS_CardNotmatch;
+            }
+            if (error != EServerErrorType.eSuccess)
+            {
+                Client.On_SetIslandAttackCardFailed(Error(error));
                 return;
             }
             m_Player.IslandTeam.Clear();
             m_Player.IslandTeam.AddRange(slots);
+            m_Player.IslandHire = hire == null ? null : hire.cardInfo;
+            if (hire != null)
+            {
+                PayHire(owner, hire);
+            }
             Client.On_SetIslandAttackCardOK(attackCardList);
         }
 
@@ -102,6 +114,10 @@ namespace GameServer
                 foreach (int slot in m_Player.IslandTeam)
                 {
                     game.Allies.Add(Agent(m_Player.FindCard(slot)));
+                }
+                if (m_Player.IslandHire != null)
+                {
+                    game.Allies.Add(Agent(m_Player.IslandHire));
                 }
                 foreach (SItemInfo enemy in IslandLiving())
                 {
@@ -128,7 +144,8 @@ namespace GameServer
             List<int> alliesFallen = new List<int>();
             List<int> enemiesFallen = new List<int>();
             bool win = ReplayedPvp(game, result, replayFile, alliesFallen, enemiesFallen) == MY_TEAM;
-            foreach (int place in alliesFallen)
+            // The hired card (after the team) is not the player's: it stays as it was.
+            foreach (int place in alliesFallen.FindAll(p => p < m_Player.IslandTeam.Count))
             {
                 SItemInfo card = m_Player.FindCard(m_Player.IslandTeam[place]);
                 Player.SetProperty(card, Player.ATTR_ISLAND_DEAD, (int)Clock.DayEnd(m_Now));

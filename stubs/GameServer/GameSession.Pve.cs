@@ -70,6 +70,14 @@ namespace GameServer
                     cards.Add(card);
                 }
             }
+            // The guild member's card hired (memberCard) fights beside them; it is paid with the energy.
+            Player owner;
+            int hireError;
+            SHireCardInfo hire = FindHire(memberCard, out owner, out hireError);
+            if (hire != null)
+            {
+                cards.Add(hire.cardInfo);
+            }
             m_Player.UpdateEnergy(m_Now);
             int error = EServerErrorType.eSuccess;
             if (stage == null || !StageOpen(stage))
@@ -88,6 +96,10 @@ namespace GameServer
             {
                 error = EServerErrorType.ESET_UnfinishedMission;
             }
+            else if (hireError != EServerErrorType.eSuccess)
+            {
+                error = hireError;
+            }
             if (error != EServerErrorType.eSuccess)
             {
                 Client.On_CreateMissionGameFailed(Error(error));
@@ -102,6 +114,10 @@ namespace GameServer
             }
             game.Rewards = Drops(stage);
             m_Player.Battle = game;
+            if (hire != null)
+            {
+                PayHire(owner, hire);
+            }
             m_Player.Energy -= Table.Int(stage, "Hope");
             DayCount(mapID).attackCount++;
             SendEnergy();

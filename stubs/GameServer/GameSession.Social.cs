@@ -43,6 +43,23 @@ namespace GameServer
                 Error(found == null ? EServerErrorType.eFriendError_NoExist : EServerErrorType.eSuccess));
         }
 
+        /// <summary>
+        /// A new player names who invited them: a player's code is their nickname, which is what the
+        /// game's invites (Panel_FriendInvite's mail and text) pass on. It is kept as the referrer.
+        /// </summary>
+        private void InviteFriendCode(string friendcode)
+        {
+            Player inviter = m_World.FindPlayer(friendcode.Trim());
+            int error = inviter == null ? EServerErrorType.eFriendcodeError_NotExist
+                : inviter == m_Player ? EServerErrorType.eFriendError_AddSelf
+                : EServerErrorType.eSuccess;
+            if (error == EServerErrorType.eSuccess)
+            {
+                m_Player.FriendReferrer = inviter.Nickname;
+            }
+            Client.On_InviteFriendCodeResult(Error(error), m_Player.FriendReferrer);
+        }
+
         private void ApplyFriend(string nickname)
         {
             Player target = m_World.FindPlayer(nickname.Trim());
@@ -130,12 +147,15 @@ namespace GameServer
             Client.On_GetRandFriendListResult(candidates);
         }
 
-        /// <summary>Sends GameEnum.SendEnergyHopeNum energy to each friend not sent any yet this game day.</summary>
+        /// <summary>
+        /// Sends GameEnum.SendEnergyHopeNum energy to each friend and guild member not sent any yet this
+        /// game day (the friend list and the guild member list send the same request).
+        /// </summary>
         private void GiveAllEnergy()
         {
             long now = Clock.Unix(m_Now);
             long today = Clock.Unix(m_Now.Date);
-            List<Player> friends = m_Player.FriendList.Where(f => !m_Player.EnergySent.ContainsKey(f) || m_Player.EnergySent[f] < today).ToList();
+            List<Player> friends = EnergyPartners().Where(f => !m_Player.EnergySent.ContainsKey(f) || m_Player.EnergySent[f] < today).ToList();
             if (friends.Count == 0)
             {
                 Client.On_GiveAllEnergyResult(Error(EServerErrorType.eFriendError_HaveGiveEnergy));
@@ -146,6 +166,7 @@ namespace GameServer
                 m_Player.EnergySent[friend] = now;
                 friend.EnergyWaiting[m_Player] = now;
                 SendFriendEnergy(friend, m_Player);
+                SendMemberEnergy(friend);
             }
             Client.On_GiveAllEnergyResult(Error(EServerErrorType.eSuccess));
         }
@@ -168,6 +189,7 @@ namespace GameServer
                 m_Player.Energy += GameEnum.SendEnergyHopeNum;
                 m_Player.FriendEnergyGot++;
                 SendFriendEnergy(m_Player, giver);
+                SendMemberEnergy(giver);
             }
             SendEnergy();
             Client.On_UpdateFriendEnergyGetNum(m_Player.FriendEnergyGot);
@@ -201,6 +223,23 @@ namespace GameServer
             long until = isWaiting ? waiting + Player.ENERGY_KEEP_SECONDS : 0;
             client.On_UpdateFriendEnergyData(m_World.AccountName(friend), sent, sent > 0 ? GameEnum.SendEnergyHopeNum : 0,
                 until, isWaiting ? GameEnum.SendEnergyHopeNum : 0);
+        }
+
+        /// <summary>The friends and the other members of the player's guild: those energy goes between.</summary>
+        private IEnumerable<Player> EnergyPartners()
+        {
+            IEnumerable<Player> members = m_Player.Guild == null ? Enumerable.Empty<Player>() : m_Player.Guild.Members.Where(p => p != m_Player);
+            return m_Player.FriendList.Union(members);
+        }
+
+        /// <summary>When the other is a member of the player's guild: both member rows of the two (On_udpatePlayerUseInfo) anew.</summary>
+        private void SendMemberEnergy(Player other)
+        {
+            if (m_Player.Guild != null && other != m_Player && m_Player.Guild.Members.Contains(other))
+            {
+                Client.On_udpatePlayerUseInfo(MemberUse(m_Player, other));
+                ToPlayer(other, c => c.On_udpatePlayerUseInfo(MemberUse(other, m_Player)));
+            }
         }
 
         /// <summary>eFriendError_FullFriend when this player has no room for a friend, eFriendError_TargetFriendFull when the other has none.</summary>

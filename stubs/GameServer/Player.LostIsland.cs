@@ -20,6 +20,8 @@ namespace GameServer
         public List<SItemInfo> IslandEnemies;
         /// <summary>The bag slots of the team SetIslandAttackCard sent.</summary>
         public readonly List<int> IslandTeam = new List<int>();
+        /// <summary>The guild member's card hired beside that team for its next fight; null for none.</summary>
+        public SItemInfo IslandHire;
         public int IslandResetsToday;
         public int IslandRevivesToday;
         public System.DateTime IslandDay;
