@@ -25,7 +25,8 @@ public class BossTests : IClassFixture<ServerProcess>
             "wait 60\nclick UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 3600\nshow\nclick UIRoot/BossEnd_Dlg/m_OkButton\nwait 60\nshow\n" +
             "click " + Boss + "m_TopBtn\nshow\nclick " + Boss + "m_GuildRankBtn\n" +
             "click " + Boss + "m_EngageBtn1\nshow\nclick UIRoot/Popup_Dlg/m_OkBtn\nclick UIRoot/PopupS_Dlg/m_OkBtn\n" +
-            "click " + Boss + "m_EngageBtn2\nclick UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\nshow", prefs);
+            "click " + Boss + "m_EngageBtn2\nclick UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\nshow\n" +
+            "click UIRoot/Popup_Dlg/m_OkBtn\nclick " + Boss + "BossShop\nshow", prefs);
         Assert.Contains(Boss + "m_BossName: label \"Goblin Chief\"", output);
         Assert.Contains(Boss + "m_RemainHp: label \"[ffcc33]", output);
         Assert.Contains("On_UpdateBossLeftNum 0", output);
@@ -40,6 +41,10 @@ public class BossTests : IClassFixture<ServerProcess>
         Assert.Contains("On_UpdateMoneyInfo 500 10", output);
         Assert.Contains("On_KillBossResultNot enough gold.", output);
         Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Not enough gold.\"", output);
+        // The boss shop shows the stones the attack won.
+        string stones = Regex.Match(output, "UIRoot/BossEnd_Dlg/m_BagShowItemList/0/m_NumLabel: label \"x(\\d+)\"").Groups[1].Value;
+        Assert.NotEqual("", stones);
+        Assert.Contains("UIRoot/ShopHome_Dlg/m_MyMoney: label \"" + stones + "\"", output);
     }
 
     [Fact]

@@ -84,20 +84,23 @@ public class CardTests : IClassFixture<CardServer>
     }
 
     [Fact]
-    public void AtLevelFiveACardLevelsUpAndItsSkillWithASkillPoint()
+    public void ACardLevelsUpAndItsSkillWithASkillPointForTheDailyMission()
     {
-        string prefs = m_Server.NewPlayer("Celine", "level=5");
+        string prefs = m_Server.NewPlayer("Celine", "level=" + GameEnum.OPEN_Mission_LEVEL);
         string output = m_Server.Play(GameRun.LogBackIn + Cards + Swordsman + Bottom + "m_UpgradeBtn\n" +
             "click UIRoot/CardUpgrade_Panel/m_CardHolderList/0\nclick UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000\n" +
             "click UIRoot/MaterialBagSelect_Panel/m_LeftBtn\nclick UIRoot/CardUpgrade_Panel/m_UpgradeBtn\nwait 200\nshow\n" +
             "click UIRoot/CardUpgradeLevelUpResult_Dlg/m_CloseBtn\nclick UIRoot/CardUpgrade_Panel/m_BackBtn\n" + Bottom + "m_SkillPointBtn\n" +
             "click UIRoot/CardSkillPointAddResult_Dlg/m_AddOneSkillPointBtn\nclick UIRoot/CardSkillPointAddResult_Dlg/m_BackBtn\n" +
-            Bottom + "m_SkillBtn\nclick UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn\nshow", prefs);
+            Bottom + "m_SkillBtn\nclick UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn\nshow\n" +
+            "click UIRoot/CardSkillUpgrade_Panel/m_BackBtn\nclick UIRoot/TopUI_Dlg/m_HomeBtn\nclick UIRoot/Home_Panel/m_MissionBtn\nshow", prefs);
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_LevelLab: label \"Card item level 2\"", output);
         Assert.Contains("On_LevelUpSkillResult eSuccess", output);
         Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_LevelLabel: label \"Lv.2\"", output);
         // Level 2 of the skill is the card's level: no further.
         Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn: button disabled", output);
+        Assert.Contains("UIRoot/DayMission_Dlg/m_Grid/0/m_NameLabel: label \"Upgrade the skill any 1 times\"", output);
+        Assert.Contains("UIRoot/DayMission_Dlg/m_Grid/0/m_ProgressLabel: label \"1/1\"", output);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>
@@ -136,17 +137,25 @@ public class GuildTests : IClassFixture<ServerProcess>
         Assert.Contains("UIRoot/GuildMember_Panel/m_Grid/Item000/m_NameLab: label \"Younger\"", output);
         Assert.Contains(row + "m_JobLab: label \"Ghost\"", output);
 
+        // Energy to all goes to the members who are not friends too.
         output = Play(guild[1], OpenGuild + "click " + Home + "m_MemberBtn\n" +
             "click " + row + "m_Btn\nshow\nclick " + Manager + "m_Gift\n" +
-            "click UIRoot/PopupS_Dlg/m_OkBtn\nclick " + Manager + "m_CancelBtn\nclick UIRoot/GuildMember_Panel/m_BackBtn\n" +
-            "click " + Home + "m_HistoryBtn\nshow");
+            "click UIRoot/PopupS_Dlg/m_OkBtn\nclick " + Manager + "m_CancelBtn\nclick UIRoot/GuildMember_Panel/m_SendAllBtn\nshow\n" +
+            "click UIRoot/PopupS_Dlg/m_OkBtn\nclick UIRoot/GuildMember_Panel/m_BackBtn\nclick " + Home + "m_HistoryBtn\nshow");
         Assert.Contains(Manager + "m_NameText: label \"Elder\"", output);
         Assert.Contains(Manager + "m_GiftLabel: label \"Receive\"", output);
         Assert.Contains("On_GetEnergyResult account:", output);
+        Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Done.\"", output);
+        Assert.Contains("UIRoot/GuildMember_Panel/m_SendAllBtn: button disabled", output);
         Assert.Contains("label \"Elder handed the leadership to Younger.\"", output);
         Assert.Contains("label \"Elder made Younger a Demon.\"", output);
 
-        output = Play(guild[0], OpenGuild + "click " + Home + "m_ExitBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nwait\nshow");
+        output = Play(guild[0], OpenGuild + "click " + Home + "m_MemberBtn\nshow\nclick UIRoot/GuildMember_Panel/m_GetAllBtn\nshow\n" +
+            "click UIRoot/PopupS_Dlg/m_OkBtn\nclick UIRoot/GuildMember_Panel/m_BackBtn\n" +
+            "click " + Home + "m_ExitBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nwait\nshow");
+        MatchCollection energy = Regex.Matches(output, "m_Energy: label \"(\\d+)/");
+        Assert.Equal(int.Parse(energy[0].Groups[1].Value) + 5, int.Parse(energy[energy.Count - 1].Groups[1].Value));
+        Assert.Contains("UIRoot/GuildMember_Panel/m_GetAllBtn: button disabled", output.Substring(output.IndexOf("On_udpatePlayerUseInfo")));
         Assert.Contains("Bring In: GuildHomeEmpty_Panel", output);
     }
 
@@ -203,15 +212,28 @@ public class GuildTests : IClassFixture<ServerProcess>
     }
 
     [Fact]
-    public void ACardIsLentToTheGuildAndTakenBack()
+    public void ACardIsLentToTheGuildHiredForAStageAndTakenBack()
     {
-        string owner = m_Server.NewPlayer("Lender", "level=7&gold=300");
-        Play(owner, OpenGuild + Found("Lenders"));
-        string output = Play(owner, OpenGuild + "click " + Home + "m_EmployBtn\n" +
-            "click UIRoot/HomeEmployCard_Panel/m_Grid/1_00/m_AddBtn\nclick UIRoot/SelectCard_Dlg/m_CardGrid/m_CardPrefab(Clone)\nshow\n" +
-            "click UIRoot/HomeEmployCard_Panel/m_Grid/0_00/m_RecallBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow");
+        string[] guild = GuildOfTwo("Lender", "Hirer", "Lenders");
+        string employ = OpenGuild + "click " + Home + "m_EmployBtn\n";
+        string output = Play(guild[0], employ +
+            "click UIRoot/HomeEmployCard_Panel/m_Grid/1_00/m_AddBtn\nclick UIRoot/SelectCard_Dlg/m_CardGrid/m_CardPrefab(Clone)\nshow");
         Assert.Contains("UIRoot/HomeEmployCard_Panel/m_Grid/0_00/m_CardHolder/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Swordsman[-]\"", output);
+
+        // The member's team: their own Mage and Archer, and the lent Swordsman for its 100 coins.
+        const string Team = "UIRoot/TeamCardSet_Dlg/";
+        output = Play(guild[1], OpenGuild + "click UIRoot/TopUI_Dlg/m_PveBtn\nclick UIRoot/PVEHome_Panel/Maps/m_Grid/989899/m_EnterBtn\nwait 60\n" +
+            "click UIRoot/PveLevel_Panel/m_LevelHolder/m_PrefabSmallArena(Clone)\nclick UIRoot/PveLevel_Panel/m_StartBtn\n" +
+            "click " + Team + "m_HomeCardTeamListItem/m_TeamBtnList/0\nclick " + Team + "m_TeamItem/m_CardList/0\n" +
+            "click " + Team + "m_FriendBtn\nclick " + Team + "m_GuildFriendItem/m_Grid/Item000\nclick " + Team + "m_OkBtn\nshow\n" +
+            "click UIRoot/Popup_Dlg/m_OkBtn\nwait 60\nshow");
+        Assert.Contains("UIRoot/Popup_Dlg/m_ContentText: label \"Use employ card need cost money 100\"", output);
+        Assert.Contains("On_UpdateMoneyInfo 400 0", output);
+        Assert.Contains("UIRoot/GameUI(Clone)/m_PlayerItems/2/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Swordsman[-]\"", output);
+
+        output = Play(guild[0], employ + "click UIRoot/HomeEmployCard_Panel/m_Grid/0_00/m_RecallBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow");
         Assert.Contains("Bring In: EmployAccumMoney_Dlg", output);
+        Assert.Contains("UIRoot/EmployAccumMoney_Dlg/m_01Lab: label \"Employ guyong money 100\"", output);
         Assert.Contains("UIRoot/HomeEmployCard_Panel/m_Grid/1_00/m_AddBtn: button", output.Substring(output.IndexOf("Bring In: EmployAccumMoney_Dlg")));
     }
 }

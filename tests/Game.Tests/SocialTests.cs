@@ -131,11 +131,21 @@ public class SocialTests : IClassFixture<ServerProcess>
     }
 
     [Fact]
-    public void InvitesGoOutByMailAndText()
+    public void InvitesGoOutByMailAndTextAndTheInvitedEntersTheInvitersName()
     {
         string output = m_Server.Play(GameRun.ToHome("Mila") + "click UIRoot/TopUI_Dlg/m_SocialBtn\n" +
             "click UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_EmailBtn\nclick UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_MessageBtn");
         Assert.Contains("Application.OpenURL mailto:?subject=", output);
         Assert.Contains("Application.OpenURL sms:?body=Mila", output);
+
+        // A code nobody has is refused and the nickname can be sent again; the inviter's name leads on to the tutorial.
+        const string Send = "click UIRoot/FirstLogin_Panel/m_SendBtn\n";
+        const string Code = "type UIRoot/FirstLogin_Panel/m_InputInviteFriend ";
+        output = m_Server.Play(GameRun.ToHome("Nils").Replace(Send, Code + "Nobody\n" + Send + "show\nclick UIRoot/PopupS_Dlg/m_OkBtn\n" +
+            Code + "mila\n" + Send) + "click UIRoot/TopUI_Dlg/m_SocialBtn\nshow");
+        Assert.Contains(Popup + "\"Not exist\"", output);
+        Assert.Contains("UIRoot/FirstLogin_Panel/m_SendBtn: button\n", output.Replace("\r", ""));
+        Assert.Contains("Scene Menu_Battle", output);
+        Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_InviteBtnText: label \"Invite rewards\"", output);
     }
 }
