@@ -24,7 +24,8 @@ public class ArenaTests : IClassFixture<ServerProcess>
     {
         string prefs = m_Server.NewPlayer("Gladia", "level=20&gold=30");
         string output = m_Server.Play(GameRun.LogBackIn + ToArena + "show\n" + Challenge + "show\n" +
-            "click UIRoot/PVPChooseOpponent_Panel/m_ChangeOpponent\nshow\nclick UIRoot/PVPChooseOpponent_Panel/m_BackBtn\n" + Challenge +
+            "click UIRoot/PVPChooseOpponent_Panel/m_ChangeOpponent\nshow\nclick UIRoot/PVPChooseOpponent_Panel/m_BackBtn\n" +
+            "click UIRoot/PVPHome_Panel/m_RankingBtn\nclick UIRoot/PVPRank_Panel/m_MyRankBtn\nshow\nclick UIRoot/PVPRank_Panel/m_BackBtn\n" + Challenge +
             "click " + Opponents + "99999989/m_ChallengeBtn\nclick UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\n" +
             "click UIRoot/TeamCardSet_Dlg/m_OkBtn\nwait 60\nclick UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\n" +
             "click UIRoot/SettlementData_Dlg/m_CloseBtn\nwait 60\nshow\n" +
@@ -37,6 +38,8 @@ public class ArenaTests : IClassFixture<ServerProcess>
         Assert.Contains(Opponents + "99999989/m_TeamName: label \"Lucky Bear\"", output);
         Assert.Contains(Opponents + "99999991/m_RankLabel: label \"Pvprank 8\"", output);
         Assert.Contains(Opponents + "99999992/m_RankLabel: label \"Pvprank 7\"", output);
+        // Joined at rank 11: My Rank shows the player's own row.
+        Assert.Contains("UIRoot/PVPRank_Panel/m_Items/10/m_RankName: label \"Gladia\"", output);
         Assert.Contains("On_StartPvPGameResult, reason:eSuccess", output);
         Assert.Contains("win team: 0", output);
         // Rank 10 won, a try and the cooldown spent; the cooldown skipped for 20 gold.

@@ -96,6 +96,9 @@ public class BattleTests : IClassFixture<ServerProcess>
         string cycle = PlainsOne + HardMode + StartWithLastTeam + Quit;
         string output = m_Server.Play(GameRun.LogBackIn + ToLevelMap + PlainsOne + HardMode + StartWithFirstTeam + Quit + cycle + cycle +
             PlainsOne + HardMode + StartWithLastTeam + "show\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow", prefs);
+        // The hard mode is the one checked, as the map opens on it and as it is clicked.
+        Assert.Contains("UIRoot/PveLevel_Panel/m_PveLevelDetailInfo/m_HardBtn: button, checkbox on", output);
+        Assert.DoesNotContain("UIRoot/PveLevel_Panel/m_PveLevelDetailInfo/m_NormalBtn: button, checkbox on", output);
         Assert.Equal(3, output.Split("On_CreateMissionGameOK, mapID : 20101").Length - 1);
         Assert.Contains("On_JoinRoomFailed, reason:eGS_HaveReachPveMapMaxCount", output);
         Assert.Contains("m_AttackNumLab: label \"Attacks left: 0/3\"", output);

@@ -8,7 +8,7 @@ using Xunit;
 /// </summary>
 public sealed class CardServer : IDisposable
 {
-    public readonly ServerProcess Server = new ServerProcess("99999:5000,100000:100,4001100:5,50001:5,20001:5,20002:3,1003010:1,1004999:12");
+    public readonly ServerProcess Server = new ServerProcess("99999:5000,100000:100,4001100:6,50001:5,20001:5,20002:3,1003010:1,1004999:12");
 
     public void Dispose()
     {
@@ -80,7 +80,7 @@ public class CardTests : IClassFixture<CardServer>
             "click UIRoot/Popup_Dlg/m_OkBtn\nwait 200\nshow");
         Assert.Contains("On_LevelUpCardResult eSuccess exp = 74", output);
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_ExpLab: label \"74/75\"", output);
-        Assert.Contains("UIRoot/CardUpgrade_Panel/m_ExpNum: label \"[exp1] × 4     [exp2] × 0     [exp3] × 0\"", output);
+        Assert.Contains("UIRoot/CardUpgrade_Panel/m_ExpNum: label \"[exp1] × 5     [exp2] × 0     [exp3] × 0\"", output);
     }
 
     [Fact]
@@ -88,11 +88,15 @@ public class CardTests : IClassFixture<CardServer>
     {
         string prefs = m_Server.NewPlayer("Celine", "level=5");
         string output = m_Server.Play(GameRun.LogBackIn + Cards + Swordsman + Bottom + "m_UpgradeBtn\n" +
+            "click UIRoot/CardUpgrade_Panel/m_AutoChooseBtn\nshow\n" +
             "click UIRoot/CardUpgrade_Panel/m_CardHolderList/0\nclick UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000\n" +
             "click UIRoot/MaterialBagSelect_Panel/m_LeftBtn\nclick UIRoot/CardUpgrade_Panel/m_UpgradeBtn\nwait 200\nshow\n" +
             "click UIRoot/CardUpgradeLevelUpResult_Dlg/m_CloseBtn\nclick UIRoot/CardUpgrade_Panel/m_BackBtn\n" + Bottom + "m_SkillPointBtn\n" +
             "click UIRoot/CardSkillPointAddResult_Dlg/m_AddOneSkillPointBtn\nclick UIRoot/CardSkillPointAddResult_Dlg/m_BackBtn\n" +
             Bottom + "m_SkillBtn\nclick UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn\nshow", prefs);
+        // The automatic choice takes all six EXP cards, and the cost counts each.
+        Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_AddExpLab: label \"+600\"", output);
+        Assert.Contains("UIRoot/CardUpgrade_Panel/m_CostUpgradeLab: label \"Cost: [ffffff]600[-] coins\"", output);
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_LevelLab: label \"Card item level 2\"", output);
         Assert.Contains("On_LevelUpSkillResult eSuccess", output);
         Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_LevelLabel: label \"Lv.2\"", output);
@@ -152,6 +156,21 @@ public class CardTests : IClassFixture<CardServer>
         Assert.Contains("UIRoot/MaterialBag_Dlg/m_FragmentObj/m_FragmentGrid/0_1004010/m_label: label \"[ffffff]× 12[-] \"", output);
         Assert.Contains("On_splitComposeCardAck bagID2", output);
         Assert.Contains("UIRoot/NewCard_Dlg/m_CardName: label \"[00FF00]Knight[-]\"", output);
+    }
+
+    [Fact]
+    public void TheCollectionShowsAllRowsAndFiltersByDamageType()
+    {
+        const string List = "UIRoot/CardBagColleciton_Panel/m_DemonListObj/";
+        const string Owned = List + "m_GridDemons/m_PbDemos(Clone)/m_CardHolder/m_Holder/Card(Clone)/m_NameLab: label ";
+        string output = m_Server.Play(GameRun.ToHome("Colette") + Cards + "click UIRoot/CardAllTeam_Panel/m_AllCardBtn\nwait 60\n" +
+            "click " + List + "m_MagicBtn\nshow");
+        // One row tab at a time, all rows first; without magic cards the physical ones stay.
+        Assert.Contains(List + "m_BtnList/0: button, checkbox on", output);
+        Assert.Contains(List + "m_BtnList/1: button, checkbox off", output);
+        Assert.Contains(Owned + "\"[FFFFFF]Swordsman[-]\"", output);
+        Assert.Contains(Owned + "\"[FFFFFF]Archer[-]\"", output);
+        Assert.DoesNotContain(Owned + "\"[FFFFFF]Mage[-]\"", output);
     }
 
     [Fact]

@@ -81,9 +81,12 @@ public class GuildTests : IClassFixture<ServerProcess>
         string applicant = m_Server.NewPlayer("Hopeful", "level=8");
         Play(leader, OpenGuild + Found("Wardens"));
 
-        string output = Play(applicant, OpenGuild + Search("Nobody") + Search("wardens") +
+        string output = Play(applicant, OpenGuild + "click " + Empty + "m_Tabs/2\n" + Search("Nobody") + Search("wardens") +
             "click " + Empty + "m_GuildSearchPanel/m_Grid/Item000/m_Btn\nclick UIRoot/GuildDetailInfo_Dlg/m_JoinBtn\nshow");
         Assert.Contains(Empty + "m_GuildJoinPanel/m_Grid/", output);
+        // The search tab is the one chosen.
+        Assert.Contains(Empty + "m_Tabs/0: checkbox off", output);
+        Assert.Contains(Empty + "m_Tabs/2: checkbox on", output);
         Assert.Contains("label \"Not this guild\"", output);
         Assert.Contains(Empty + "m_GuildSearchPanel/m_Grid/Item000/m_NameLab: label \"Wardens\"", output);
         Assert.Contains("label \"Guild application success\"", output);
@@ -155,10 +158,14 @@ public class GuildTests : IClassFixture<ServerProcess>
     {
         string[] guild = GuildOfTwo("Chief", "Drifter", "Chiefs");
         string output = Play(guild[0], OpenGuild + "click " + Home + "m_LeaderBoardBtn\nshow\n" +
+            "click UIRoot/GuildMemberLeaderBoard_Panel/m_Tabs/1\nshow\n" +
             "click UIRoot/GuildMemberLeaderBoard_Panel/m_BackBtn\nclick " + Home + "m_MemberBtn\n" +
             "click UIRoot/GuildMember_Panel/m_Grid/Item001/m_Btn\nclick " + Manager + "m_FireBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow\n" +
             "click UIRoot/GuildMember_Panel/m_BackBtn\nclick " + Home + "m_DismissBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nwait\nshow");
         Assert.Matches("m_DedicateRankPanel/m_List/[01]/m_NameLab: label \"Drifter\"", output);
+        // The power tab shows its panel in place of the contribution one.
+        Assert.Contains("UIRoot/GuildMemberLeaderBoard_Panel/m_Tabs/0: checkbox off", output);
+        Assert.Matches("m_PowerRankPanel/m_List/[01]/m_NameLab: label \"Drifter\"", output);
         Assert.Contains("On_GuildFireSucceed", output);
         Assert.DoesNotContain("UIRoot/GuildMember_Panel/m_Grid/Item001", output.Substring(output.IndexOf("On_GuildFireSucceed")));
         Assert.Contains("On_GuildTerminateNotify", output);

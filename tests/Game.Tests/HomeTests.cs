@@ -33,11 +33,14 @@ public class HomeTests : IClassFixture<GoldServer>, IClassFixture<ServerProcess>
     [Fact]
     public void TheHomeModelIsChosenAndKeptForTheNickname()
     {
+        const string Models = "UIRoot/CardSelectModel_Dlg/m_Obj/m_GridDemons/m_PbDemos(Clone)";
         string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
         string output = m_Server.Play(GameRun.ToHome("Hanna") + "show\nclick UIRoot/Home_Panel/m_loadMonsterModel\n" +
-            "click UIRoot/CardSelectModel_Dlg/m_GridDemons/m_PbDemos(Clone)\nclick UIRoot/CardSelectModel_Dlg/m_OkButton", prefs);
+            "click " + Models + "\nshow\nclick UIRoot/CardSelectModel_Dlg/m_OkButton", prefs);
         Assert.Contains("UIRoot/TopUI_Dlg/m_Username: label \"Hanna\"", output);
         Assert.Contains("Bring In: CardSelectModel_Dlg", output);
+        // The model clicked is marked chosen, and no other.
+        Assert.Single(output.Split('\n'), l => l.Contains("/m_SelectObj:") && l.StartsWith(Models));
         Assert.Contains("Hanna\tint\t1001010", File.ReadAllText(prefs));
     }
 

@@ -68,6 +68,8 @@ public class RewardTests : IClassFixture<ServerProcess>
         const string Rows = "UIRoot/GiftHome_Dlg/m_LevelUpRewardPanel/m_LevelUpRewardItemList/";
         string output = PlayAs("Levi", "level=10", Gifts + "click UIRoot/GiftHome_Dlg/m_Tabs/1\nshow\n" +
             "click " + Rows + "05/m_GetBtn\nwait 60\nshow");
+        // The day tab's panel goes with its tab.
+        Assert.DoesNotContain("UIRoot/GiftHome_Dlg/m_DayRewardPanel/", output);
         Assert.Contains(Rows + "10/m_GetBtn: button\n", output.Replace("\r", ""));
         Assert.Contains(Rows + "15/m_GetBtn: button disabled", output);
         Assert.Contains("On_GetLevelupRewardAckeSuccess", output);

@@ -133,8 +133,12 @@ public class SocialTests : IClassFixture<ServerProcess>
     [Fact]
     public void InvitesGoOutByMailAndText()
     {
+        const string Invite = "UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_PanelObj01/";
         string output = m_Server.Play(GameRun.ToHome("Mila") + "click UIRoot/TopUI_Dlg/m_SocialBtn\n" +
-            "click UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_EmailBtn\nclick UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_MessageBtn");
+            "click " + Invite + "m_InviteBtn\nshow\nclick UIRoot/HomeFriend_Panel/m_BackBtn\n" +
+            "click " + Invite + "m_EmailBtn\nclick " + Invite + "m_MessageBtn");
+        // The invite code's page hides the invite buttons until Back.
+        Assert.DoesNotContain(Invite, output);
         Assert.Contains("Application.OpenURL mailto:?subject=", output);
         Assert.Contains("Application.OpenURL sms:?body=Mila", output);
     }
