@@ -28,7 +28,7 @@ public class Fight5Tests : IClassFixture<ServerProcess>
             "click " + Info + "m_AttackOneBtn\nshow\nclick UIRoot/FiveBattleCalNum_Dlg/m_AttackBtn\n" +
             "click UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\nwait 60\n" +
             "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\nclick UIRoot/SettlementData_Dlg/m_CloseBtn\nwait 60\n" +
-            ToFiveBattle + "show\nclick " + Home + "m_HideBG/0\nshow\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow\n" +
+            ToFiveBattle + "show\nclick " + Info + "m_HideBG/0\nshow\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow\n" +
             "click " + Home + "m_AddNumBtn\nclick UIRoot/FiveBattleAttackRecover_Dlg/m_OnCeBtn\nshow\n" +
             "click " + Home + "m_AddNumBtn\nclick UIRoot/FiveBattleAttackRecover_Dlg/m_OnCeBtn\nshow", prefs);
         Assert.Contains(Home + "m_FiveBattleChooseItem/m_ScoreLabs/0: label \"100\"", output);
