@@ -89,7 +89,7 @@ public class CardTests : IClassFixture<CardServer>
         string prefs = m_Server.NewPlayer("Celine", "level=5");
         string output = m_Server.Play(GameRun.LogBackIn + Cards + Swordsman + Bottom + "m_UpgradeBtn\n" +
             "click UIRoot/CardUpgrade_Panel/m_AutoChooseBtn\nshow\n" +
-            "click UIRoot/CardUpgrade_Panel/m_CardHolderList/0\nclick UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000\n" +
+            "click UIRoot/CardUpgrade_Panel/m_CardHolderList/0\nclick UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000\nshow\n" +
             "click UIRoot/MaterialBagSelect_Panel/m_LeftBtn\nclick UIRoot/CardUpgrade_Panel/m_UpgradeBtn\nwait 200\nshow\n" +
             "click UIRoot/CardUpgradeLevelUpResult_Dlg/m_CloseBtn\nclick UIRoot/CardUpgrade_Panel/m_BackBtn\n" + Bottom + "m_SkillPointBtn\n" +
             "click UIRoot/CardSkillPointAddResult_Dlg/m_AddOneSkillPointBtn\nclick UIRoot/CardSkillPointAddResult_Dlg/m_BackBtn\n" +
@@ -97,6 +97,7 @@ public class CardTests : IClassFixture<CardServer>
         // The automatic choice takes all six EXP cards, and the cost counts each.
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_AddExpLab: label \"+600\"", output);
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CostUpgradeLab: label \"Cost: [ffffff]600[-] coins\"", output);
+        Assert.Contains("UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000/m_SelectObj: sprite", output);
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_LevelLab: label \"Card item level 2\"", output);
         Assert.Contains("On_LevelUpSkillResult eSuccess", output);
         Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_LevelLabel: label \"Lv.2\"", output);
