@@ -133,10 +133,14 @@ public class SocialTests : IClassFixture<ServerProcess>
     [Fact]
     public void InvitesGoOutByMailAndTextAndTheInvitedEntersTheInvitersName()
     {
+        const string Invite = "UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_PanelObj01/";
         string output = m_Server.Play(GameRun.ToHome("Mila") + "click UIRoot/TopUI_Dlg/m_SocialBtn\n" +
-            "click UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_EmailBtn\nclick UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_MessageBtn\nshow");
+            "click " + Invite + "m_InviteBtn\nshow\nclick UIRoot/HomeFriend_Panel/m_BackBtn\n" +
+            "click " + Invite + "m_EmailBtn\nclick " + Invite + "m_MessageBtn\nshow");
+        // The invite code's page hides the invite buttons until Back.
+        Assert.DoesNotContain(Invite, output.Substring(0, output.IndexOf("Application.OpenURL mailto")));
         // The invite rewards: the first of the chain, none reached yet.
-        Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_Grid/4/m_AchievementStateLabel: label \"0/1\"", output);
+        Assert.Contains(Invite + "m_Grid/4/m_AchievementStateLabel: label \"0/1\"", output);
         Assert.Contains("Application.OpenURL mailto:?subject=", output);
         Assert.Contains("Application.OpenURL sms:?body=Mila", output);
 
@@ -148,6 +152,6 @@ public class SocialTests : IClassFixture<ServerProcess>
         Assert.Contains(Popup + "\"Not exist\"", output);
         Assert.Contains("UIRoot/FirstLogin_Panel/m_SendBtn: button\n", output.Replace("\r", ""));
         Assert.Contains("Scene Menu_Battle", output);
-        Assert.Contains("UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_InviteBtnText: label \"Invite rewards\"", output);
+        Assert.Contains(Invite + "m_InviteBtn/m_InviteBtnText: label \"Invite rewards\"", output);
     }
 }
