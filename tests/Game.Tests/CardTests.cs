@@ -8,11 +8,7 @@ using Xunit;
 /// </summary>
 public sealed class CardServer : IDisposable
 {
-<<<<<<< HEAD
-    public readonly ServerProcess Server = new ServerProcess("99999:5000,100000:100,4001100:5,50001:5,20001:5,20002:3,1003010:1,1002999:3,1004999:22");
-=======
-    public readonly ServerProcess Server = new ServerProcess("99999:5000,100000:100,4001100:6,50001:5,20001:5,20002:3,1003010:1,1004999:12");
->>>>>>> v16a
+    public readonly ServerProcess Server = new ServerProcess("99999:5000,100000:100,4001100:6,50001:5,20001:5,20002:3,1003010:1,1002999:3,1004999:22");
 
     public void Dispose()
     {
@@ -102,16 +98,12 @@ public class CardTests : IClassFixture<CardServer>
             "click UIRoot/MaterialBagSelect_Panel/m_LeftBtn\nclick UIRoot/CardUpgrade_Panel/m_UpgradeBtn\nwait 200\nshow\n" +
             "click UIRoot/CardUpgradeLevelUpResult_Dlg/m_CloseBtn\nclick UIRoot/CardUpgrade_Panel/m_BackBtn\n" + Bottom + "m_SkillPointBtn\n" +
             "click UIRoot/CardSkillPointAddResult_Dlg/m_AddOneSkillPointBtn\nclick UIRoot/CardSkillPointAddResult_Dlg/m_BackBtn\n" +
-<<<<<<< HEAD
             Bottom + "m_SkillBtn\nclick UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn\nshow\n" +
             "click UIRoot/CardSkillUpgrade_Panel/m_BackBtn\nclick UIRoot/TopUI_Dlg/m_HomeBtn\nclick UIRoot/Home_Panel/m_MissionBtn\nshow", prefs);
-=======
-            Bottom + "m_SkillBtn\nclick UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_UpgradeBtn\nshow", prefs);
         // The automatic choice takes all six EXP cards, and the cost counts each.
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_AddExpLab: label \"+600\"", output);
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CostUpgradeLab: label \"Cost: [ffffff]600[-] coins\"", output);
         Assert.Contains("UIRoot/MaterialBagSelect_Panel/m_MaterialSelect/m_Grid/MaterialItem000/m_SelectObj: sprite", output);
->>>>>>> v16a
         Assert.Contains("UIRoot/CardUpgrade_Panel/m_CardExpInfo/m_LevelLab: label \"Card item level 2\"", output);
         Assert.Contains("On_LevelUpSkillResult eSuccess", output);
         Assert.Contains("UIRoot/CardSkillUpgrade_Panel/m_SkillUpgradeItemList/0/m_LevelLabel: label \"Lv.2\"", output);
