@@ -195,7 +195,6 @@ namespace GameServer
             }
             m_Player.IslandReward = 0;
             GainRewards(rewards);
-            SendShopCurrencies();
             SendLostIsland();
             Client.On_GetIslandRewardResult(Error(EServerErrorType.eSuccess), rewards);
         }
