@@ -28,8 +28,8 @@ public sealed class ServerProcess : IDisposable
         "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\n" +
         "wait 2100\n";
 
-    public readonly int GamePort = FreePort();
-    public readonly int WebPort = FreePort();
+    public readonly int GamePort;
+    public readonly int WebPort;
     private readonly Process m_Process;
 
     public ServerProcess() : this(null)
@@ -39,20 +39,32 @@ public sealed class ServerProcess : IDisposable
     /// <param name="startItems">What each new character gets ("id:count,...", the server's $GAME_START_ITEMS); null for nothing.</param>
     internal ServerProcess(string startItems)
     {
-        m_Process = Launch("GameServer.dll", GamePort + " " + WebPort, null, startItems);
-        // The server says where it listens once both ports are open; what it prints is drained so it never blocks.
-        System.Threading.ManualResetEventSlim listening = new System.Threading.ManualResetEventSlim();
-        m_Process.OutputDataReceived += (sender, e) =>
+        // A port another program took between the probe and the server's start ends the server: it is started again on others.
+        for (int attempt = 0; attempt < 5; attempt++)
         {
-            if (e.Data != null && e.Data.StartsWith("game: handling"))
+            GamePort = FreePort();
+            WebPort = FreePort();
+            m_Process = Launch("GameServer.dll", GamePort + " " + WebPort, null, startItems);
+            // The server says where it listens once both ports are open; what it prints is drained so it never blocks.
+            System.Threading.ManualResetEventSlim listening = new System.Threading.ManualResetEventSlim();
+            m_Process.OutputDataReceived += (sender, e) =>
             {
-                listening.Set();
+                if (e.Data != null && e.Data.StartsWith("game: handling"))
+                {
+                    listening.Set();
+                }
+            };
+            m_Process.ErrorDataReceived += (sender, e) => { };
+            m_Process.Exited += (sender, e) => listening.Set();
+            m_Process.EnableRaisingEvents = true;
+            m_Process.BeginOutputReadLine();
+            m_Process.BeginErrorReadLine();
+            listening.Wait(60000);
+            if (!m_Process.HasExited)
+            {
+                return;
             }
-        };
-        m_Process.ErrorDataReceived += (sender, e) => { };
-        m_Process.BeginOutputReadLine();
-        m_Process.BeginErrorReadLine();
-        listening.Wait(60000);
+        }
     }
 
     public string Play(string commands)
@@ -127,13 +139,22 @@ public sealed class ServerProcess : IDisposable
         return Process.Start(info);
     }
 
-    /// <summary>A free port below 32768: the game reads the server's port as a short.</summary>
+    private static readonly System.Collections.Generic.HashSet<int> s_Given = new System.Collections.Generic.HashSet<int>();
+
+    /// <summary>A free port below 32768 (the game reads the server's port as a short), none given twice in this run.</summary>
     private static int FreePort()
     {
         Random random = new Random();
         while (true)
         {
             int port = random.Next(20000, 32000);
+            lock (s_Given)
+            {
+                if (!s_Given.Add(port))
+                {
+                    continue;
+                }
+            }
             try
             {
                 TcpListener probe = new TcpListener(IPAddress.Loopback, port);
