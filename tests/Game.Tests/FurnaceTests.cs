@@ -56,7 +56,8 @@ public class FurnaceTests : IClassFixture<FurnaceServer>
         Assert.Contains(Furnace + "m_CurrentEnergy: label \"2150/2160\"", output);
         Assert.Contains("UIRoot/ComposeEquipment_Dlg/m_EquipmentName: label \"Steel Sword\"", output);
         Assert.Contains("On_EquipComposeResult:101002", output);
-        Assert.Contains(Making + "m_SpeedupObj/m_LeftTime: label \"Smeltingfurnace compose time 0 29 5", output);
+        // Half an hour to make, less the second or so since it began.
+        Assert.Matches(Making + "m_SpeedupObj/m_LeftTime: label \"Smeltingfurnace compose time 0 (29 5.|30 0)\"", output);
         Assert.Contains("UIRoot/TopUI_Dlg/m_Gold: label \"170\"", output);
         Assert.Contains(Making + "m_ReceiveBtn: button", output);
         Assert.Contains("On_NotifyItemUpdate 101002 BagID:4", output);
