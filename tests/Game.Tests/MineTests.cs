@@ -64,7 +64,8 @@ public class MineTests : IClassFixture<ServerProcess>, IClassFixture<MineTests.S
         Assert.Contains("UIRoot/SearchMine_Dlg/m_LeftLabe: label \"Mine defend\"", output);
         Assert.Contains(Popup + "\"Defendprivate mine sucess\"", output);
         Assert.Contains("UIRoot/Mine_Panel/m_Grid/0001/m_MyName: label \"Dagny\"", output);
-        Assert.Contains("UIRoot/Mine_Panel/m_Grid/0001/m_RemainingLabel: label \"Mine remaining 07:59:", output);
+        // Eight hours, less the second or so since the mine was taken (the game's clock runs up to a second behind).
+        Assert.Matches("UIRoot/Mine_Panel/m_Grid/0001/m_RemainingLabel: label \"Mine remaining (07:59:..|08:00:00)\"", output);
         Assert.Contains("UIRoot/Mine_Panel/m_MineNum: label \"Mine num 1/1\"", output);
         // One mine at a time at VIP level 0.
         Assert.Contains(Popup + "\"Limit number\"", output);
