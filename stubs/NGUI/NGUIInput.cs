@@ -12,7 +12,7 @@ public class NGUIInput : MonoBehaviour
     public int maxChars;
 
     /// <summary>The typed text; a label on the same object (the field's label) shows it too.</summary>
-    public string text
+    public virtual string text
     {
         get { return m_Text; }
         set

@@ -14,6 +14,49 @@ public class LoginTests : IClassFixture<ServerProcess>
         "click UIRoot/Start_Panel/m_FirstLoginScreen/m_GuestLoginBtn\n" +
         "click UIRoot/ServerList_Dlg/m_Grid/Item099/m_SelectBtn\n";
 
+    /// <summary>Registers the account (password "secret1") from the first screen.</summary>
+    private static string Register(string account)
+    {
+        return "click UIRoot/Start_Panel/m_StartUpBtn\nclick UIRoot/Start_Panel/m_FirstLoginScreen/m_RegisterBtn\n" +
+            "type UIRoot/Register_Dlg/m_UserNameInput " + account + "\ntype UIRoot/Register_Dlg/m_PasswordInput secret1\n" +
+            "type UIRoot/Register_Dlg/m_PasswordRepeatInput secret1\nclick UIRoot/Register_Dlg/m_RegisterBtn\nwait 30\n";
+    }
+
+    private static string NewPrefs()
+    {
+        return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "prefs-" + System.Guid.NewGuid() + ".txt");
+    }
+
+    [Fact]
+    public void ANewAccountIsRegisteredOnceItsNameIsAnEmailAddress()
+    {
+        string output = m_Server.Play(Register("abcd") + "show\nclick UIRoot/PopupS_Dlg/m_OkBtn\n" +
+            "type UIRoot/Register_Dlg/m_UserNameInput abcd@example.com\nclick UIRoot/Register_Dlg/m_RegisterBtn\nwait 30");
+        Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"The user name must be an e-mail address: it needs an \"@\" and no spaces.\"", output);
+        Assert.Contains("Bring In: ServerList_Dlg", output);
+    }
+
+    [Fact]
+    public void AnAccountLogsInWithTheForm()
+    {
+        m_Server.Play(Register("form@example.com"));
+        string output = m_Server.Play("click UIRoot/Start_Panel/m_StartUpBtn\nclick UIRoot/Start_Panel/m_FirstLoginScreen/m_ExistingUserBtn\n" +
+            "type UIRoot/Start_Panel/m_LoginPanel/m_UserNameInput form@example.com\ntype UIRoot/Start_Panel/m_LoginPanel/m_PasswordInput secret1\n" +
+            "click UIRoot/Start_Panel/m_LoginPanel/m_StartBtn\nwait 30");
+        Assert.Contains("Bring In: ServerList_Dlg", output);
+    }
+
+    [Fact]
+    public void AnAccountPlayerContinuesAsThemselves()
+    {
+        string prefs = NewPrefs();
+        m_Server.Play(Register("cont@example.com") + "click UIRoot/ServerList_Dlg/m_Grid/Item099/m_SelectBtn\n" +
+            "type UIRoot/FirstLogin_Panel/m_Input Conrad\nclick UIRoot/FirstLogin_Panel/m_SendBtn\nwait 60\n" +
+            "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2100", prefs);
+        string output = m_Server.Play(GameRun.LogBackIn + "show", prefs);
+        Assert.Contains("UIRoot/TopUI_Dlg/m_Username: label \"Conrad\"", output);
+    }
+
     [Fact]
     public void AGuestChoosesTheServerAndIsAskedForANickname()
     {
