@@ -534,6 +534,7 @@ namespace GameServer
             m_Player.TakeFromSlot(m_Player.CardBag, shard.slot, need);
             int card = m_Player.PutItem(Table.Int(merge, "Target"), 1);
             SendChanges();
+            CheckAchievements();
             Client.On_splitComposeCardAck(bagID, slot, (uint)card, EServerErrorType.eSuccess);
         }
 

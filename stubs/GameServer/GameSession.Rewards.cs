@@ -271,15 +271,15 @@ namespace GameServer
 
         /// <summary>
         /// How far an achievement of achievement.basic has come, counted from the player's state: a
-        /// stage cleared (type 1, CriteriaEntry the stage) or cards owned (type 2); other criteria
-        /// are not kept by this server and stay at 0.
+        /// stage cleared (type 1, CriteriaEntry the stage) or cards owned, not their shards (type 2);
+        /// other criteria are not kept by this server and stay at 0.
         /// </summary>
         private int AchievementProgress(Dictionary<string, string> row)
         {
             switch (Table.Int(row, "CriteriaType"))
             {
                 case ACHIEVEMENT_CLEAR_STAGE: return m_Player.MapStars.ContainsKey(Table.Int(row, "CriteriaEntry")) ? 1 : 0;
-                case ACHIEVEMENT_OWN_CARDS: return m_Player.CardBag.iteminfos.Count;
+                case ACHIEVEMENT_OWN_CARDS: return m_Player.CardBag.iteminfos.Cast<SItemInfo>().Count(item => m_Player.ItemType(item.ID) != Player.ITEM_CARD_SHARD);
                 default: return 0;
             }
         }

@@ -171,6 +171,8 @@ public class CardTests : IClassFixture<CardServer>
         Assert.Contains(Shards + "0_1004010/m_label: label \"[ffffff]× 22[-] \"", output);
         Assert.Contains(Shards + "1_1002010/m_label: label \"[ffffff]× 3[-] \"", output);
         Assert.Contains("UIRoot/NewCard_Dlg/m_CardName: label \"[00FF00]Knight[-]\"", output);
+        // Four cards and two shard stacks are not five cards: "Own 5 cards" is reached with the Knight.
+        Assert.True(output.IndexOf("On_SendCompleteAchievement AchievementID: 2") > output.IndexOf("Bring In: MergeFragmentCard_Dlg"));
         Assert.Equal(2, Count(output, "On_splitComposeCardAck bagID2"));
         Assert.Contains("UIRoot/FindFragmentCard_Dlg/m_Num: label \"[ff0000]2[-]/10\"", output);
         Assert.Contains("UIRoot/FindFragmentCard_Dlg/m_Grid/m_SearchPrefab(Clone)/m_Conent: label \"Search in summon\"", output);
