@@ -271,8 +271,9 @@ namespace GameServer
 
         /// <summary>
         /// How far an achievement of achievement.basic has come, counted from the player's state: a
-        /// stage cleared (type 1, CriteriaEntry the stage) or cards owned, not their shards (type 2);
-        /// other criteria are not kept by this server and stay at 0.
+        /// stage cleared (type 1, CriteriaEntry the stage), cards owned, not their shards (type 2), or
+        /// players who entered this player's invite code (type 35); other criteria are not kept by
+        /// this server and stay at 0.
         /// </summary>
         private int AchievementProgress(Dictionary<string, string> row)
         {
@@ -280,6 +281,7 @@ namespace GameServer
             {
                 case ACHIEVEMENT_CLEAR_STAGE: return m_Player.MapStars.ContainsKey(Table.Int(row, "CriteriaEntry")) ? 1 : 0;
                 case ACHIEVEMENT_OWN_CARDS: return m_Player.CardBag.iteminfos.Cast<SItemInfo>().Count(item => m_Player.ItemType(item.ID) != Player.ITEM_CARD_SHARD);
+                case (int)CriteriaType.CT_InvitePlayer: return m_World.Players.Count(player => player.FriendReferrer == m_Player.Nickname);
                 default: return 0;
             }
         }

@@ -45,7 +45,8 @@ namespace GameServer
 
         /// <summary>
         /// A new player names who invited them: a player's code is their nickname, which is what the
-        /// game's invites (Panel_FriendInvite's mail and text) pass on. It is kept as the referrer.
+        /// game's invites (Panel_FriendInvite's mail and text) pass on. It is kept as the referrer and
+        /// counts toward the inviter's invite achievements (told at once when the inviter is online).
         /// </summary>
         private void InviteFriendCode(string friendcode)
         {
@@ -56,6 +57,11 @@ namespace GameServer
             if (error == EServerErrorType.eSuccess)
             {
                 m_Player.FriendReferrer = inviter.Nickname;
+                GameSession session = m_World.SessionOf(inviter);
+                if (session != null)
+                {
+                    session.CheckAchievements();
+                }
             }
             Client.On_InviteFriendCodeResult(Error(error), m_Player.FriendReferrer);
         }

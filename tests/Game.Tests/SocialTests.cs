@@ -134,9 +134,10 @@ public class SocialTests : IClassFixture<ServerProcess>
     public void InvitesGoOutByMailAndTextAndTheInvitedEntersTheInvitersName()
     {
         const string Invite = "UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_PanelObj01/";
+        string mila = NewPrefs();
         string output = m_Server.Play(GameRun.ToHome("Mila") + "click UIRoot/TopUI_Dlg/m_SocialBtn\n" +
             "click " + Invite + "m_InviteBtn\nshow\nclick UIRoot/HomeFriend_Panel/m_BackBtn\n" +
-            "click " + Invite + "m_EmailBtn\nclick " + Invite + "m_MessageBtn\nshow");
+            "click " + Invite + "m_EmailBtn\nclick " + Invite + "m_MessageBtn\nshow", mila);
         // The invite code's page hides the invite buttons until Back.
         Assert.DoesNotContain(Invite, output.Substring(0, output.IndexOf("Application.OpenURL mailto")));
         // The invite rewards: the first of the chain, none reached yet.
@@ -153,5 +154,11 @@ public class SocialTests : IClassFixture<ServerProcess>
         Assert.Contains("UIRoot/FirstLogin_Panel/m_SendBtn: button\n", output.Replace("\r", ""));
         Assert.Contains("Scene Menu_Battle", output);
         Assert.Contains(Invite + "m_InviteBtn/m_InviteBtnText: label \"Invite rewards\"", output);
+
+        // Nils counts toward Mila's invite rewards: the first is claimed once, the row goes on to the next.
+        output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_SocialBtn\nshow\nclick " + Invite + "m_Grid/4/m_GetGift\nwait 60\nshow", mila);
+        Assert.Contains(Invite + "m_Grid/4/m_AchievementStateLabel: label \"1/1\"", output);
+        Assert.Contains("UIRoot/TopUI_Dlg/m_Gold: label \"20\"", output);
+        Assert.Contains(Invite + "m_Grid/4/m_AchievementStateLabel: label \"1/3\"", output);
     }
 }
