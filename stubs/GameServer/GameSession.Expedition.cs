@@ -42,7 +42,7 @@ namespace GameServer
                 db.weekStarNum = 0;
                 db.weekStarRec.Clear();
             }
-            Dictionary<string, string> big = StarReward("Expedition.starweekreward", MaxStar("Expedition.starweekreward"));
+            Dictionary<string, string> big = StarReward("Expedition.starweekreward", NextStar("Expedition.starweekreward", db.weekStarRec));
             db.weekReward.itemID = Table.Int(big, "RewardID");
             db.weekReward.Count = Table.Int(big, "RewardNum");
             foreach (Dictionary<string, string> row in m_World.Tables["Expedition.Reward"].Rows)
@@ -276,6 +276,11 @@ namespace GameServer
                 SendChanges();
                 SendMoney();
                 Client.On_UpdateExpeditionStarReward(rewardType, taken);
+                if (!day)
+                {
+                    // The week's next reward: the expedition data is the one reply that carries it.
+                    SendExpeditions();
+                }
             }
             Client.On_GetExpeditionRewardResult(Error(error), reward);
         }
@@ -285,14 +290,29 @@ namespace GameServer
             return m_World.Tables[table].Find("Star", star);
         }
 
-        private int MaxStar(string table)
+        /// <summary>
+        /// The stars of the reward the client claims next (Panel_Expedition.InitDayReward): the least
+        /// above the most taken, else the most of the table.
+        /// </summary>
+        private int NextStar(string table, mapIntInt taken)
         {
+            int last = 0;
+            foreach (int star in taken.Keys)
+            {
+                last = Math.Max(last, star);
+            }
             int max = 0;
+            int next = int.MaxValue;
             foreach (Dictionary<string, string> row in m_World.Tables[table].Rows)
             {
-                max = Math.Max(max, Table.Int(row, "Star"));
+                int star = Table.Int(row, "Star");
+                max = Math.Max(max, star);
+                if (star > last)
+                {
+                    next = Math.Min(next, star);
+                }
             }
-            return max;
+            return next == int.MaxValue ? max : next;
         }
     }
 }
