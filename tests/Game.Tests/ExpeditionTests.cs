@@ -62,7 +62,7 @@ public class ExpeditionTests : IClassFixture<ServerProcess>
         Assert.Contains("On_GetExpeditionRewardResult:Done.", output);
         Assert.Contains("On_UpdateMoneyInfo 3500 20", output);
         Assert.Contains("Bring In: ExpeditionReward_Dlg", output);
-        Assert.Contains("UIRoot/ExpeditionReward_Dlg/m_TitleTips: label \"Collect 20 stars this week for this reward.\"", output);
+        Assert.Contains("UIRoot/ExpeditionReward_Dlg/m_TitleTips: label \"Collect up to 20 stars this week for the week's rewards.\"", output);
 
         // Three more tasks make 12 stars: the week's dialog shows the 10-star row (Big EXP Card x2), which OK gives; then the 20-star row.
         for (int task = 0; task < 3; task++)
