@@ -55,9 +55,7 @@ public class Panel_ShopHome : MonoBehaviour {
 
     void Start()
     {
-        // The level map scene (the island's shop) has no top bar.
-        if (Panel_Top.Instance != null)
-            Panel_Top.Instance.ShowBottom(false);
+        Panel_Top.Instance.ShowBottom(false);
 
         MenuObject.Instance.onCloseDlg += onCloseDlg;
         MenuObject.Instance.OnNoEnoughGold += OnNoEnoughGold;

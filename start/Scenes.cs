@@ -57,7 +57,9 @@ public static class Scenes
             int map = TempData.GlobalDatas.GetData<int>("PveBigArena");
             bool island = map == GameEnum.LostIsLandMapID;
             bool guild = DataManager.Instance.LevelData.ContainsKey(map) && DataManager.Instance.LevelData[map].MapTypeSub == (int)Define.BaseMapType.GuildBossMapType;
-            ui.AddComponent<FirstPanel>().m_PanelName = island ? "LostIsLand_Panel" : guild ? "GuildLevel_Panel" : "PveLevel_Panel";
+            FirstPanel first = ui.AddComponent<FirstPanel>();
+            first.m_PanelName = island ? "LostIsLand_Panel" : guild ? "GuildLevel_Panel" : "PveLevel_Panel";
+            first.m_ShowTop = true;
         }
         else if (Same(name, "Menu_Battle"))
         {
@@ -86,13 +88,18 @@ public static class Scenes
     }
 }
 
-/// <summary>Brings in the scene's first panel once its UI is loaded, as Scene_Main does for Menu_Main.</summary>
+/// <summary>Brings in the scene's first panel once its UI is loaded (and the top bar where m_ShowTop), as Scene_Main does for Menu_Main.</summary>
 public class FirstPanel : MonoBehaviour
 {
     public string m_PanelName;
+    public bool m_ShowTop;
 
     void OnUISceneLoad()
     {
+        if (m_ShowTop)
+        {
+            PanelManagerCtrl.ShowDialog("TopUI_Dlg");
+        }
         PanelManagerCtrl.BringIn(m_PanelName, SwitchType.None);
         // The lost island's shop, asked for from another scene (PlayerInfoDataTool.SearchMaterial), opens once its map is up.
         if (TempData.GlobalDatas.RemoveData("IsLostIslandShop"))
