@@ -179,12 +179,17 @@ public class CardTests : IClassFixture<CardServer>
     }
 
     [Fact]
-    public void ThePveEvolveShortcutListsTheCardsThatCanEvolve()
+    public void AfterAPveWinTheLevelMapsEvolveShortcutEvolvesACard()
     {
         string output = m_Server.Play(GameRun.ToHome("Cornelia") + "click UIRoot/TopUI_Dlg/m_PveBtn\n" +
-            "click UIRoot/PVEHome_Panel/RewardShortcuts/m_EvolveBtn\nclick UIRoot/SelectBagEvolve_Dlg/m_Grid/CardItem001\nshow");
-        Assert.Contains("UIRoot/SelectBagEvolve_Dlg/m_Grid/CardItem001/m_CardHolder/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Archer[-]\"", output);
-        Assert.Contains("UIRoot/SelectBagEvolve_Dlg/m_MainCardHolder/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Archer[-]\"", output);
+            "click UIRoot/PVEHome_Panel/Maps/m_Grid/989899/m_EnterBtn\nwait 60\nclick UIRoot/PveLevel_Panel/m_LevelHolder/m_PrefabSmallArena(Clone)\n" +
+            "click UIRoot/PveLevel_Panel/m_StartBtn\nclick UIRoot/TeamCardSet_Dlg/m_HomeCardTeamListItem/m_TeamBtnList/0\nclick UIRoot/TeamCardSet_Dlg/m_OkBtn\nwait 60\n" +
+            "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2000\nclick UIRoot/MatchEnd_Dlg/m_OkButton\nwait 30\n" +
+            "click UIRoot/PveLevel_Panel/RewardShortcuts/m_EvolveBtn\nclick UIRoot/SelectBagEvolve_Dlg/m_Grid/CardItem001\n" +
+            "click UIRoot/SelectBagEvolve_Dlg/m_MainCardHolder/m_MainCardBtn\nclick UIRoot/CardAdvanced_Dlg/m_AdvanceBtn\nwait 300\nshow");
+        Assert.Contains("UIRoot/CardAdvancedResult_Dlg/m_CardName: label \"Ranger\"", output);
+        // The level map's top bar: the win's 100 coins in, the evolve's 1000 out.
+        Assert.Contains("UIRoot/TopUI_Dlg/m_Coin: label \"4600\"", output);
     }
 
     [Fact]

@@ -81,13 +81,14 @@ public class RewardTests : IClassFixture<ServerProcess>
     public void TheShortcutAfterPveTakesTheRewardsReached()
     {
         const string Rows = "UIRoot/PveGift_Dlg/m_Grid/m_Prefab(Clone)/";
-        string output = PlayAs("Gwen", "level=10", "click UIRoot/TopUI_Dlg/m_PveBtn\nclick UIRoot/PVEHome_Panel/RewardShortcuts/m_CompleteBtn\nshow\n" +
+        string output = PlayAs("Gwen", "level=10", "click UIRoot/TopUI_Dlg/m_PveBtn\nclick UIRoot/PVEHome_Panel/Maps/m_Grid/989899/m_EnterBtn\nwait 60\n" +
+            "click UIRoot/PveLevel_Panel/RewardShortcuts/m_CompleteBtn\nshow\n" +
             "click " + Rows + "m_GetBtn\nshow");
         Assert.Contains(Rows + "m_NameLab: label \"Level 5 reward\"", output);
         Assert.Contains(Rows + "m_BagShowItem/m_NumLabel: label \"x5000\"", output);
         Assert.Contains("On_GetLevelupRewardAckeSuccess", output);
         string after = output.Substring(output.LastIndexOf("On_GetLevelupRewardAck"));
-        Assert.Contains("UIRoot/PVEHome_Panel/RewardShortcuts/m_Giftlabel: label \"1\"", after);
+        Assert.Contains("UIRoot/PveLevel_Panel/RewardShortcuts/m_Giftlabel: label \"1\"", after);
         Assert.Contains(Rows + "m_NameLab: label \"Level 10 reward\"", after);
         Assert.DoesNotContain("Level 5 reward", after);
     }
