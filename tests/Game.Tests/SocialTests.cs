@@ -128,6 +128,7 @@ public class SocialTests : IClassFixture<ServerProcess>
             "type UIRoot/Chat_Dlg/m_Input /Nobody:hi\nclick UIRoot/Chat_Dlg/m_SubmitBtn\nshow");
         Assert.Contains(Popup + "\"That player is offline.\"", output);
         Assert.Contains(Popup + "\"No player has that name.\"", output);
+        Assert.Contains("UIRoot/Chat_Dlg/m_WorldBtn: button, checkbox off", output);
     }
 
     [Fact]
