@@ -62,6 +62,9 @@ public class FurnaceTests : IClassFixture<FurnaceServer>
         Assert.Contains(Making + "m_ReceiveBtn: button", output);
         Assert.Contains("On_NotifyItemUpdate 101002 BagID:4", output);
         Assert.DoesNotContain(Making, output.Substring(output.LastIndexOf("UIRoot/TopUI_Dlg/m_Gold")));
+        // One tab at a time; the count of made pieces goes with the last one collected.
+        Assert.Contains(Furnace + "m_Tabs/0: checkbox off", output);
+        Assert.DoesNotContain("m_GuildFurnaceNum", output.Substring(output.LastIndexOf("UIRoot/TopUI_Dlg/m_Gold")));
         // The making row's effect plays and goes while the sword is being made.
         Assert.DoesNotContain("Exception", output.Substring(output.IndexOf("Bring In: SmeltingFurnace_Panel")));
         // The guild's ore, crude oil and slag stand in the item table.
@@ -75,6 +78,6 @@ public class FurnaceTests : IClassFixture<FurnaceServer>
         string output = FounderAtTheFurnace("Forger", "click " + Furnace + "m_FurnanceUpgradeBtn\n" + MakeASword + MakeASword + MakeASword + "show");
         Assert.Contains("UIRoot/ComposeEquipment_Dlg/m_MaterialList/1/m_Label: label \"E4 my bag num 2\"", output);
         Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Compose material not exist or not enough\"", output);
-        Assert.Contains(Furnace + "m_GuildFurnaceNum: label \"2\"", output);
+        Assert.Contains(Furnace + "m_RedObj/m_GuildFurnaceNum: label \"2\"", output);
     }
 }
