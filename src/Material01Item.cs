@@ -71,7 +71,7 @@ public class Material01Item : MonoBehaviour
             else
             {
                 m_Slot = PlayerInfomation.Instance.BankBagData.Get(m_NeedID);
-                held = PlayerInfomation.Instance.BankBagData.GetNum(m_NeedID);
+                held = Mathf.Max(PlayerInfomation.Instance.BankBagData.GetNum(m_NeedID), 0);
             }
         }
         if (m_NumLabel != null)
