@@ -270,8 +270,7 @@ public class Panel_HomeFivebattle : MonoBehaviour
                     for(int i=0,max=m_CardholderList.Count;i<max;i++)
                     {               
                          Cardholder cardHolder=m_CardholderList[i];
-                        // Holders beyond the opponent's card count keep whatever card they had
-                        // before. They are not emptied here.
+                        // Holders beyond the opponent's card count are emptied.
                         if(opponent.DefenseCards.iteminfos.Count>i)
                         {
                             SItemInfo itemInfo=(SItemInfo)opponent.DefenseCards.iteminfos[i];
@@ -279,6 +278,10 @@ public class Panel_HomeFivebattle : MonoBehaviour
                             cardHolder.Set(tCardInfo);
                             Debug.Log(i+"Card Power:"+tCardInfo.Power);
                         }           
+                        else
+                        {
+                            cardHolder.MakeEmpty();
+                        }
                     }
                     m_OpponentPVPRank.text=string.Format(StringLoc.Loc("tFiveBattlePVPRank"),opponent.PvpRank);
                     m_OpponentTodayRand.text=string.Format(StringLoc.Loc("tFiveBattleTodayRanking"),opponent.Fight5TodayRank);
@@ -524,7 +527,6 @@ public class Panel_HomeFivebattle : MonoBehaviour
              {
                   PanelManagerCtrl.ShowDialog("ClearFiveBattle_Dlg");
              }
-             PanelManagerCtrl.ShowDialog("ClearFiveBattle_Dlg");
          }
 
         /// <summary>

@@ -48,13 +48,19 @@ public class Fight5Tests : IClassFixture<ServerProcess>
         Assert.Contains("On_UpdateUserEnergy 10 ", output);
         Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Number of attack enought\"", output);
 
-        // Three more wins bring the last round, where the run is given up: its opponent goes and a base score is chosen again.
+        // Three more wins bring the last round, where the run is given up (once cancelled): its opponent goes and a base score is chosen again.
         m_Server.Play(GameRun.LogBackIn + ToFiveBattle + Fight + Fight, prefs);
-        output = m_Server.Play(GameRun.LogBackIn + ToFiveBattle + Fight + "click " + Info + "m_ClearFiveBattleBtn\n" +
-            "click UIRoot/Popup_Dlg/m_OkBtn\nclick UIRoot/ClearFiveBattle_Dlg/m_ClearBtn\nshow", prefs);
+        output = m_Server.Play(GameRun.LogBackIn + ToFiveBattle + Fight + "click " + Info + "m_ClearFiveBattleBtn\nclick UIRoot/Popup_Dlg/m_CancelBtn\n" +
+            "click " + Info + "m_ClearFiveBattleBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nclick UIRoot/ClearFiveBattle_Dlg/m_ClearBtn\nshow\n" +
+            "click " + Home + "m_FiveBattleChooseItem/m_ScoreBtns/0\nshow", prefs);
         Assert.Contains("On_Fight5_FightWin,Round:5", output);
-        string givenUp = output.Substring(output.IndexOf("On_Fight5_ClearFight_request_succeed:Type:0"));
+        Assert.Equal(output.IndexOf("Bring In: ClearFiveBattle_Dlg"), output.LastIndexOf("Bring In: ClearFiveBattle_Dlg"));
+        int cleared = output.IndexOf("On_Fight5_ClearFight_request_succeed:Type:0");
+        int newRun = output.IndexOf("On_Fight5_SelectBaseScore_request_succeed");
+        string givenUp = output.Substring(cleared, newRun - cleared);
         Assert.DoesNotContain(Info, givenUp);
         Assert.Contains(Home + "m_FiveBattleChooseItem/m_ScoreLabs/0: label \"100\"", givenUp);
+        // The new run's first opponent has one card: the last round's others are gone.
+        Assert.DoesNotContain(Info + "m_CardholderList/1/m_Holder/Card(Clone)", output.Substring(newRun));
     }
 }
