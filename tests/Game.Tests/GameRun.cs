@@ -69,7 +69,7 @@ public sealed class ServerProcess : IDisposable
 
     public string Play(string commands)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        string prefs = GameRun.NewPrefs();
         return Play(commands, prefs);
     }
 
@@ -109,7 +109,7 @@ public sealed class ServerProcess : IDisposable
     /// <summary>A new player on the home screen, brought to the figures through test_player.php; returns its PlayerPrefs file.</summary>
     public string NewPlayer(string nickname, string figures)
     {
-        string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+        string prefs = GameRun.NewPrefs();
         Play(GameRun.ToHome(nickname), prefs);
         SetFigures(nickname, figures);
         return prefs;
@@ -183,6 +183,12 @@ public static class GameRun
         "click UIRoot/Start_Panel/m_StartUpBtn\n" +
         "click UIRoot/Start_Panel/m_StartContinue/m_ContinueObj/m_ContinueBtn\n" +
         "click UIRoot/ServerList_Dlg/m_Recent/Item099/m_SelectBtn\nwait 120\n";
+
+    /// <summary>A new PlayerPrefs file's path (nothing saved yet).</summary>
+    public static string NewPrefs()
+    {
+        return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+    }
 
     /// <summary>ServerProcess.ToHome for a new character of the given nickname (4 to 16 characters, unique on the server).</summary>
     public static string ToHome(string nickname)

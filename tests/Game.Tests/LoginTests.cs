@@ -22,11 +22,6 @@ public class LoginTests : IClassFixture<ServerProcess>
             "type UIRoot/Register_Dlg/m_PasswordRepeatInput secret1\nclick UIRoot/Register_Dlg/m_RegisterBtn\nwait 30\n";
     }
 
-    private static string NewPrefs()
-    {
-        return System.IO.Path.Combine(System.IO.Path.GetTempPath(), "prefs-" + System.Guid.NewGuid() + ".txt");
-    }
-
     [Fact]
     public void ANewAccountIsRegisteredOnceItsNameIsAnEmailAddress()
     {
@@ -49,7 +44,7 @@ public class LoginTests : IClassFixture<ServerProcess>
     [Fact]
     public void AnAccountPlayerContinuesAsThemselves()
     {
-        string prefs = NewPrefs();
+        string prefs = GameRun.NewPrefs();
         m_Server.Play(Register("cont@example.com") + "click UIRoot/ServerList_Dlg/m_Grid/Item099/m_SelectBtn\n" +
             "type UIRoot/FirstLogin_Panel/m_Input Conrad\nclick UIRoot/FirstLogin_Panel/m_SendBtn\nwait 60\n" +
             "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2100", prefs);

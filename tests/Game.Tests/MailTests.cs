@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -17,11 +15,6 @@ public class MailTests : IClassFixture<ServerProcess>
         m_Server = server;
     }
 
-    private static string NewPrefs()
-    {
-        return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-    }
-
     private static string Write(string to, string text)
     {
         return "click UIRoot/Home_Panel/m_MailBtn\nclick UIRoot/HomeMail_Dlg/m_WriteBtn\n" +
@@ -32,7 +25,7 @@ public class MailTests : IClassFixture<ServerProcess>
     [Fact]
     public void AMailIsReadAndDeletedByItsReceiver()
     {
-        string mara = NewPrefs();
+        string mara = GameRun.NewPrefs();
         m_Server.Play(GameRun.ToHome("Mara"), mara);
         string output = m_Server.Play(GameRun.ToHome("Nils") + Write("Mara", "See you at the arena"));
         Assert.Contains("Removing UI : MailSend_Dlg", output);
@@ -48,7 +41,7 @@ public class MailTests : IClassFixture<ServerProcess>
     [Fact]
     public async Task ASystemMailsItemsAreTakenAndTheMailGoes()
     {
-        string olga = NewPrefs();
+        string olga = GameRun.NewPrefs();
         m_Server.Play(GameRun.ToHome("Olga"), olga);
         using (HttpClient web = new HttpClient())
         {

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using Xunit;
 
 /// <summary>The tutorial's end, and the More menu: options, push switches, support links, quitting.</summary>
@@ -14,15 +12,10 @@ public class SettingsTests : IClassFixture<ServerProcess>
         m_Server = server;
     }
 
-    private static string NewPrefs()
-    {
-        return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-    }
-
     [Fact]
     public void TheFirstBattleIsPlayedOnce()
     {
-        string prefs = NewPrefs();
+        string prefs = GameRun.NewPrefs();
         // The battle's end saves the state that the next login starts from.
         Assert.Contains("tutor_end {fb_content_id=4}", m_Server.Play(GameRun.ToHome("Quinn") + "wait 600", prefs));
         string output = m_Server.Play(GameRun.LogBackIn, prefs);
@@ -42,7 +35,7 @@ public class SettingsTests : IClassFixture<ServerProcess>
     [Fact]
     public void PushSwitchesAreKeptByTheServer()
     {
-        string prefs = NewPrefs();
+        string prefs = GameRun.NewPrefs();
         m_Server.Play(GameRun.ToHome("Sven") + More + "click UIRoot/More_Panel/m_PushBtn\nclick UIRoot/Push_Dlg/m_PVPCheck\n" +
             "click UIRoot/Push_Dlg/m_SaveBtn", prefs);
         string output = m_Server.Play(GameRun.LogBackIn + More + "click UIRoot/More_Panel/m_PushBtn\nshow", prefs);

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -15,11 +13,6 @@ public class SocialTests : IClassFixture<ServerProcess>
     public SocialTests(ServerProcess server)
     {
         m_Server = server;
-    }
-
-    private static string NewPrefs()
-    {
-        return Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
     }
 
     /// <summary>The last screen shown in the main menu.</summary>
@@ -52,8 +45,8 @@ public class SocialTests : IClassFixture<ServerProcess>
     [Fact]
     public void AnAcceptedRequestMakesBothFriends()
     {
-        string anna = NewPrefs();
-        string benno = NewPrefs();
+        string anna = GameRun.NewPrefs();
+        string benno = GameRun.NewPrefs();
         Ask("Anna", anna, "Benno", benno);
         string output = m_Server.Play(GameRun.LogBackIn + Requests + "show\nclick UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_AcceptBtn\nshow", anna);
         Assert.Contains("UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_NameText: label \"Benno\"", output);
@@ -65,8 +58,8 @@ public class SocialTests : IClassFixture<ServerProcess>
     [Fact]
     public void ARefusedRequestIsGone()
     {
-        string cleo = NewPrefs();
-        Ask("Cleo", cleo, "Dora", NewPrefs());
+        string cleo = GameRun.NewPrefs();
+        Ask("Cleo", cleo, "Dora", GameRun.NewPrefs());
         string output = m_Server.Play(GameRun.LogBackIn + Requests + "click UIRoot/HomeFriend_Panel/m_ApplyObj/m_Grid/Item000/m_RefuseBtn\nshow", cleo);
         Assert.Contains("On_RefuseFriendResult eSuccess", output);
         Assert.DoesNotContain("m_ApplyObj/m_Grid/Item000", LastScreen(output));
@@ -75,8 +68,8 @@ public class SocialTests : IClassFixture<ServerProcess>
     [Fact]
     public void ADeletedFriendLeavesBothLists()
     {
-        string emil = NewPrefs();
-        string finn = NewPrefs();
+        string emil = GameRun.NewPrefs();
+        string finn = GameRun.NewPrefs();
         MakeFriends("Emil", emil, "Finn", finn);
         string output = m_Server.Play(GameRun.LogBackIn + Friends + "click UIRoot/HomeFriend_Panel/m_FriendObj/m_Grid/Item000/m_DeleteBtn\n" +
             "click UIRoot/Popup_Dlg/m_OkBtn\nshow", emil);
@@ -88,8 +81,8 @@ public class SocialTests : IClassFixture<ServerProcess>
     [Fact]
     public void EnergyFromAFriendIsSentOnceADayAndTaken()
     {
-        string gina = NewPrefs();
-        string hugo = NewPrefs();
+        string gina = GameRun.NewPrefs();
+        string hugo = GameRun.NewPrefs();
         MakeFriends("Gina", gina, "Hugo", hugo);
         string output = m_Server.Play(GameRun.LogBackIn + Friends + "click UIRoot/HomeFriend_Panel/m_FriendObj/m_SendAllBtn\nshow\n" +
             "click UIRoot/HomeFriend_Panel/m_FriendObj/m_SendAllBtn\nshow", gina);
@@ -135,7 +128,7 @@ public class SocialTests : IClassFixture<ServerProcess>
     public void InvitesGoOutByMailAndTextAndTheInvitedEntersTheInvitersName()
     {
         const string Invite = "UIRoot/HomeFriend_Panel/m_FriendInvitePanel/m_PanelObj01/";
-        string mila = NewPrefs();
+        string mila = GameRun.NewPrefs();
         string output = m_Server.Play(GameRun.ToHome("Mila") + "click UIRoot/TopUI_Dlg/m_SocialBtn\n" +
             "click " + Invite + "m_InviteBtn\nshow\nclick UIRoot/HomeFriend_Panel/m_BackBtn\n" +
             "click " + Invite + "m_EmailBtn\nclick " + Invite + "m_MessageBtn\nshow", mila);
