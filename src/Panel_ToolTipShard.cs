@@ -236,7 +236,7 @@ public class Panel_ToolTipShard : MonoBehaviour
                 NGUITools.SetActive(m_Number.gameObject, true);
 
                 // Writes the multiplication sign followed by the count, for example "×12".
-                m_Number.text = '×' + PlayerInfomation.Instance.BankBagData.GetNum(ID).ToString();
+                m_Number.text = '×' + Mathf.Max(PlayerInfomation.Instance.BankBagData.GetNum(ID), 0).ToString();
 
                 m_MaterialName.text = string.Format("{0}", DataManager.Instance.ItemData[ID].Name);
                 m_Des.text = string.Format("{0}", DataManager.Instance.ItemData[ID].Introduction);

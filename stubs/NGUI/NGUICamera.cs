@@ -72,7 +72,9 @@ public class NGUICamera : MonoBehaviour
             : NGUITools.ActiveChildren(t);
         foreach (Transform child in children)
         {
-            Describe(child, path + "/" + child.name, sb);
+            // A view's row template stays out of the scene, as a prefab does.
+            if (!child.gameObject.m_IsTemplate)
+                Describe(child, path + "/" + child.name, sb);
         }
     }
 

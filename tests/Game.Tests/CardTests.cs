@@ -215,6 +215,7 @@ public class CardTests : IClassFixture<CardServer>
         string output = m_Server.Play(GameRun.ToHome("Claus") + Cards + Archer + Bottom + "m_EvolveBtn\n" +
             "click UIRoot/CardAdvanced_Dlg/m_MaterialList/1\nshow");
         Assert.Contains("UIRoot/ToolTipShard_Dlg/m_MaterialName: label \"Evolution Stone\"", output);
+        Assert.Contains("UIRoot/ToolTipShard_Dlg/m_Number: label \"×5\"", output);
         Assert.Contains("m_Conent: label \"Search in mine\"", output);
     }
 }

@@ -46,7 +46,7 @@ public class GuildMarketTests : IClassFixture<ServerProcess>
             "click UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_BuyBtn\nclick UIRoot/BuyVIPItem_Dlg/m_OKBtn\n" +
             "click UIRoot/ShopHome_Dlg/m_ShopItemList/1/m_BuyBtn\nshow");
         Assert.Contains("UIRoot/ShopHome_Dlg/m_Title: label \"Guild Shop\"", output);
-        Assert.Contains("UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_PriceLab01: label \"100[GuildM]\"", output);
+        Assert.Contains("UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_NRebatesObj/m_PriceLab01: label \"100[GuildM]\"", output);
         Assert.Contains("UIRoot/ShopHome_Dlg/m_MyMoney: label \"100\"", output);
         Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Needs guild level 2.\"", output);
     }

@@ -37,16 +37,19 @@ public class RewardTests : IClassFixture<ServerProcess>
     public void AnAchievementReachedByOwningCardsIsClaimedOnce()
     {
         const string Summon = "click UIRoot/Shop_Panel/m_ShopList/0/m_TenBtn\nwait 100\n";
-        const string Claim = "click UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_GetGift\n";
+        const string Row = "UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/";
         string output = PlayAs("Achim", "coin=4000", "click UIRoot/TopUI_Dlg/m_ShopBtn\n" + Summon +
             "click UIRoot/BuyShopResult_Panel/m_CloseBtn\n" + Summon + "click UIRoot/TopUI_Dlg/m_HomeBtn\n" +
-            Gifts + "click UIRoot/GiftHome_Dlg/m_Tabs/2\nshow\n" + Claim + "show\n" + Claim + "show");
+            Gifts + "click UIRoot/GiftHome_Dlg/m_Tabs/2\nshow\nclick " + Row + "m_Reward/m_GetGift\nshow");
         Assert.Contains("On_SendCompleteAchievement AchievementID: 2", output);
-        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_AchievementName: label \"Own 5 cards.\"", output);
-        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_GetGift: button\n", output.Replace("\r", ""));
-        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/2/m_AchievementName: label \"Own 5 cards.\" #808080", output);
+        Assert.Contains(Row + "m_AchievementName: label \"Own 5 cards.\"", output);
+        Assert.Contains(Row + "m_Reward/m_GetGift: button\n", output.Replace("\r", ""));
+        Assert.Contains(Row + "m_AchievementName: label \"Own 5 cards.\" #808080", output);
         Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_ProgressLab: label \"Achievement progress 1 5\"", output);
-        Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Already get\"", output);
+        // A claimed row hides its Get button; the others keep theirs.
+        string claimed = output.Substring(output.LastIndexOf("On_SendCompleteAchievement"));
+        Assert.DoesNotContain(Row + "m_Reward/m_GetGift", claimed);
+        Assert.Contains("UIRoot/GiftHome_Dlg/m_AchievementPanel/m_Grid/1/m_Reward/m_GetGift: button disabled", claimed);
     }
 
     [Fact]

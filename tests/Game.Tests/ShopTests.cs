@@ -48,14 +48,16 @@ public class ShopTests : IClassFixture<RichServer>
         string prefs = m_Server.NewPlayer("Islay", "level=20");
         // The Archer's evolution stone: its second source is the island's shop, which opens on the island map.
         string output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_CardBtn\nclick UIRoot/CardAllTeam_Panel/m_TeamList/0/m_CardList/2\n" +
-            "click UIRoot/CardInfoHome_Panel/m_CardInfoHomeBottom/m_EvolveBtn\nshow\nclick UIRoot/CardAdvanced_Dlg/m_MaterialList/1\n" +
+            "click UIRoot/CardInfoHome_Panel/m_CardInfoHomeBottom/m_EvolveBtn\nshow\nclick UIRoot/CardAdvanced_Dlg/m_MaterialList/1\nshow\n" +
             "click UIRoot/ToolTipShard_Dlg/m_SearchInfoItem/m_Grid/m_SearchPrefab(Clone)#2/m_GoBtn\nshow\n" +
             "click UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_BuyBtn\nclick UIRoot/BuyVIPItem_Dlg/m_OKBtn\nshow\n" +
             "click UIRoot/ShopHome_Dlg/m_ShopItemList/2/m_BuyBtn\nclick UIRoot/BuyVIPItem_Dlg/m_OKBtn\nshow", prefs);
         Assert.Contains("UIRoot/CardAdvanced_Dlg/m_MaterialList/1/m_NumLabel: label \"[ff0000]0[-]/3\"", output);
+        Assert.Contains("UIRoot/ToolTipShard_Dlg/m_Number: label \"×0\"", output);
         Assert.Contains("Bring In: LostIsLand_Panel", output);
         Assert.Contains("UIRoot/ShopHome_Dlg/m_Title: label \"Island Shop\"", output);
-        Assert.Contains("UIRoot/ShopHome_Dlg/m_ShopItemList/2/m_PriceLab01: label \"100[LM]\"", output);
+        Assert.Contains("UIRoot/ShopHome_Dlg/m_ShopItemList/2/m_NRebatesObj/m_PriceLab01: label \"100[LM]\"", output);
+        Assert.DoesNotContain("%OFF", output);
         Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Not enough honor\"", output);
         Assert.Contains("On_LostIslandShop_buy_succeed:2,3,1", output);
         Assert.Contains("UIRoot/ShopHome_Dlg/m_MyMoney: label \"10\"", output);
@@ -98,7 +100,7 @@ public class ShopTests : IClassFixture<RichServer>
             "click UIRoot/TopUI_Dlg/m_PvpBtn\nclick UIRoot/PVPStart_Panel/m_Arena\nclick UIRoot/PVPHome_Panel/m_ArenaShopBtn\n" +
             "click UIRoot/ShopHome_Dlg/m_RefreshBtn\nclick UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_BuyBtn\nclick UIRoot/BuyVIPItem_Dlg/m_OKBtn\nshow", prefs);
         Assert.Contains("UIRoot/ShopHome_Dlg/m_Title: label \"Arena Shop\"", output);
-        Assert.Contains("UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_PriceLab01: label \"200[AC]\"", output);
+        Assert.Contains("UIRoot/ShopHome_Dlg/m_ShopItemList/0/m_NRebatesObj/m_PriceLab01: label \"200[AC]\"", output);
         Assert.Contains("UIRoot/ShopHome_Dlg/m_RefreshMoney: label \"40[gold]\"", output);
         Assert.Contains(Gold + "\"980\"", output);
         Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"Less pvp money\"", output);

@@ -150,7 +150,7 @@ public class SocialTests : IClassFixture<ServerProcess>
         Assert.Contains(Invite + "m_InviteBtn/m_InviteBtnText: label \"Invite rewards\"", output);
 
         // Nils counts toward Mila's invite rewards: the first is claimed once, the row goes on to the next.
-        output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_SocialBtn\nshow\nclick " + Invite + "m_Grid/4/m_GetGift\nwait 60\nshow", mila);
+        output = m_Server.Play(GameRun.LogBackIn + "click UIRoot/TopUI_Dlg/m_SocialBtn\nshow\nclick " + Invite + "m_Grid/4/m_Reward/m_GetGift\nwait 60\nshow", mila);
         Assert.Contains(Invite + "m_Grid/4/m_AchievementStateLabel: label \"1/1\"", output);
         Assert.Contains("UIRoot/TopUI_Dlg/m_Gold: label \"20\"", output);
         Assert.Contains(Invite + "m_Grid/4/m_AchievementStateLabel: label \"1/3\"", output);
