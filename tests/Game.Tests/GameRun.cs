@@ -117,7 +117,8 @@ public sealed class ServerProcess : IDisposable
 
     private Process Launch(string program, string args, string prefsFile, string startItems = null)
     {
-        ProcessStartInfo info = new ProcessStartInfo("dotnet", "exec " + program + " " + args)
+        // Errors (stderr) go into stdout, so that what is read keeps the order it was printed in.
+        ProcessStartInfo info = new ProcessStartInfo("sh", "-c \"exec dotnet exec " + program + " " + args + " 2>&1\"")
         {
             WorkingDirectory = AppContext.BaseDirectory,
             RedirectStandardInput = true,
