@@ -792,8 +792,11 @@ public class AgentUnity : MonoBehaviour {
 
 	IEnumerator deathCoroutine() {
 
-		string clipName = AnimGroup.GetClipName (AnimationGroup.ClipType.Clip_Death1);
-		m_Anim.Play (clipName);
+		string clipName = null;
+		if (AnimGroup != null) {
+			clipName = AnimGroup.GetClipName (AnimationGroup.ClipType.Clip_Death1);
+			m_Anim.Play (clipName);
+		}
 		if(VOSound!=null)
 			VOSound.Play("Death", gameObject);
 
@@ -826,7 +829,9 @@ public class AgentUnity : MonoBehaviour {
 			death.parent = null;
 		}
 		// The health bar is emptied only after the death clip has finished.
-		yield return new WaitForSeconds (m_Anim.GetClip (clipName).length);
+		if (clipName != null) {
+			yield return new WaitForSeconds (m_Anim.GetClip (clipName).length);
+		}
 		if(m_HealthBar!=null)
 		{
 			m_HealthBar.MakeEmpty();

@@ -31,6 +31,8 @@ public class BattleTests : IClassFixture<ServerProcess>
         string output = m_Server.Play(GameRun.ToHome("Tutee") + "show");
         Assert.Contains("Scene Menu_Battle", output);
         Assert.Contains("win team: 0", output);
+        // The fallen play out their death though their models have no animations here.
+        Assert.DoesNotContain("NullReferenceException", output);
         Assert.Contains("Bring In: Home_Panel", output);
         Assert.Contains("UIRoot/TopUI_Dlg/m_Username: label \"Tutee\"", output);
     }
