@@ -187,9 +187,8 @@ public class CardInfo
     {
         get
         {
-            // Indexed by ID rather than DataID, so this throws KeyNotFoundException for fragments
-            // whose id is not in the card table.
-            return DataManager.Instance.CardData[ID].Name;
+            // Indexed by DataID, so a fragment gives the name of the card it merges into.
+            return DataManager.Instance.CardData[DataID].Name;
         }
     }
 
