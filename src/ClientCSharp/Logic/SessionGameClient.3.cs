@@ -750,13 +750,17 @@ namespace ClientCSharp.Logic
             LogManager.Log_Error(string.Format("On_UpdateDefenceBattlefieldReport::" + report.isMine));
             if (!report.isMine)
             {
-                // An id that is already stored keeps its old report. The new-report notice and the
-                // refresh run either way.
+                // An id that is already stored has its report replaced. Only a new id raises the
+                // new-report notice; the refresh runs either way.
                 if (!PlayerInfomation.Instance.DefenceReport.ContainsKey(report.id))
                 {
                     PlayerInfomation.Instance.DefenceReport.Add(report.id, report);
+                    MenuObject.Instance.On_NewAttackBattleReport(report.id);
                 }
-                MenuObject.Instance.On_NewAttackBattleReport(report.id);
+                else
+                {
+                    PlayerInfomation.Instance.DefenceReport[report.id] = report;
+                }
                 MenuObject.Instance.On_DefenceBattleReportUpdate();
             }
             else
@@ -764,8 +768,12 @@ namespace ClientCSharp.Logic
                 if (!PlayerInfomation.Instance.MineDefenceReport.ContainsKey(report.id))
                 {
                     PlayerInfomation.Instance.MineDefenceReport.Add(report.id, report);
+                    MenuObject.Instance.On_NewMineAttackBattleReport(report.id);
                 }
-                MenuObject.Instance.On_NewMineAttackBattleReport(report.id);
+                else
+                {
+                    PlayerInfomation.Instance.MineDefenceReport[report.id] = report;
+                }
                 MenuObject.Instance.On_MineDefenceBattleReportUpdate();
             }
         }
