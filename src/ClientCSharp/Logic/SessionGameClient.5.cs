@@ -217,7 +217,7 @@ namespace ClientCSharp.Logic
         public void On_GuildMemberUpdate_Lv(long MemberId, uint MemberLv)
         {
             LogManager.Log_Debug("On_GuildMemberUpdate_Lv" + MemberId + "MemberLv" + MemberLv);
-            if (PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
+            if (PlayerInfomation.Instance.Clan != null && PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
             {
                 PlayerInfomation.Instance.Clan.MemberList[MemberId].MemberLevel = MemberLv;
                 // Same member id as the local character: mirror the change into the clan object's
@@ -236,7 +236,7 @@ namespace ClientCSharp.Logic
         public void On_GuildMemberUpdate_Dedicate(long MemberId, uint MemberDedicate)
         {
             LogManager.Log_Debug("On_GuildMemberUpdate_Dedicate" + MemberId + "MemberDedicate" + MemberDedicate);
-            if (PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
+            if (PlayerInfomation.Instance.Clan != null && PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
             {
                 PlayerInfomation.Instance.Clan.MemberList[MemberId].MemberDedicate = MemberDedicate;
                 if (PlayerInfomation.Instance.Clan != null && MemberId == PlayerInfomation.Instance.CharacterID)
@@ -253,7 +253,7 @@ namespace ClientCSharp.Logic
         public void On_GuildMemberUpdate_Job(long MemberId, EGuildJobType MemberJob)
         {
             LogManager.Log_Debug("On_GuildMemberUpdate_Job" + MemberId + "MemberJob" + MemberJob);
-            if (PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
+            if (PlayerInfomation.Instance.Clan != null && PlayerInfomation.Instance.Clan.MemberList.ContainsKey(MemberId))
             {
                 PlayerInfomation.Instance.Clan.MemberList[MemberId].MemberJob = MemberJob;
                 if (PlayerInfomation.Instance.Clan != null && MemberId == PlayerInfomation.Instance.CharacterID)
