@@ -156,7 +156,7 @@ namespace ClientCSharp.Logic
 
         public void On_updatemineOwnerStatus(EServerErrorType result)
         {
-            PanelManagerCtrl.ShowWait();
+            PanelManagerCtrl.HideWait();
             PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(result));
         }
 
