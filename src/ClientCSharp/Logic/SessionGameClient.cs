@@ -137,6 +137,7 @@ namespace ClientCSharp.Logic
             if (reason.Get() == (int)EServerErrorType.ESET_Success)
             {
                 PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(reason));
+                PanelManagerCtrl.HideWait();
             }
             else
             {
