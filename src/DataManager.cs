@@ -675,19 +675,18 @@ public class DataManager
 			m_CardData[item.Key].Set(item.Value);
 		}
 
-		// b makes the Waves clear below happen once, for the battle of the first entry in
+		// b makes the Waves clear below happen once per battle, on its first entry in
 		// battleDataMap. Every entry then appends its wave ID.
-		var b = false;
+		var b = new HashSet<int>();
 		foreach(var item in allBattleData.battleDataMap)
 		{
 			// A battle ID seen for the first time gets an empty BattleData before its waves are
 			// appended.
 			if(!m_BattleData.ContainsKey(item.Value.CombatID))
 				m_BattleData[item.Value.CombatID] = new BattleData(item.Value.CombatID);
-			if(b == false)
+			if(b.Add(item.Value.CombatID))
 			{
 				this.BattleData[item.Value.CombatID].Waves.Clear();
-				b = true;
 			}
 			m_BattleWaveData[item.Key] = new BattleWaveData(item.Value);
             this.BattleData[item.Value.CombatID].Waves.Add(item.Key);
@@ -722,6 +721,7 @@ public class DataManager
 		int itemCount = 0;
 		string[] itemList = LoadText("card.General", ref itemCount);
         m_CardData.Clear();
+        m_CardBigIDData.Clear();
 
         //i 从3开始（跳过前2行的英文描述，还有第3行的注释）。
         for (int i = 3; i < itemList.Length; ++i)
@@ -861,6 +861,7 @@ public class DataManager
         int itemCount = 0;
         string[] itemList = LoadText("Equipment.basic", ref itemCount);
         m_EquipmentData.Clear();
+        m_EquipmentBigIDData.Clear();
 
         //i 从3开始（跳过前2行的英文描述，还有第3行的注释）。
         for (int i = 3; i < itemList.Length; ++i)
@@ -2257,8 +2258,8 @@ public class DataManager
     }
 
     /// <summary>
-    /// The ratio table uses the indexer, so a repeated ID keeps the last row. float.Parse follows
-    /// the current culture's decimal separator. The returned value is the attributevalue table's,
+    /// The ratio table uses the indexer, so a repeated ID keeps the last row. float.Parse uses
+    /// the invariant culture's decimal separator. The returned value is the attributevalue table's,
     /// since itemCount is overwritten.
     /// </summary>
     int ParseDevilFruitData()
@@ -2269,7 +2270,7 @@ public class DataManager
         for (int i = 3; i < itemList.Length; i++)
         {
             string[] itemInfo = itemList[i].Split('\t');
-            m_DevilFruitRateData[int.Parse(itemInfo[0])] = float.Parse(itemInfo[1]);
+            m_DevilFruitRateData[int.Parse(itemInfo[0])] = float.Parse(itemInfo[1], System.Globalization.CultureInfo.InvariantCulture);
         }
 
         itemList = LoadText("DevilFruit.attributevalue", ref itemCount);

@@ -7,10 +7,10 @@ public class DevilFruitMaxData
     public DevilFruitMaxData(string[] itemInfoList)
     {
         ID = int.Parse(itemInfoList[0]);
-        VIT = float.Parse(itemInfoList[1]);
-        STR = float.Parse(itemInfoList[2]);
-        AGI = float.Parse(itemInfoList[3]);
-        INT = float.Parse(itemInfoList[4]);
+        VIT = float.Parse(itemInfoList[1], System.Globalization.CultureInfo.InvariantCulture);
+        STR = float.Parse(itemInfoList[2], System.Globalization.CultureInfo.InvariantCulture);
+        AGI = float.Parse(itemInfoList[3], System.Globalization.CultureInfo.InvariantCulture);
+        INT = float.Parse(itemInfoList[4], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public int ID { get; private set; }

@@ -17,32 +17,32 @@ public class EquipmentData
         BundleName = itemInfoList[2];
         EquipType = int.Parse(itemInfoList[3]);
         Rarity = int.Parse(itemInfoList[4]);
-        VIT = float.Parse(itemInfoList[5]);
-        STR = float.Parse(itemInfoList[6]);
-        AGI = float.Parse(itemInfoList[7]);
-        INT = float.Parse(itemInfoList[8]);
-        HP = float.Parse(itemInfoList[9]);
-        ATK = float.Parse(itemInfoList[10]);
-        DEF = float.Parse(itemInfoList[11]);
-        MATK = float.Parse(itemInfoList[12]);
-        MDEF = float.Parse(itemInfoList[13]);
-        CRT = float.Parse(itemInfoList[14]);
-        DODGE = float.Parse(itemInfoList[15]);
-        SetAttribute(float.Parse(itemInfoList[16]), float.Parse(itemInfoList[17]), float.Parse(itemInfoList[18]),
-            float.Parse(itemInfoList[19]), float.Parse(itemInfoList[20]), float.Parse(itemInfoList[21]),
-            float.Parse(itemInfoList[22]), float.Parse(itemInfoList[23]), float.Parse(itemInfoList[24]));
-        VITBase = float.Parse(itemInfoList[25]);
-        STRBase = float.Parse(itemInfoList[26]);
-        AGIBase = float.Parse(itemInfoList[27]);
-        INTBase = float.Parse(itemInfoList[28]);
-        HPBase = float.Parse(itemInfoList[29]);
-        ATKBase = float.Parse(itemInfoList[30]);
-        DEFBase = float.Parse(itemInfoList[31]);
-        MATKBase = float.Parse(itemInfoList[32]);
-        MDEFBase = float.Parse(itemInfoList[33]);
-        HPRecoverBase = float.Parse(itemInfoList[34]);
-        ArmorThroughBase = float.Parse(itemInfoList[35]);
-        MagicThroughBase = float.Parse(itemInfoList[36]);
+        VIT = float.Parse(itemInfoList[5], System.Globalization.CultureInfo.InvariantCulture);
+        STR = float.Parse(itemInfoList[6], System.Globalization.CultureInfo.InvariantCulture);
+        AGI = float.Parse(itemInfoList[7], System.Globalization.CultureInfo.InvariantCulture);
+        INT = float.Parse(itemInfoList[8], System.Globalization.CultureInfo.InvariantCulture);
+        HP = float.Parse(itemInfoList[9], System.Globalization.CultureInfo.InvariantCulture);
+        ATK = float.Parse(itemInfoList[10], System.Globalization.CultureInfo.InvariantCulture);
+        DEF = float.Parse(itemInfoList[11], System.Globalization.CultureInfo.InvariantCulture);
+        MATK = float.Parse(itemInfoList[12], System.Globalization.CultureInfo.InvariantCulture);
+        MDEF = float.Parse(itemInfoList[13], System.Globalization.CultureInfo.InvariantCulture);
+        CRT = float.Parse(itemInfoList[14], System.Globalization.CultureInfo.InvariantCulture);
+        DODGE = float.Parse(itemInfoList[15], System.Globalization.CultureInfo.InvariantCulture);
+        SetAttribute(float.Parse(itemInfoList[16], System.Globalization.CultureInfo.InvariantCulture), float.Parse(itemInfoList[17], System.Globalization.CultureInfo.InvariantCulture), float.Parse(itemInfoList[18], System.Globalization.CultureInfo.InvariantCulture),
+            float.Parse(itemInfoList[19], System.Globalization.CultureInfo.InvariantCulture), float.Parse(itemInfoList[20], System.Globalization.CultureInfo.InvariantCulture), float.Parse(itemInfoList[21], System.Globalization.CultureInfo.InvariantCulture),
+            float.Parse(itemInfoList[22], System.Globalization.CultureInfo.InvariantCulture), float.Parse(itemInfoList[23], System.Globalization.CultureInfo.InvariantCulture), float.Parse(itemInfoList[24], System.Globalization.CultureInfo.InvariantCulture));
+        VITBase = float.Parse(itemInfoList[25], System.Globalization.CultureInfo.InvariantCulture);
+        STRBase = float.Parse(itemInfoList[26], System.Globalization.CultureInfo.InvariantCulture);
+        AGIBase = float.Parse(itemInfoList[27], System.Globalization.CultureInfo.InvariantCulture);
+        INTBase = float.Parse(itemInfoList[28], System.Globalization.CultureInfo.InvariantCulture);
+        HPBase = float.Parse(itemInfoList[29], System.Globalization.CultureInfo.InvariantCulture);
+        ATKBase = float.Parse(itemInfoList[30], System.Globalization.CultureInfo.InvariantCulture);
+        DEFBase = float.Parse(itemInfoList[31], System.Globalization.CultureInfo.InvariantCulture);
+        MATKBase = float.Parse(itemInfoList[32], System.Globalization.CultureInfo.InvariantCulture);
+        MDEFBase = float.Parse(itemInfoList[33], System.Globalization.CultureInfo.InvariantCulture);
+        HPRecoverBase = float.Parse(itemInfoList[34], System.Globalization.CultureInfo.InvariantCulture);
+        ArmorThroughBase = float.Parse(itemInfoList[35], System.Globalization.CultureInfo.InvariantCulture);
+        MagicThroughBase = float.Parse(itemInfoList[36], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>

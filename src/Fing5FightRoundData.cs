@@ -9,11 +9,11 @@ public class Fing5FightRoundData
     public Fing5FightRoundData(string[] itemInfoList)
     {
         ID = int.Parse(itemInfoList[0]);
-        NormalFightWin = float.Parse(itemInfoList[1]);
-        NormalFightLost = float.Parse(itemInfoList[2]);
+        NormalFightWin = float.Parse(itemInfoList[1], System.Globalization.CultureInfo.InvariantCulture);
+        NormalFightLost = float.Parse(itemInfoList[2], System.Globalization.CultureInfo.InvariantCulture);
         HasSuperFight = int.Parse(itemInfoList[3]) == 1;
-        SuperFightWin = float.Parse(itemInfoList[4]);
-        SuperFightLost = float.Parse(itemInfoList[5]);
+        SuperFightWin = float.Parse(itemInfoList[4], System.Globalization.CultureInfo.InvariantCulture);
+        SuperFightLost = float.Parse(itemInfoList[5], System.Globalization.CultureInfo.InvariantCulture);
         Clear = int.Parse(itemInfoList[6]) == 1;
     }
 

@@ -305,9 +305,8 @@ public class GameEnum  {
 
         if (configValue.ContainsKey("ExpeditionTaskTime02"))
         {
-            // float.Parse follows the current culture, so the decimal separator in the file must
-            // match it.
-            ExpeditionTimeXishuBaifeibi = float.Parse(configValue["ExpeditionTaskTime02"]);
+            // The decimal separator in the file is '.', whatever the device's culture.
+            ExpeditionTimeXishuBaifeibi = float.Parse(configValue["ExpeditionTaskTime02"], System.Globalization.CultureInfo.InvariantCulture);
         }
 
 

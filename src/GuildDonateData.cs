@@ -8,8 +8,8 @@ public class GuildDonateData
     public GuildDonateData(string[] itemInfoList)
     {
         ID = int.Parse(itemInfoList[0]);
-        Contribution = float.Parse(itemInfoList[1]);
-        Liveness = float.Parse(itemInfoList[2]);
+        Contribution = float.Parse(itemInfoList[1], System.Globalization.CultureInfo.InvariantCulture);
+        Liveness = float.Parse(itemInfoList[2], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public int ID { get; private set; }

@@ -69,7 +69,7 @@ public class LayoutManager : MonoBehaviour
 			if (arrStr[1] != string.Empty)
 			{
 				string[] arrPos = arrStr[1].Split(',');
-				Vector3 position = new Vector3(float.Parse(arrPos[0]), float.Parse(arrPos[1]), float.Parse(arrPos[2]));
+				Vector3 position = new Vector3(float.Parse(arrPos[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(arrPos[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(arrPos[2], System.Globalization.CultureInfo.InvariantCulture));
 				// An id repeated in the file throws ArgumentException.
 				m_PositionDict.Add(id, position);
 			}
@@ -77,7 +77,7 @@ public class LayoutManager : MonoBehaviour
 			if (arrStr[2] != string.Empty)
 			{
 				string[] arrScale = arrStr[2].Split(',');
-				Vector3 scale = new Vector3(float.Parse(arrScale[0]), float.Parse(arrScale[1]), float.Parse(arrScale[2]));
+				Vector3 scale = new Vector3(float.Parse(arrScale[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(arrScale[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(arrScale[2], System.Globalization.CultureInfo.InvariantCulture));
 				m_ScaleDict.Add(id, scale);
 			}
 		}

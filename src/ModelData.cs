@@ -16,7 +16,7 @@ public class ModelData
         BundleName = itemInfoList[1];
         PublicGroup = itemInfoList[2];
         PersonalGroup = itemInfoList[3];
-        ModelSize = float.Parse(itemInfoList[4]);
+        ModelSize = float.Parse(itemInfoList[4], System.Globalization.CultureInfo.InvariantCulture);
         AnimData = new List<int[]>();
         for (int i = FirstAnimColumn; i < itemInfoList.Length; ++i)
         {

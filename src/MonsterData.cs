@@ -19,9 +19,9 @@ public class MonsterData
         DEF = int.Parse(itemInfoList[5]);
         MATK = int.Parse(itemInfoList[6]);
         MDEF = int.Parse(itemInfoList[7]);
-        StartTurn = float.Parse(itemInfoList[8]);
-        MaxTurn = float.Parse(itemInfoList[9]);
-        Size = float.Parse(itemInfoList[10]);
+        StartTurn = float.Parse(itemInfoList[8], System.Globalization.CultureInfo.InvariantCulture);
+        MaxTurn = float.Parse(itemInfoList[9], System.Globalization.CultureInfo.InvariantCulture);
+        Size = float.Parse(itemInfoList[10], System.Globalization.CultureInfo.InvariantCulture);
         Skill = ParseInts(itemInfoList[11]).ToArray();
         SubParam = int.Parse(itemInfoList[12]);
         Param = itemInfoList.Length > 13 ? ParseInts(itemInfoList[13]) : new List<int>();

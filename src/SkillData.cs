@@ -13,7 +13,7 @@ public class SkillData
         Level = int.Parse(itemInfoList[3]);
         UseType = int.Parse(itemInfoList[4]);
         SubType = int.Parse(itemInfoList[5]);
-        Param1 = float.Parse(itemInfoList[6]);
+        Param1 = float.Parse(itemInfoList[6], System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public int Id { get; private set; }

@@ -53,7 +53,7 @@ public class UseItemData
             {
                 continue;
             }
-            Attributes[int.Parse(key)] = float.Parse(itemInfoList[first + i * 2 + 1]);
+            Attributes[int.Parse(key)] = float.Parse(itemInfoList[first + i * 2 + 1], System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }
