@@ -34,8 +34,8 @@ public class DestructAfterTime : MonoBehaviour {
             // Children move to this object's parent, or to the scene root, so they outlive the
             // Destroy below.
             if (transform.parent) {
-                foreach (Transform child in transform) {
-                    child.parent = transform.parent;
+                for (int i = transform.childCount - 1; i >= 0; i--) {
+                    transform.GetChild(i).parent = transform.parent;
                 }
             } else {
                 transform.DetachChildren();
