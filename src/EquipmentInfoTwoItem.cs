@@ -187,6 +187,7 @@ public class EquipmentInfoTwoItem : MonoBehaviour
             }
         }
 
+        _Label.gameObject.SetActive(true);
         return true;
     }
     #endregion
