@@ -166,9 +166,8 @@ public class ExpeditionChooseItem : MonoBehaviour
             for (int _Index = tList2.Count - 1; _Index >= 0; _Index--)
             {
                 CardInfo cInfo = tList2[_Index].LeadCard;
-                // This reads LeadCard.Data without a null check, so every friend in FriendDict
-                // must have a lead card here.
-                if (cInfo.Data.Type != m_Element)
+                // Friends with no lead card or a lead card of another element are dropped.
+                if (cInfo == null || cInfo.Data.Type != m_Element)
                 {
                     tList2.Remove(tList2[_Index]);
                 }
