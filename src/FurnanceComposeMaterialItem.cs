@@ -36,25 +36,27 @@ public class FurnanceComposeMaterialItem : MonoBehaviour {
     {
         m_Item.Set(m_NeedID,0);
         // Ore, slag and crude oil are counted from the guild furnace stock rather than the bag,
-        // and these branches never set Enough or m_Slot, so Enough keeps its previous value (false
-        // on a new tile).
+        // and these branches set Enough from that stock but never set m_Slot.
         if (m_NeedID == GameEnum.Ore)
         {
-            if (PlayerInfomation.Instance.Clan.MyGuildFurnaceInfo.Ironore >= m_NeddCount)
+            Enough = PlayerInfomation.Instance.Clan.MyGuildFurnaceInfo.Ironore >= m_NeddCount;
+            if (Enough)
                 m_Label.text = string.Format(StringLoc.Loc("tE3MyBagNum"),m_NeddCount);
             else
                 m_Label.text = string.Format(StringLoc.Loc("tE4MyBagNum"),m_NeddCount);
         }
         else if (m_NeedID == GameEnum.Slag)
         {
-            if (PlayerInfomation.Instance.Clan.MyGuildFurnaceInfo.devilElite >= m_NeddCount)
+            Enough = PlayerInfomation.Instance.Clan.MyGuildFurnaceInfo.devilElite >= m_NeddCount;
+            if (Enough)
                 m_Label.text = string.Format(StringLoc.Loc("tE3MyBagNum"),m_NeddCount);
             else
                 m_Label.text = string.Format(StringLoc.Loc("tE4MyBagNum"),m_NeddCount);
         }
         else if (m_NeedID == GameEnum.CrudeOil)
         {
-            if (PlayerInfomation.Instance.Clan.MyGuildFurnaceInfo.crude >= m_NeddCount)
+            Enough = PlayerInfomation.Instance.Clan.MyGuildFurnaceInfo.crude >= m_NeddCount;
+            if (Enough)
                 m_Label.text = string.Format(StringLoc.Loc("tE3MyBagNum"),m_NeddCount);
             else
                 m_Label.text = string.Format(StringLoc.Loc("tE4MyBagNum"),m_NeddCount);
