@@ -103,8 +103,8 @@ public class FurnanceOnGoingComposeItem : MonoBehaviour {
             Destroy(m_VfxHolder.transform.GetChild(0).gameObject);
         }
 
-        // Clearing the flag lets the effect replay after it has finished.
-        m_IsShow = false;
+        // Keeping the flag set stops the effect from replaying after it has finished.
+        m_IsShow = true;
     }
 
     void SpeedUpBtnDelegate(GameObject tObj)
