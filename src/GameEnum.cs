@@ -319,7 +319,7 @@ public class GameEnum  {
         {
             string arrayStr = configValue["dictBossReward"];
             string[] array = arrayStr.Split(',');
-            for (int i = 0,j = array.Length; i < j; i++)
+            for (int i = 0,j = Math.Min(array.Length, BossReward.Length); i < j; i++)
             {
                 BossReward[i] = Int32.Parse(array[i]);
             }
