@@ -451,8 +451,8 @@ public class GameUI : MonoBehaviour
         {
             return;
         }
-        // Only team 0 is switched, and each agent's change is recorded in the replay.
-        foreach (KeyValuePair<int, Agent> agent in MainGameUnity.instance.game.teams[0].agents)
+        // Only the player's own team is switched, and each agent's change is recorded in the replay.
+        foreach (KeyValuePair<int, Agent> agent in MainGameUnity.instance.game.teams[MainGameUnity.instance.game.myTeamID].agents)
         {
             MainGameUnity.instance.game.replay.recordTurnAI(agent.Key, val);
             if (val)
