@@ -96,7 +96,7 @@ public class JumpBulletObjectUnity : SkillObjectUnity {
 				}
 			}
 
-			prevTargetID = Obj.target.id;
+			if (Obj.target != null) prevTargetID = Obj.target.id;
 		}
 	}
 
@@ -108,7 +108,7 @@ public class JumpBulletObjectUnity : SkillObjectUnity {
 
 	protected override void onDestroy (int type)
 	{
-		if (type == 0) {
+		if (type == 0 && Obj.target != null) {
 			impactVFX(Obj.target.id);
 		}
 
@@ -133,7 +133,7 @@ public class JumpBulletObjectUnity : SkillObjectUnity {
 				MainGameUnity.instance.agentDict[Obj.owner.id].PlaySkillSFX("Impact", Obj.skill.skillId);
 			}
 	
-			if(Obj.skill.needAp > 0){
+			if(Obj.skill != null && Obj.skill.needAp > 0){
 				MainGameUnity.instance.MainCamera.Shake(0);
 			}
 		}
