@@ -350,7 +350,7 @@ public class LivenessInfoItem : MonoBehaviour
     /// </summary>
     public void InitICon()
     {
-        if(m_ICon == null)
+        if(m_ICon == null || !DataManager.Instance.GuildDailyEventData.ContainsKey(m_Index))
         {
             return;
         }
