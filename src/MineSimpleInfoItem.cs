@@ -461,8 +461,8 @@ public class MineSimpleInfoItem : MonoBehaviour
         Debug.Log("Mine Card Num:" + tItem.Count);
         int tCount = 0;
         // Slots are filled in list order, and a card with ID 0 is skipped. tCount counts only the
-        // filled slots, so the second loop empties from that count upward. A skipped gap can
-        // therefore leave an earlier slot with stale data and clear a slot that was just set.
+        // filled slots, so the second loop empties from that count upward. The filled slots
+        // are packed toward the front, so every slot below tCount holds a current card.
         for (int i = 0, max = m_CardHolderList.Count; i < max; i++)
         {
 
@@ -472,7 +472,7 @@ public class MineSimpleInfoItem : MonoBehaviour
 
                 if (pInfo.ID != 0)
                 {
-                    m_CardHolderList[i].Set(new CardInfo(pInfo, GameEnum.BAG_Other));
+                    m_CardHolderList[tCount].Set(new CardInfo(pInfo, GameEnum.BAG_Other));
                     tCount++;
                 }
             }
@@ -531,7 +531,7 @@ public class MineSimpleInfoItem : MonoBehaviour
     }
     private void InitMineMyCardInfo(SDefCardArrayInfo tArrayInfo)
     {
-        if (m_MyObj.gameObject == null)
+        if (m_MyObj == null)
         {
             return;
         }
