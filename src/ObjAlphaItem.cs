@@ -16,7 +16,7 @@ public class ObjAlphaItem : MonoBehaviour {
 		// object.
 		TweenAlpha ta = this.gameObject.GetComponent<TweenAlpha>();  
 		if(ta != null)  
-			Destroy(ta);  
+			DestroyImmediate(ta);  
 		SetAlpha(this.gameObject,0.0f);  
 		// The fade runs from 0 to 1 over m_TimeAlpha seconds; the start value is set explicitly so
 		// the tween does not begin from the current alpha.
