@@ -298,6 +298,7 @@ public class PanelManagerCtrl : MonoBehaviour {
 			{
                 MonoBehaviour toShow = GetPanel(Instance.panelStack.Peek());
 				toShow.transform.localPosition = Instance.bringInPos;
+				Instance.StartCoroutine(Instance.ShowDialogCoroutine(toShow.gameObject));
 			}
 		}
 		LogManager.Log_Info("Current " + (Instance.panelStack.Count > 0 ? Instance.panelStack.Peek() : string.Empty));
