@@ -24,6 +24,8 @@ public class Panel_Achievement : MonoBehaviour
 
 	private List<int> m_ClassIdList = new List<int>();
 
+	private bool m_CameraLocked = false;
+
 	void Start ()
 	{
         MenuObject.Instance.onUpdateCriteriaProgress              += OnUpdateCriteriaProgress;
@@ -41,6 +43,12 @@ public class Panel_Achievement : MonoBehaviour
         MenuObject.Instance.onUpdateCriteriaProgress -= OnUpdateCriteriaProgress;
         MenuObject.Instance.onCompleteAchievement -= OnCompleteAchievement;
         MenuObject.Instance.onUpdateCompleteAchievement -= OnUpdateCompleteAchievement;
+        // A coroutine stopped while it holds the camera lock cannot release it itself.
+        if (m_CameraLocked)
+        {
+            m_CameraLocked = false;
+            CameraTool.Lock(false);
+        }
     }
 
     void OnUpdateCriteriaProgress(CriteriaProgress tCriteriaProgress)
@@ -94,6 +102,7 @@ public class Panel_Achievement : MonoBehaviour
             if (tInfo.CanEquip)
             {
                 CameraTool.Lock(true);
+                m_CameraLocked = true;
                 // The camera stays locked during this one-second wait; it is unlocked only after
                 // the pop-up is set up.
                 yield return new WaitForSeconds(1.0f);
@@ -114,6 +123,7 @@ public class Panel_Achievement : MonoBehaviour
                 }
 
                 PlayerInfoDataTool.SaveOldCard();
+                m_CameraLocked = false;
                 CameraTool.Lock(false);
             }
         }
