@@ -25,6 +25,8 @@ public class Panel_BossRank : MonoBehaviour
 
     SBossInfo m_BossInfo;
 
+    int m_MyBossRank = 0;
+
     ELeaderboardType m_ELeaderboardType = new ELeaderboardType(ELeaderboardType.ELeaderboardType_Top);
 
     void Start()
@@ -98,6 +100,10 @@ public class Panel_BossRank : MonoBehaviour
         int bossAttackHP)
     {
         PanelManagerCtrl.HideWait();
+        if (rank > 0)
+        {
+            m_MyBossRank = rank;
+        }
         int i, count = m_Items.Count;
         for (i = 0; i < count; i++)
         {
@@ -125,8 +131,10 @@ public class Panel_BossRank : MonoBehaviour
     void MyRankDelegate(GameObject gObj)
     {
         // A window of twenty ranks around the player, starting ten above them and clamped at 1.
-        // Rank 35 gives 25 to 44; rank 4 gives 1 to 20. The rank comes from PVPRank.
-        int begin = PlayerInfomation.Instance.PVPRank - 10;
+        // Rank 35 gives 25 to 44; rank 4 gives 1 to 20. The rank is the boss rank from the last reply,
+        // or PVPRank before one arrives.
+        int myRank = m_MyBossRank > 0 ? m_MyBossRank : PlayerInfomation.Instance.PVPRank;
+        int begin = myRank - 10;
         begin = begin < 1 ? 1 : begin;
         int end = begin + 19;
         m_MyRankBtn.isEnabled = false;
