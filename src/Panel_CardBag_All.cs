@@ -59,7 +59,7 @@ public class Panel_CardBag_All : Panel_CardBag
     {
         if (CanSell)
         {
-            if (m_SelectCardList.Count < 0)
+            if (m_SelectCardList.Count <= 0)
             {
                 PanelManagerCtrl.ShowConfirm(StringLoc.Loc("xxxx"));
                 
