@@ -371,6 +371,13 @@ public class Panel_Chat : MonoBehaviour
             }
             else if (!m_Input.text.Contains(m_InputStartS) && m_InputStartS.Length > 0 && m_PrivateChatReceiverName != string.Empty)
             {
+                if (m_Input.text.StartsWith("/") && m_Input.text.Contains(":"))
+                {
+                    string[] tSS = m_Input.text.Split(':');
+                    m_PrivateChatReceiverName = tSS[0].Remove(0, 1);
+                    m_Input.text = m_Input.text.Remove(0, tSS[0].Length + 1);
+                }
+
                 if (m_Input.text.Length == 0)
                 {
                     PanelManagerCtrl.ShowPopup(StringLoc.Loc("tChatSendMessageNotNull"), null);
@@ -483,6 +490,13 @@ public class Panel_Chat : MonoBehaviour
             }
             else if (!m_Input.text.Contains(m_InputStartS) && m_InputStartS.Length > 0 && m_PrivateChatReceiverName != string.Empty)
             {
+                if (m_Input.text.StartsWith("/") && m_Input.text.Contains(":"))
+                {
+                    string[] tSS = m_Input.text.Split(':');
+                    m_PrivateChatReceiverName = tSS[0].Remove(0, 1);
+                    m_Input.text = m_Input.text.Remove(0, tSS[0].Length + 1);
+                }
+
                 if (m_Input.text.Length == 0)
                 {
                     PanelManagerCtrl.ShowPopup(StringLoc.Loc("tChatSendMessageNotNull"), null);

@@ -169,12 +169,16 @@ public class GuildTests : IClassFixture<ServerProcess>
         string output = Play(guild[0], OpenGuild + "click " + Home + "m_LeaderBoardBtn\nshow\n" +
             "click UIRoot/GuildMemberLeaderBoard_Panel/m_Tabs/1\nshow\n" +
             "click UIRoot/GuildMemberLeaderBoard_Panel/m_BackBtn\nclick " + Home + "m_MemberBtn\n" +
-            "click UIRoot/GuildMember_Panel/m_Grid/Item001/m_Btn\nclick " + Manager + "m_FireBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow\n" +
+            "click UIRoot/GuildMember_Panel/m_Grid/Item001/m_Btn\nclick " + Manager + "m_ChatBtn\n" +
+            "type UIRoot/Chat_Dlg/m_Input /Nobody:hi\nclick UIRoot/Chat_Dlg/m_SubmitBtn\nshow\nclick UIRoot/PopupS_Dlg/m_OkBtn\nclick UIRoot/Chat_Dlg/m_CloseBtn\n" +
+            "click " + Manager + "m_FireBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nshow\n" +
             "click UIRoot/GuildMember_Panel/m_BackBtn\nclick " + Home + "m_DismissBtn\nclick UIRoot/Popup_Dlg/m_OkBtn\nwait\nshow");
         Assert.Matches("m_DedicateRankPanel/m_List/[01]/m_NameLab: label \"Drifter\"", output);
         // The power tab shows its panel in place of the contribution one.
         Assert.Contains("UIRoot/GuildMemberLeaderBoard_Panel/m_Tabs/0: checkbox off", output);
         Assert.Matches("m_PowerRankPanel/m_List/[01]/m_NameLab: label \"Drifter\"", output);
+        // A private line opened for Drifter goes to the name typed over the prefix instead.
+        Assert.Contains("UIRoot/PopupS_Dlg/m_ContentText: label \"No player has that name.\"", output);
         Assert.Contains("On_GuildFireSucceed", output);
         Assert.DoesNotContain("UIRoot/GuildMember_Panel/m_Grid/Item001", output.Substring(output.IndexOf("On_GuildFireSucceed")));
         Assert.Contains("On_GuildTerminateNotify", output);
