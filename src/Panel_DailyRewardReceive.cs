@@ -171,7 +171,7 @@ public class Panel_DailyRewardReceive : MonoBehaviour {
     }
 
     /// <summary>
-    /// Both the receive button and the back key claim the reward, since both call BackDelegate.
+    /// Both the receive button and the back key claim the reward when it is claimable, since both call BackDelegate.
     /// </summary>
     void ReceiveBtnDelegate(GameObject tObj)
     {
@@ -180,6 +180,11 @@ public class Panel_DailyRewardReceive : MonoBehaviour {
 
     void BackDelegate()
     {
+        if (!m_ReceiveBtn.isEnabled)
+        {
+            PanelManagerCtrl.DestroyDialog("DailyRewardReceive_Dlg");
+            return;
+        }
         PanelManagerCtrl.ShowWait();
         CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGame_SendRequest.GetDayeReward(DayID));
         PanelManagerCtrl.DestroyDialog("DailyRewardReceive_Dlg");

@@ -57,12 +57,14 @@ public class RewardTests : IClassFixture<ServerProcess>
     {
         const string Days = "UIRoot/GiftHome_Dlg/m_DayRewardPanel/";
         string output = m_Server.Play(GameRun.ToHome("Signe") + Gifts + "show\nclick " + Days + "m_Grid/1/m_Btn\nshow\n" +
-            "click UIRoot/DailyRewardReceive_Dlg/m_ReceiveBtn\nshow");
+            "click UIRoot/DailyRewardReceive_Dlg/m_ReceiveBtn\nshow\nclick " + Days + "m_Grid/2/m_Btn\nkey Escape\nshow");
         Assert.Contains(Days + "m_Checked: label \"Checked: [ffffff]0[-]\"", output);
         Assert.Contains("UIRoot/DailyRewardReceive_Dlg/m_NumLable: label \"Coins x2000\"", output);
         Assert.Contains("On_GetDayeRewardAck eSuccessDayID1", output);
         Assert.Contains(Days + "m_Checked: label \"Checked: [ffffff]1[-]\"", output);
         Assert.Contains(Coin + "\"2500\"", output);
+        // The back key on the next day, not yet to be taken, closes its dialog without a claim.
+        Assert.DoesNotContain("DayID2", output);
     }
 
     [Fact]
