@@ -26,6 +26,7 @@ public class Panel_DayReward : MonoBehaviour {
     private NGUIScrollBar m_ScrollBar;
     private int checkednum;
     private SDayReward tSDayReward;
+    private bool m_CameraLocked;
     [SerializeField]
     private List<DayRewardContinueItem> m_DayRewardItem = new List<DayRewardContinueItem>();
 
@@ -44,6 +45,12 @@ public class Panel_DayReward : MonoBehaviour {
     void OnDestroy() 
     {
         MenuObject.Instance.onGetDayReward -= onGetDayReward;
+        // Coroutines stop with the object, so a lock held by NewCard is released here.
+        if (m_CameraLocked)
+        {
+            CameraTool.Lock(false);
+            m_CameraLocked = false;
+        }
     }
 
     void Init()
@@ -103,7 +110,7 @@ public class Panel_DayReward : MonoBehaviour {
 
         // The next day is refreshed too, since claiming a day can make the following day
         // claimable.
-        if (PlayerInfomation.Instance.DayRewrad.itemInfoSimpleMap.ContainsKey(DayId + 1))
+        if (DayId < m_DayRewardItem.Count && PlayerInfomation.Instance.DayRewrad.itemInfoSimpleMap.ContainsKey(DayId + 1))
         {
             foreach (KeyValuePair<int, int> pair in PlayerInfomation.Instance.DayRewrad.itemInfoSimpleMap[DayId + 1])
             {
@@ -133,6 +140,7 @@ public class Panel_DayReward : MonoBehaviour {
             {
                 // The camera stays locked during the one-second delay and the panel switch.
                 CameraTool.Lock(true);
+                m_CameraLocked = true;
                 yield return new WaitForSeconds(1f);
                 Panel_Top.Instance.Hide(0);
                 Panel_Home.Instance.Hide(0);
@@ -151,6 +159,7 @@ public class Panel_DayReward : MonoBehaviour {
 
                 PlayerInfoDataTool.SaveOldCard();
                 CameraTool.Lock(false);
+                m_CameraLocked = false;
             }
             else
             {
@@ -170,7 +179,7 @@ public class Panel_DayReward : MonoBehaviour {
             }
             else if (PlayerInfomation.Instance.GoldMonthCardLeftDay > 3)
             {
-                string tText = string.Format(StringLoc.Loc("eMonthGetTempMonthcard"));
+                string tText = string.Format(StringLoc.Loc("eMonthGetTempMonthcard"), PlayerInfomation.Instance.GoldMonthCardLeftDay);
                 PanelManagerCtrl.ShowPopup(tText, null);
             }
             else
