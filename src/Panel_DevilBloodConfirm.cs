@@ -90,11 +90,15 @@ public class Panel_DevilBloodConfirm : MonoBehaviour
     {
         float tmax = 0;
         UseItemData data = DataManager.Instance.ItemData[m_ID];
-        // Adds up the gain from every other picked item that raises the same stat as this one, so
-        // the shown max counts only the room still free.
+        // Adds up the gain from every other picked item, except the one in the clicked slot, that
+        // raises the same stat as this one, so the shown max counts only the room still free.
         if (TempData.GlobalDatas.HaveData("DevilBloodData") == true)
         {
-            Dictionary<int, int> DevilBloodList = TempData.GlobalDatas.GetData<Dictionary<int, int>>("DevilBloodData");
+            Dictionary<int, int> DevilBloodList = new Dictionary<int, int>(TempData.GlobalDatas.GetData<Dictionary<int, int>>("DevilBloodData"));
+            if (TempData.GlobalDatas.HaveData("DevilBloodHaveCheckId") == true)
+            {
+                DevilBloodList.Remove(TempData.GlobalDatas.GetData<int>("DevilBloodHaveCheckId"));
+            }
             if (data.Attributes.ContainsKey(1) == true)
             {
                 foreach (var _ID in DevilBloodList) 
@@ -381,8 +385,8 @@ public class Panel_DevilBloodConfirm : MonoBehaviour
             else if(tempDevilID != 0)
             {
                 // Different item picked for an occupied slot. Rebuilds the dictionary to swap the
-                // entry while keeping the slot order. This fails if the new ID is already in the
-                // list.
+                // entry while keeping the slot order. If the new ID is already in another slot,
+                // that entry is dropped.
                 Dictionary<int, int> temDic = new Dictionary<int,int>();
                 temDic.Clear();
                 foreach (var i in DevilBloodList)
@@ -391,7 +395,7 @@ public class Panel_DevilBloodConfirm : MonoBehaviour
                     {
                         temDic.Add(m_BagShowItem.ItemID,m_Current);
                     }
-                    else
+                    else if (i.Key != m_BagShowItem.ItemID)
                     {
                        temDic.Add(i.Key,i.Value);
                     }
@@ -400,7 +404,7 @@ public class Panel_DevilBloodConfirm : MonoBehaviour
             }
             else
             {
-                DevilBloodList.Add(m_BagShowItem.ItemID, m_Current);
+                DevilBloodList[m_BagShowItem.ItemID] = m_Current;
                 TempData.GlobalDatas.UpdateData("DevilBloodData", DevilBloodList);
             }
         }
