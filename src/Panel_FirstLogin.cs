@@ -81,6 +81,7 @@ public class Panel_FirstLogin : MonoBehaviour
     }
     void On_InputFail()
     {
+        PanelManagerCtrl.HideWait();
         m_SendBtn.isEnabled = true;
     }
     private void ClickDelegate(GameObject obj)
