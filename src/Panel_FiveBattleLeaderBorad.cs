@@ -179,6 +179,7 @@ public class Panel_FiveBattleLeaderBorad : MonoBehaviour
     void TodayDelegate(GameObject gObj)
     {
         mType = 0;
+        InitMyRankInfo();
         mStartIndex = 1;
         RequestLeaderBoradData();
     }
@@ -195,6 +196,7 @@ public class Panel_FiveBattleLeaderBorad : MonoBehaviour
     void AllDelegate(GameObject gObj)
     {
         mType = 1;
+        InitMyRankInfo();
         mStartIndex = 1;
         RequestLeaderBoradData();
     }
