@@ -74,6 +74,9 @@ public class Panel_FiveBattleMatchEnd : MonoBehaviour {
     }
     
     void InitInfo() {
+        if (m_RoundData == null) {
+            return;
+        }
         InitAddInfo();
     }
 
@@ -186,9 +189,10 @@ public class Panel_FiveBattleMatchEnd : MonoBehaviour {
         
         m_BaseScore = PlayerInfomation.Instance.Fight5Data.CurrentRoundScore;
         
-        // With no table entry for the current round, Set stops here, so m_RoundData keeps its
-        // earlier value and the win and loss objects are left as they were.
+        // With no table entry for the current round, Set stops here, so m_RoundData is cleared
+        // and the win and loss objects are left as they were.
         if (!DataManager.Instance.Fing5FightRoundData.ContainsKey(m_BefRound)) {
+            m_RoundData = null;
             return;
         }
 
