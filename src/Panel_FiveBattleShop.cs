@@ -91,6 +91,12 @@ public class Panel_FiveBattleShop : MonoBehaviour {
     }
     
     void InitAllItem(List<SShopItemInfo> lShopList) {
+        for (int k = m_Grid.transform.childCount - 1; k >= 0; k--) {
+            Transform child = m_Grid.transform.GetChild(k);
+            child.parent = null;
+            Destroy(child.gameObject);
+        }
+        
         // Items are numbered from 1 for their display slot.
         for (int i = 0, j = lShopList.Count; i < j; i++) {
             GameObject obj = NGUITools.AddChild(m_Grid.gameObject, m_PrefabSummon.gameObject);
@@ -132,8 +138,7 @@ public class Panel_FiveBattleShop : MonoBehaviour {
             }
         }
         
-        // New children are added on each reply without removing old ones, so repeated replies add
-        // more rows.
+        // Old rows are removed and the children are rebuilt on each reply.
         InitAllItem(item);
     }
     
