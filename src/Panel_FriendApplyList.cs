@@ -105,15 +105,10 @@ public class Panel_FriendApplyList : MonoBehaviour
         {
             if (m_Items[i].Info.Account == account)
             {
-                GameObject obj = ((GameObject)Object.Instantiate(m_FriendApplyItemPrefab));
-                FriendApplyItem btn = obj.GetComponent<FriendApplyItem>();
-                obj.transform.parent = m_Grid.transform;
-                obj.transform.localScale = Vector3.one;
-                obj.transform.localPosition = Vector3.zero;
-
-                obj.name = string.Format("Item{0:000}", m_Items.Count);
-
-                m_Items.Add(btn);
+                Object.Destroy (m_Items[i].gameObject);
+                m_Items[i].gameObject.transform.parent = null;
+                m_Items.RemoveAt(i);
+                break;
             }
         }
 
