@@ -58,9 +58,8 @@ public class Panel_GuildExchange : MonoBehaviour
         {
             if (m_InputField.text != string.Empty)
             {
-                // int.Parse throws on non-numeric or overflowing text, so the input field must
-                // restrict entry to digits.
-                m_DonateNum = int.Parse(m_InputField.text);
+                // Text that is not a whole number within int range counts as 0, which disables OK.
+                int.TryParse(m_InputField.text, out m_DonateNum);
 
                 if (m_DonateNum > 0)
                 {

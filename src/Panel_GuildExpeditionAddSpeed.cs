@@ -37,13 +37,15 @@ public class Panel_GuildExpeditionAddSpeed : MonoBehaviour {
 
         if (m_InputField.text != string.Empty)
         {
-            // int.Parse throws on non-numeric text. The value is capped at m_MaxAdd every frame,
+            // Text that is not a valid int is replaced by m_MaxAdd. The value is capped at m_MaxAdd every frame,
             // and the cost is minutes multiplied by SubstractOneMinCost.
-            if (int.Parse(m_InputField.text) > m_MaxAdd)
+            int value;
+            if (!int.TryParse(m_InputField.text, out value) || value > m_MaxAdd)
             {
                 m_InputField.text = m_MaxAdd.ToString();
+                value = m_MaxAdd;
             }
-            m_CostText.text = (int.Parse(m_InputField.text) * (GameEnum.SubstractOneMinCost)).ToString();
+            m_CostText.text = (value * (GameEnum.SubstractOneMinCost)).ToString();
         }
         else
         {

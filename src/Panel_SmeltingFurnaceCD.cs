@@ -60,15 +60,17 @@ public class Panel_SmeltingFurnaceCD : MonoBehaviour
         if (m_InputField.text != string.Empty)
         {
             // Clamps typed input to the remaining minutes every frame, so the cap shrinks as time
-            // passes.
-            if (int.Parse(m_InputField.text) > m_MaxAdd)
+            // passes; text that is not a valid int is replaced by the cap too.
+            int value;
+            if (!int.TryParse(m_InputField.text, out value) || value > m_MaxAdd)
             {
                 m_InputField.text = m_MaxAdd.ToString();
+                value = m_MaxAdd;
             }
 
             // Cost shown is minutes times the per-minute cost; with a per-minute cost of 10, 5
             // minutes shows 50.
-            m_CostText.text = ((int.Parse(m_InputField.text)) * GameEnum.SubstractOneMinCost).ToString();
+            m_CostText.text = (value * GameEnum.SubstractOneMinCost).ToString();
         }
         else
         {
