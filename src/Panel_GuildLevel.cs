@@ -57,6 +57,7 @@ public class Panel_GuildLevel : MonoBehaviour
 
     private int SelectMapID = 0;
     private bool ShowCardDir = false;
+    private bool m_InSmallMap = false;
 
 	/// <summary>
 	/// 0 = nothing shown, 1 = big map shown, 2 = small map shown; drives what the back key does.
@@ -122,6 +123,7 @@ public class Panel_GuildLevel : MonoBehaviour
     private void GotoBigMap(NGUITweener nTween)
     {
         Destroy(nTween);
+        m_InSmallMap = false;
         ShowBigMap();
         m_PveLevelCreateCard.DoDestroy();
     }
@@ -268,6 +270,7 @@ public class Panel_GuildLevel : MonoBehaviour
     {
         PveSmallArea area = obj.GetComponent<PveSmallArea>();
         SelectMapID = area.mapID;
+        m_InSmallMap = true;
         // Progress for the clicked area is requested while the camera zooms in, and its details
         // are filled once the tween ends.
         CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGame_SendRequest.GuildGetPveProgress(SelectMapID));
@@ -292,6 +295,10 @@ public class Panel_GuildLevel : MonoBehaviour
         LogManager.Log_Debug("ResponseClanQuestUpdate");
         InitArea();
         InitAttack();
+        if (m_InSmallMap)
+        {
+            return;
+        }
         ShowBigMap();
         IsOverCamera = true;
         m_LevelCamera.SetPosition(m_SmallArea);
