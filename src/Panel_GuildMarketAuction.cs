@@ -42,9 +42,12 @@ public class Panel_GuildMarketAuction : MonoBehaviour
 
     private void auctionDelegate(GameObject obj)
     {
-        // The typed text is parsed with int.Parse, so it must hold a whole number within int
-        // range.
-        CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGame_SendRequest.GuildAuctionPrice(m_Info.Id, int.Parse(m_PriceInput.text)));
+        // The typed text must hold a whole number within int range; otherwise no bid is
+        // sent.
+        int price;
+        if (!int.TryParse(m_PriceInput.text, out price))
+            return;
+        CS_Main.Instance.g_commModule.SendMessageByGameProtocol(ProtocolGame_SendRequest.GuildAuctionPrice(m_Info.Id, price));
         PanelManagerCtrl.ShowWait();
         // The wait indicator stays up after the dialog closes, until something hides it.
         PanelManagerCtrl.DestroyDialog(gameObject.name);
