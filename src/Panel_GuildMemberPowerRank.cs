@@ -25,8 +25,7 @@ public class Panel_GuildMemberPowerRank : MonoBehaviour
     int mStartPageIndex = 1;
     int mPageMax = 10;
     /// <summary>
-    /// Stays -1 until the viewer's NickName is found; it is never set back, so after the viewer
-    /// leaves, the last rank found is still used.
+    /// Set back to -1 on each rebuild and stays -1 until the viewer's NickName is found.
     /// </summary>
     int MyRank = -1;
 
@@ -90,6 +89,8 @@ public class Panel_GuildMemberPowerRank : MonoBehaviour
         }        
 
         m_GuildMemberDataList.Sort(SortPower);
+
+        MyRank = -1;
 
         for (int i = 0; i < m_GuildMemberDataList.Count; i++)
         {
