@@ -133,12 +133,13 @@ public class Panel_MineLookInfo : MonoBehaviour
 				Destroy(item.gameObject);
 			}
 		}
-		// This loop adds an item for every entry, including ones refreshed above, so a second call
-		// with the same IDs leaves two items per ID. Names are the zero-padded index, e.g. "03",
+		// This loop adds an item for every entry that has none yet; entries refreshed above are
+		// skipped. Names are the zero-padded index, e.g. "03",
 		// which sets sort order in a name-sorted grid.
 		for (int i = 0, max = tRquestAssitList.Count; i < max; i++) 
 		{
 			MineHoleInviteInfo tInvitInfo = tRquestAssitList[i];
+			if (m_RequestAssitList.Exists(x => x.Info.ID == tInvitInfo.ID)) continue;
 			GameObject go = NGUITools.AddChild(m_Grid.gameObject, m_PrefabInvitationItem.gameObject);
             go.name = string.Format("{0:00}", i);
 			MineInvitationItem01 item = go.GetComponent<MineInvitationItem01> ();
@@ -197,7 +198,9 @@ public class Panel_MineLookInfo : MonoBehaviour
 
 		for (int i = 0, max = pAlreadyAssitList.Count; i < max; i++) 
 		{
-			InitSingleRquestAssitItem((MineHoleSimpleInfo)pAlreadyAssitList[i],i,max);
+			MineHoleSimpleInfo newInfo = (MineHoleSimpleInfo)pAlreadyAssitList[i];
+			if (m_AlreayAssistList.Exists(x => x.Info.mineID == newInfo.mineID)) continue;
+			InitSingleRquestAssitItem(newInfo,i,max);
 		}
 		HideRequest ();
         HideSupport();
