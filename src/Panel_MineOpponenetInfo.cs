@@ -121,12 +121,11 @@ public class Panel_MineOpponenetInfo : MonoBehaviour
 			if(tInfos.Count > i)
 			{
 				SItemInfo tInfo = (SItemInfo)tInfos[i];
-				// Cards with ID 0 are skipped and non-empty ones fill holders by their own index
-				// while ActiveIndex counts them, so a gap before later cards lets the second loop
-				// empty a holder that was just filled.
+				// Cards with ID 0 are skipped and non-empty ones fill holders in order by
+				// ActiveIndex, so the second loop empties only the holders left unused.
 				if(tInfo.ID != 0)
 				{
-					m_CardHolderList[i].Set( new CardInfo(tInfo, GameEnum.BAG_Other));
+					m_CardHolderList[ActiveIndex].Set( new CardInfo(tInfo, GameEnum.BAG_Other));
 					ActiveIndex++;
 				}
 			}
