@@ -41,12 +41,14 @@ public class Panel_NewCard : MonoBehaviour {
 
 	private CardInfo m_CardInfo;
 	private string m_BackPanel;
+	private bool m_CameraLocked;
 
 	void Awake ()
 	{
-		// Camera input stays locked from Awake until the reveal coroutine finishes; closing
-		// earlier skips the unlock at the end of the coroutine.
+		// Camera input stays locked from Awake until the reveal coroutine finishes or the
+		// dialog is destroyed, whichever comes first.
 		CameraTool.Lock (true);
+		m_CameraLocked = true;
 	}
 
 	// Use this for initialization
@@ -59,6 +61,10 @@ public class Panel_NewCard : MonoBehaviour {
     void OnDestroy()
     {
 	    InputManager.Instance.UnRegister(CloseDelegatePop);
+		if (m_CameraLocked)
+		{
+			CameraTool.Lock (false);
+		}
 		// onEnd fires on destruction, so listeners run however the dialog is closed.
 		if(onEnd != null)
 		{
@@ -118,6 +124,7 @@ public class Panel_NewCard : MonoBehaviour {
 		NGUITools.SetActive (m_ContinueObj, true);
 		yield return new WaitForSeconds (0.4f);
 		CameraTool.Lock (false);
+		m_CameraLocked = false;
 	}
 
 	void InitRoleModel()
