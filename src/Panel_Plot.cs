@@ -106,7 +106,7 @@ public class Panel_Plot : MonoBehaviour
         // An entry with fewer than four fields shows nothing, yet m_IsSpeaking stays true. The
         // next click only sets the skip flag, and with no coroutine running nothing clears it, so
         // the dialog can only be left through skip.
-        string[] content = m_Content[m_CurrentIdx].Split(':');
+        string[] content = m_Content[m_CurrentIdx].Split(new char[] { ':' }, 4);
 
         if (content.Length >= 4)
         {
