@@ -216,6 +216,7 @@ public class Panel_PveEventLeaderBoard : MonoBehaviour
     {
         mType = (int)ePvEEventRankType.Today;
         mStartIndex = 1;
+        InitMyRankInfo();
         RequestLeaderBoradData();
     }
 
@@ -233,6 +234,7 @@ public class Panel_PveEventLeaderBoard : MonoBehaviour
     {
         mType = (int)ePvEEventRankType.All;
         mStartIndex = 1;
+        InitMyRankInfo();
         RequestLeaderBoradData();
     }
 
