@@ -64,9 +64,9 @@ public class Panel_PvpChooseOpponent : MonoBehaviour
     }
     void InitReset()
     {
-        // Reset is enabled only once the cooldown time has passed, and it is checked again
+        // Reset is enabled only while the cooldown is still running, and it is checked again
         // whenever a skip-cooldown event fires.
-        m_Reset.isEnabled = (PlayerInfomation.Instance.PvpNextTime <= SyncTime.GetSystemTimeLong());
+        m_Reset.isEnabled = (PlayerInfomation.Instance.PvpNextTime > SyncTime.GetSystemTimeLong());
     }
 
     void ClosePvpChoosePanel()

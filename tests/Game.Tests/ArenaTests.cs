@@ -38,6 +38,8 @@ public class ArenaTests : IClassFixture<ServerProcess>
         Assert.Contains(Opponents + "99999989/m_TeamName: label \"Lucky Bear\"", output);
         Assert.Contains(Opponents + "99999991/m_RankLabel: label \"Pvprank 8\"", output);
         Assert.Contains(Opponents + "99999992/m_RankLabel: label \"Pvprank 7\"", output);
+        // With no cooldown running there is none to skip.
+        Assert.Contains("UIRoot/PVPChooseOpponent_Panel/m_Reset: button disabled", output);
         // Joined at rank 11: My Rank shows the player's own row.
         Assert.Contains("UIRoot/PVPRank_Panel/m_Items/10/m_RankName: label \"Gladia\"", output);
         Assert.Contains("On_StartPvPGameResult, reason:eSuccess", output);
