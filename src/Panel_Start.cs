@@ -39,6 +39,7 @@ public class Panel_Start : MonoBehaviour {
     {
         m_StartUpBtn.AddClickDelegate(StartupDelegate);
         m_StartBtn.AddClickDelegate(StartDelegate);
+        m_RetryButton.AddClickDelegate(RetryDelegate);
         MenuObject.Instance.onUserLoginOK += On_LoginOK;
 
 
@@ -120,12 +121,13 @@ public class Panel_Start : MonoBehaviour {
     }
 
     /// <summary>
-    /// Inputs are saved and flushed to PlayerPrefs before use, whatever the checkbox state.
+    /// Inputs are saved and flushed to PlayerPrefs before use; the password only when the checkbox is checked.
     /// </summary>
     void OnSubmit()
     {
         m_UserNameInput.Save();
-        m_PasswordInput.Save();
+        if (m_SaveSetting.isChecked)
+            m_PasswordInput.Save();
         m_ServerIPInput.Save();
 
         PlayerPrefs.Save();
