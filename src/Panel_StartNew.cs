@@ -310,12 +310,13 @@ public class Panel_StartNew : MonoBehaviour
 
     /// <summary>
     /// Inputs are saved and PlayerPrefs flushed before login, so the typed values persist even if
-    /// login later fails.
+    /// login later fails; the password only when save-settings is checked.
     /// </summary>
     private void RequestLogin()
     {
         m_UserNameInput.Save();
-        m_PasswordInput.Save();
+        if (m_SaveSetting.isChecked)
+            m_PasswordInput.Save();
         m_ServerIPInput.Save();
 
         PlayerInfomation.Instance.IsGuest = false;
@@ -513,9 +514,10 @@ public class Panel_StartNew : MonoBehaviour
             string tValue = string.Empty;
 
             // For a continue login the recent server is matched by its id string. If none matches,
-            // nothing is selected and the wait dialog has already been hidden.
+            // the server list is shown instead.
             if (PlayerPrefs.HasKey("kRecentServerID"))
                 tValue = PlayerPrefs.GetString("kRecentServerID");
+            bool found = false;
 
             foreach (JSONObject jo in ja)
             {
@@ -527,8 +529,15 @@ public class Panel_StartNew : MonoBehaviour
                     PlayerInfomation.Instance.ServerID = jo["id"].ToString();
                     // The id is parsed with int.Parse, so a non-numeric id in the list throws.
                     ChargeManager.Instance.SelectServer(int.Parse(jo["id"].ToString()));
+                    found = true;
                     break;
                 }
+            }
+            if (!found)
+            {
+                NGUITools.SetActive(m_Logo.gameObject, false);
+                PanelManagerCtrl.ShowDialog("ServerList_Dlg");
+                PanelManagerCtrl.GetDialogComponent<Panel_ServerList>("ServerList_Dlg").Set(ja);
             }
         }
     }

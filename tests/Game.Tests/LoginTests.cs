@@ -50,6 +50,11 @@ public class LoginTests : IClassFixture<ServerProcess>
             "click UIRoot/GameUI(Clone)/m_AutoBtn/m_Btn\nwait 2100", prefs);
         string output = m_Server.Play(GameRun.LogBackIn + "show", prefs);
         Assert.Contains("UIRoot/TopUI_Dlg/m_Username: label \"Conrad\"", output);
+
+        // A recent server that the list no longer names leaves the choice to the player.
+        System.IO.File.WriteAllText(prefs, System.IO.File.ReadAllText(prefs).Replace("kRecentServerID\tstring\t1", "kRecentServerID\tstring\t7"));
+        output = m_Server.Play("click UIRoot/Start_Panel/m_StartUpBtn\nclick UIRoot/Start_Panel/m_StartContinue/m_ContinueObj/m_ContinueBtn\nshow", prefs);
+        Assert.Contains("UIRoot/ServerList_Dlg/m_Grid/Item099/m_SelectBtn: button", output);
     }
 
     [Fact]
