@@ -21,10 +21,20 @@ public class Panel_SweepReward : MonoBehaviour
     
     private int m_Type;
     private int m_MapID;
+    private bool m_CameraLocked;
 
     void Start()
     {
         Init();
+    }
+
+    void OnDestroy()
+    {
+        if (m_CameraLocked)
+        {
+            m_CameraLocked = false;
+            CameraTool.Lock(false);
+        }
     }
 
     public void Set(vectorSweepReward RewardList,vectorSweepReward SpecRewardList, int MapID)
@@ -52,9 +62,10 @@ public class Panel_SweepReward : MonoBehaviour
 
     public IEnumerator PlayAnimationCreateItem(vectorSweepReward RewardList,vectorSweepReward SpecRewardList)
     {
-        // Camera input stays locked for the whole animation and is released only when the
-        // coroutine ends.
+        // Camera input stays locked for the whole animation and is released when the
+        // coroutine ends or the panel is destroyed.
         CameraTool.Lock(true);
+        m_CameraLocked = true;
         yield return null;
 
         GameObject Pre = null;
@@ -98,6 +109,7 @@ public class Panel_SweepReward : MonoBehaviour
         }
         m_Grid.Reposition();
         CameraTool.Lock(false);
+        m_CameraLocked = false;
     }
 
     private void AgainDelegate(GameObject gObj)
