@@ -166,7 +166,7 @@ public class Panel_TeamCardSet : MonoBehaviour {
         this.m_AllBtn.AddClickDelegate(new NGUIEventListener.VoidDelegate(this.AllDelegate));
         this.m_FriendBtn.AddClickDelegate(new NGUIEventListener.VoidDelegate(this.FriendDelegate));
         this.m_TeamBtn.AddClickDelegate(new NGUIEventListener.VoidDelegate(this.TeamDelegate));
-        // The combination button is optional in the prefab; onShowSutbelBtn does not check it for
+        // The combination button is optional in the prefab; onShowSutbelBtn also checks it for
         // null.
         if(this.m_SutbelBtn != null) {
             this.m_SutbelBtn.AddClickDelegate(new NGUIEventListener.VoidDelegate(this.SutbelDelegate));
@@ -205,6 +205,9 @@ public class Panel_TeamCardSet : MonoBehaviour {
     }
     
     private void onShowSutbelBtn(bool _flag) {
+        if(this.m_SutbelBtn == null) {
+            return;
+        }
         this.m_SutbelBtn.gameObject.SetActive(_flag);
     }
     
