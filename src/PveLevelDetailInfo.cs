@@ -392,6 +392,7 @@ public class PveLevelDetailInfo : MonoBehaviour
 			m_StartList[0].transform.parent.gameObject.SetActive(false);
 			return;
 		}
+		m_StartList[0].transform.parent.gameObject.SetActive(true);
 
 		int num = 0;
 		if (PlayerInfomation.Instance.MapStarInfo.ContainsKey(m_BaseMapID))
