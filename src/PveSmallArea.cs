@@ -15,6 +15,8 @@ public class PveSmallArea : MonoBehaviour
     public static bool GotutorialTipsFlag = false;
     public static int SelectMapID = 0;
     private Vector3 old;
+    private bool m_MapNamePosSaved = false;
+    private Vector3 m_MapNamePos;
     [SerializeField]
     private GameObject m_tutorialTipsObj = null;
 
@@ -216,6 +218,12 @@ public class PveSmallArea : MonoBehaviour
     /// </summary>
     private void InitStart()
     {
+        if (!m_MapNamePosSaved)
+        {
+            m_MapNamePos = m_MapName.transform.localPosition;
+            m_MapNamePosSaved = true;
+        }
+
         //是否显示
         if (!MapTool.IsPveMap(mapID))
         {
@@ -223,6 +231,11 @@ public class PveSmallArea : MonoBehaviour
             // must hold at least one entry. The name label is then centred at the tile origin.
             m_StartList[0].transform.parent.gameObject.SetActive(false);
             m_MapName.transform.localPosition = new Vector3(0, 0, -2);
+        }
+        else
+        {
+            m_StartList[0].transform.parent.gameObject.SetActive(true);
+            m_MapName.transform.localPosition = m_MapNamePos;
         }
 
         // The star count is the number of variants with a positive record. The variant ids are
