@@ -769,6 +769,7 @@ public class ResourceManager : MonoBehaviour
 				}
 
 				Transform t = (Instantiate(request.asset) as GameObject).transform;
+				t.AddRef(bundlename, ResType.eVFX);
 			}
 			else
 			{
