@@ -186,7 +186,7 @@ public class TeamDetailsItem : MonoBehaviour
                 PanelManagerCtrl.BringIn("CardInfoHome_Panel", SwitchType.None);
                 PanelManagerCtrl.GetPanelComponent<Panel_HomeCardInfo>("CardInfoHome_Panel").Set(tCard.Card.Info);
             }
-            else
+            else if (PlayerInfomation.Instance.DeckData.ContainsKey(TeamID))
             {
                 PanelManagerCtrl.ShowDialog("TeamCardSet_Dlg");
                 Panel_TeamCardSet mPanel = PanelManagerCtrl.GetDialogComponent<Panel_TeamCardSet>("TeamCardSet_Dlg");
@@ -237,6 +237,8 @@ public class TeamDetailsItem : MonoBehaviour
     }
     void ReplaceDelegate(GameObject gObj)
     {
+        if (!PlayerInfomation.Instance.DeckData.ContainsKey(TeamID))
+            return;
         PanelManagerCtrl.ShowDialog("TeamCardSet_Dlg");
         Panel_TeamCardSet mPanel = PanelManagerCtrl.GetDialogComponent<Panel_TeamCardSet>("TeamCardSet_Dlg");
         mPanel.Set(PlayerInfomation.Instance.DeckData[TeamID]);
