@@ -144,9 +144,7 @@ public class TeamSutbelVFXItem : MonoBehaviour
             }
             CardSetEffectData datas = DataManager.Instance.CardSetEffectData[key];
             List<int> cards = datas.Cards;
-            // CacheData gets one entry per effect object for each bonus, so with more than one
-            // bonus, Update reads only the first bonus's entries while SetActive here covers all
-            // bonuses.
+            // CacheData holds one entry per effect object, set to 1 when any bonus highlights it.
             for (int i = 0; i < m_List.Count; i++)
             {
                 int CardID = _CardIDList[i];
@@ -156,16 +154,16 @@ public class TeamSutbelVFXItem : MonoBehaviour
                     if (cards.Contains(CardReadlID))
                     {
                         m_List[i].SetActive(true);
-                        CacheData.Add(1);
+                        if (i < CacheData.Count) CacheData[i] = 1; else CacheData.Add(1);
                     }
                     else
                     {
-                        CacheData.Add(0);
+                        if (i >= CacheData.Count) CacheData.Add(0);
                     }
                 }
                 else
                 {
-                    CacheData.Add(0);
+                    if (i >= CacheData.Count) CacheData.Add(0);
                 }
             }
         }
