@@ -43,12 +43,16 @@ public class EliteBossBtn : MonoBehaviour
         PanelManagerCtrl.ShowWait();
     }
 
+    private bool m_CameraLocked;
+
     void OnDestroy()
     {
         MenuObject.Instance.onGetEliteBossListResult -= On_GetEliteBossListResult;
         MenuObject.Instance.OnAddNewEliteBossNotify -= On_AddNewEliteBossNotify;
         MenuObject.Instance.onClanQuit -= On_ClanQuit;
         MenuObject.Instance.onClanRequestPass -= On_ClanQuit;
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
 
     void EliteBtnDelegate(GameObject tObj)
@@ -127,6 +131,7 @@ public class EliteBossBtn : MonoBehaviour
     {
         // 开始演出
         CameraTool.Lock(true);
+        m_CameraLocked = true;
         yield return new WaitForSeconds(2.5f);
         Transform t = Instantiate(m_NewEliteBossVFX) as Transform;
         t.transform.parent = m_NewEliteBossVFXHolder.transform;
@@ -139,5 +144,6 @@ public class EliteBossBtn : MonoBehaviour
         PanelManagerCtrl.GetDialogComponent<Panel_EliteBossList>("EliteBoss_Dlg").Init(m_bossMap, m_bossHPMap, PlayerInfomation.Instance.NewEliteBoss, "PveLevel_Panel");
         PlayerInfomation.Instance.NewEliteBoss = null;
         CameraTool.Lock(false);
+        m_CameraLocked = false;
     }
 }

@@ -40,9 +40,13 @@ public class HomeCardCollectionItem : MonoBehaviour
         PlayerInfoDataTool.SaveOldCard();
     }
 
+    private bool m_CameraLocked;
+
     void OnDestroy()
     {
         MenuObject.Instance.onsplitComposeCardAck -= onsplitComposeCardAck;
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
 
     void Init()
@@ -395,6 +399,7 @@ public class HomeCardCollectionItem : MonoBehaviour
             // The camera stays locked through the one-second wait and panel switching so input
             // cannot interrupt the dialog opening.
             CameraTool.Lock(true);
+            m_CameraLocked = true;
             yield return new WaitForSeconds(1.0f);
             Panel_Top.Instance.Hide(0);
             if (Panel_MaterialBag.Instance != null)
@@ -411,6 +416,7 @@ public class HomeCardCollectionItem : MonoBehaviour
             // Saves the current set again so the same card is not reported as new a second time.
             PlayerInfoDataTool.SaveOldCard();
             CameraTool.Lock(false);
+            m_CameraLocked = false;
         }
     }
 

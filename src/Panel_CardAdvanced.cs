@@ -84,6 +84,8 @@ public class Panel_CardAdvanced : MonoBehaviour
 		Init();
 	}
 
+	private bool m_CameraLocked;
+
 	void OnDestroy()
 	{
 		InputManager.Instance.UnRegister(BackDelegate);
@@ -92,6 +94,8 @@ public class Panel_CardAdvanced : MonoBehaviour
 		MenuObject.Instance.onCloseDlg -= onCloseDlg;
 		MenuObject.Instance.onMoneyUpdate -= InitCost;
 		Instance = null;
+		if (m_CameraLocked)
+			CameraTool.Lock(false);
 	}
 	
 	private void onCloseDlg()
@@ -300,6 +304,7 @@ public class Panel_CardAdvanced : MonoBehaviour
 	{
 		
 		CameraTool.Lock(true);
+		m_CameraLocked = true;
 		yield return null;
 		
 		int i = 0;
@@ -360,6 +365,7 @@ public class Panel_CardAdvanced : MonoBehaviour
 		}
 		
 		CameraTool.Lock(false);
+		m_CameraLocked = false;
 
         // m_CardInfo now refers to the refreshed card set by ResetInfo, so rarity and evolve count
         // are the post-evolution values.

@@ -101,6 +101,8 @@ public class Panel_CardUpgrade : MonoBehaviour
         m_Ring2.Rotate(0, 0, 10 * InitSpeed * Time.deltaTime);
     }
 
+    private bool m_CameraLocked;
+
     void OnDestroy()
     {
         MenuObject.Instance.onLevelUpCardOK -= onLevelUpCardOK;
@@ -108,6 +110,8 @@ public class Panel_CardUpgrade : MonoBehaviour
         MenuObject.Instance.onUpdateExpCard -= InitCardExpNum;
         InputManager.Instance.UnRegister(IBackDelegate);
         InputManager.Instance.UnRegisterForTutorial(IBackNull);
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
     #endregion
 
@@ -476,8 +480,10 @@ public class Panel_CardUpgrade : MonoBehaviour
 
     IEnumerator AnimationCoroutine(int totalExp)
     {
-        // The camera stays locked for the whole animation and is unlocked only at its end.
+        // The camera stays locked for the whole animation and is unlocked at its end, or when the
+        // panel is destroyed first.
         CameraTool.Lock(true);
+        m_CameraLocked = true;
         yield return null;
         //根据经验值刷新界面
         InitCardExpNum();
@@ -560,6 +566,7 @@ public class Panel_CardUpgrade : MonoBehaviour
             UpdateCard();
         }
         CameraTool.Lock(false);
+        m_CameraLocked = false;
     }
 
     void ClearCardList()

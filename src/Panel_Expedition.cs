@@ -94,6 +94,8 @@ public class Panel_Expedition : MonoBehaviour
         PlayerInfoDataTool.SaveOldCard();
     }
 
+    private bool m_CameraLocked;
+
     void OnDestroy()
     {
         MenuObject.Instance.onUpdateExpeditionData -= new MenuObject.on_AddExpeditionData(onAddExpeditionData);
@@ -113,6 +115,8 @@ public class Panel_Expedition : MonoBehaviour
 
         // Clears the static reference so nothing reaches a destroyed panel.
         Instance = null;
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
 
     void Init()
@@ -414,6 +418,7 @@ public class Panel_Expedition : MonoBehaviour
                     // The camera stays locked during the one-second wait and the switch to the
                     // card dialog.
                     CameraTool.Lock(true);
+                    m_CameraLocked = true;
                     yield return new WaitForSeconds(1f);
                     // The panel and the top bar are hidden so the card dialog is shown alone.
                     Hide(0);
@@ -432,6 +437,7 @@ public class Panel_Expedition : MonoBehaviour
                     PanelManagerCtrl.GetDialogComponent<Panel_NewCard>("NewCard_Dlg").onEnd += OnEndNewCard;
                     flagPause = true;
                     CameraTool.Lock(false);
+                    m_CameraLocked = false;
                 }
             }
 

@@ -36,10 +36,14 @@ public class Panel_FirstRecharge : MonoBehaviour
         PlayerInfoDataTool.SaveOldCard();
     }
 
+    private bool m_CameraLocked;
+
     private void OnDestroy()
     {
         MenuObject.Instance.onGetFirstChargeRewardBagResult -= onGetFirstChargeRewardBagResult;
         Instance = null;
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
 	// Use this for initialization
     private void Init()
@@ -120,6 +124,7 @@ public class Panel_FirstRecharge : MonoBehaviour
                 if (l_CardInfo.CanEquip)
                 {
                     CameraTool.Lock(true);
+                    m_CameraLocked = true;
                     yield return new WaitForSeconds(1.0f);
                     Panel_Top.Instance.Hide(0);
                     Panel_Home.Instance.Hide(0);
@@ -138,6 +143,7 @@ public class Panel_FirstRecharge : MonoBehaviour
                     PanelManagerCtrl.GetDialogComponent<Panel_NewCard>("NewCard_Dlg").onEnd += OnEndNewCard;
                     flagPause = true;
                     CameraTool.Lock(false);
+                    m_CameraLocked = false;
                 }
             }
             // Non-equippable items never set flagPause, so for them this loop falls straight

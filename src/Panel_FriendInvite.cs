@@ -71,6 +71,8 @@ public class Panel_FriendInvite : MonoBehaviour {
         PlayerInfoDataTool.SaveOldCard();
 	}
     
+    private bool m_CameraLocked;
+
     void OnDestroy()
     {        
         MenuObject.Instance.onUpdateCriteriaProgress -= OnUpdateCriteriaProgress;
@@ -78,6 +80,8 @@ public class Panel_FriendInvite : MonoBehaviour {
         MenuObject.Instance.onUpdateCompleteAchievement -= OnUpdateCompleteAchievement;
         
         MenuObject.Instance.onInviteOK -= InitInviteBtnText;
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
     
     #region Initial
@@ -218,6 +222,7 @@ public class Panel_FriendInvite : MonoBehaviour {
                 // The camera stays locked across the one-second wait and the dialog setup, then is
                 // unlocked.
                 CameraTool.Lock(true);
+                m_CameraLocked = true;
                 
                 yield return new WaitForSeconds(1f);
                 
@@ -239,6 +244,7 @@ public class Panel_FriendInvite : MonoBehaviour {
                 PlayerInfoDataTool.SaveOldCard();
                 
                 CameraTool.Lock(false);
+                m_CameraLocked = false;
             }
         }
     }

@@ -46,6 +46,8 @@ public class Panel_GiftPve : MonoBehaviour
         // can be told apart as new.
         PlayerInfoDataTool.SaveOldCard();//更新舊檔
     }
+    private bool m_CameraLocked;
+
     private void OnDestroy()
     {
         MenuObject.Instance.onGetLevelupReward -= onGetLevelupReward;
@@ -53,6 +55,8 @@ public class Panel_GiftPve : MonoBehaviour
         MenuObject.Instance.onCompleteAchievement -= onCompleteAchievement;
         // Runs when the panel is destroyed, including the automatic close once the list is empty.
         MenuObject.Instance.AutoCard();
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
     #endregion 
 
@@ -185,6 +189,7 @@ public class Panel_GiftPve : MonoBehaviour
                 if (tInfo.CanEquip)
                 {
                     CameraTool.Lock(true);
+                    m_CameraLocked = true;
                     yield return new WaitForSeconds(1);
                     Panel_Top.Instance.Hide(0f);
                     this.ShowPanel(false);
@@ -204,6 +209,7 @@ public class Panel_GiftPve : MonoBehaviour
                     PanelManagerCtrl.GetDialogComponent<Panel_NewCard>("NewCard_Dlg").onEnd += OnEndNewCard;
                     flagPause = true;
                     CameraTool.Lock(false);
+                    m_CameraLocked = false;
                 }
 
                 // Blocks until the dialog ends; if no dialog was opened, flagPause is normally
@@ -275,6 +281,7 @@ public class Panel_GiftPve : MonoBehaviour
             if (tInfo.CanEquip)
             {
                 CameraTool.Lock(true);
+                m_CameraLocked = true;
                 yield return new WaitForSeconds(1);
                 Panel_Top.Instance.Hide(0f);
                 this.ShowPanel(false);
@@ -291,6 +298,7 @@ public class Panel_GiftPve : MonoBehaviour
                 PanelManagerCtrl.GetDialogComponent<Panel_NewCard>("NewCard_Dlg").onEnd += OnEndNewCard;
                 flagPause = true;
                 CameraTool.Lock(false);
+                m_CameraLocked = false;
             }
 
             while (flagPause)

@@ -35,9 +35,13 @@ public class Panel_LevelUpReward : MonoBehaviour {
 		PlayerInfoDataTool.SaveOldCard();
 	}
 
+	private bool m_CameraLocked;
+
 	void		OnDestroy		()
 	{
 		MenuObject.Instance.onGetLevelupReward -= onGetLevelupReward;
+		if (m_CameraLocked)
+			CameraTool.Lock(false);
 	}
 
 	void						Init			()
@@ -67,6 +71,7 @@ public class Panel_LevelUpReward : MonoBehaviour {
 		// The camera stays locked until the slide-in finishes so input cannot interrupt the
 		// animation.
 		CameraTool.Lock(true);
+		m_CameraLocked = true;
 		StartCoroutine(PlayAnimation(level));
 		
 	}
@@ -140,6 +145,7 @@ public class Panel_LevelUpReward : MonoBehaviour {
 
 		yield return new WaitForSeconds(LeftToCenterTime);
 		CameraTool.Lock(false);
+		m_CameraLocked = false;
 		StartCoroutine(ShowNewCard(level ));
 	}
 
@@ -160,6 +166,7 @@ public class Panel_LevelUpReward : MonoBehaviour {
 				if( tInfo.CanEquip )
 				{
 					CameraTool.Lock(true);
+					m_CameraLocked = true;
 
 					yield return new WaitForSeconds(1.0f);
 
@@ -183,6 +190,7 @@ public class Panel_LevelUpReward : MonoBehaviour {
 					PanelManagerCtrl.GetDialogComponent<Panel_NewCard>("NewCard_Dlg").onEnd += OnEndNewCard;
 					flagPause = true;
 					CameraTool.Lock(false);
+					m_CameraLocked = false;
 				}
 			}
 

@@ -42,6 +42,8 @@ public class Panel_MailDetail : MonoBehaviour
         PlayerInfoDataTool.SaveOldCard();
     }
 
+    private bool m_CameraLocked;
+
     void OnDestroy()
     {
         InputManager.Instance.UnRegister(ClosePanel);
@@ -49,6 +51,8 @@ public class Panel_MailDetail : MonoBehaviour
         MenuObject.Instance.onGetMailItem -= onGetMailItem;
         MenuObject.Instance.onDeleteMailOK -= onDeleteMailOK;
         Instance = null;
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
 
     void Init()
@@ -208,6 +212,7 @@ public class Panel_MailDetail : MonoBehaviour
                 if (tInfo.CanEquip == true && PlayerInfoDataTool.NewList.ContainsKey(m_RewardList[i]) && !tInfo.IsFragment)
                 {
                     CameraTool.Lock(true);
+                    m_CameraLocked = true;
                     yield return new WaitForSeconds(1f);
                     Hide(0);
                     Panel_Top.Instance.Hide(0);
@@ -219,6 +224,7 @@ public class Panel_MailDetail : MonoBehaviour
                     // appear one at a time.
                     flagPause = true;
                     CameraTool.Lock(false);
+                    m_CameraLocked = false;
                 }
             }
             while (flagPause)
@@ -245,6 +251,7 @@ public class Panel_MailDetail : MonoBehaviour
                 if (tInfo.CanEquip == true)
                 {
                     CameraTool.Lock(true);
+                    m_CameraLocked = true;
                     yield return new WaitForSeconds(1f);
                     Hide(0);
                     Panel_Top.Instance.Hide(0);
@@ -263,6 +270,7 @@ public class Panel_MailDetail : MonoBehaviour
                     PanelManagerCtrl.GetDialogComponent<Panel_NewCard>("NewCard_Dlg").onEnd += OnEndNewCard;
                     flagPause = true;
                     CameraTool.Lock(false);
+                    m_CameraLocked = false;
                 }
             }
             while (flagPause)

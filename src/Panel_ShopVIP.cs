@@ -53,6 +53,8 @@ public class Panel_ShopVIP : MonoBehaviour
         Init();
 	}
 
+	private bool m_CameraLocked;
+
 	void OnDestroy()
 	{
 		// Every handler added in Start is removed here, since MenuObject outlives this panel.
@@ -71,6 +73,8 @@ public class Panel_ShopVIP : MonoBehaviour
 		{
 			Panel_Top.Instance.ShowBottom(true);
 		}
+		if (m_CameraLocked)
+			CameraTool.Lock(false);
 	}
 	
 	// Update is called once per frame
@@ -196,6 +200,7 @@ public class Panel_ShopVIP : MonoBehaviour
             {
                 // Locks the camera for the one-second wait and the switch to the card dialog.
                 CameraTool.Lock(true);
+                m_CameraLocked = true;
                 yield return new WaitForSeconds(1);
 				Hide (0);
 				Panel_Home.Instance.Hide (0);
@@ -215,6 +220,7 @@ public class Panel_ShopVIP : MonoBehaviour
                 // Resets the snapshot so the next purchase compares against the cards held now.
                 PlayerInfoDataTool.SaveOldCard();
                 CameraTool.Lock(false);
+                m_CameraLocked = false;
             }
             else
             {

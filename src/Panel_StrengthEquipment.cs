@@ -99,12 +99,16 @@ public class Panel_StrengthEquipment : MonoBehaviour
         Init();
     }
 
+    private bool m_CameraLocked;
+
     void OnDestroy()
     {
         InputManager.Instance.UnRegister(BackDelegate);
         MenuObject.Instance.onEvolveEquipResult -= onEvolveEquipResult;
         MenuObject.Instance.OnNoEnoughCoin -= OnNoEnoughCoin;
         MenuObject.Instance.onCloseDlg -= OnCloseDlg;
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
 
     void OnCloseDlg()
@@ -349,9 +353,10 @@ public class Panel_StrengthEquipment : MonoBehaviour
 
     IEnumerator AnimationCoroutine(byte srcbagID, uint srcslot, int equipslot)
     {
-        // The camera is locked for the whole animation and unlocked at the end. An exception
-        // midway would leave it locked.
+        // The camera is locked for the whole animation and unlocked at the end, or when the
+        // panel is destroyed first.
         CameraTool.Lock(true);
+        m_CameraLocked = true;
         yield return null;
         for (int i = 0; i < m_MaterialList.Count; i++)
         {
@@ -411,6 +416,7 @@ public class Panel_StrengthEquipment : MonoBehaviour
         // Set re-initialises the panel with the new equipment, so a further evolve can follow.
         Set(tEquipmentInfo);
         CameraTool.Lock(false);
+        m_CameraLocked = false;
     }
 
     private void ShowEquitmentInfo(EquipmentInfo tInfo)

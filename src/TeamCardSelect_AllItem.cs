@@ -44,10 +44,14 @@ public class TeamCardSelect_AllItem : MonoBehaviour {
         Init();
     }
 
+    private bool m_CameraLocked;
+
     void OnDestroy()
     {
         MenuObject.Instance.onsplitComposeCardAck -= new MenuObject.on_splitComposeCardAck(onsplitComposeCardAck);
         MenuObject.Instance.onReviveIslandCardResult -= new MenuObject.on_ReviveIslandCardResult(onReviveIslandCardResult);
+        if (m_CameraLocked)
+            CameraTool.Lock(false);
     }
     void Init()
     {
@@ -283,6 +287,7 @@ public class TeamCardSelect_AllItem : MonoBehaviour {
             // The camera stays locked across the one-second wait and the panel changes, and is
             // freed after the dialog opens.
             CameraTool.Lock(true);
+            m_CameraLocked = true;
             yield return new WaitForSeconds(1.0f);
             Panel_Top.Instance.Hide();
 
@@ -308,6 +313,7 @@ public class TeamCardSelect_AllItem : MonoBehaviour {
             PlayerInfoDataTool.SaveOldCard();
 
             CameraTool.Lock(false);
+            m_CameraLocked = false;
         }
     }
 
