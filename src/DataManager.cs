@@ -675,16 +675,16 @@ public class DataManager
 			m_CardData[item.Key].Set(item.Value);
 		}
 
-		// b makes the Waves clear below happen once per battle, on its first entry in
+		// clearedBattles makes the Waves clear below happen once per battle, on its first entry in
 		// battleDataMap. Every entry then appends its wave ID.
-		var b = new HashSet<int>();
+		var clearedBattles = new HashSet<int>();
 		foreach(var item in allBattleData.battleDataMap)
 		{
 			// A battle ID seen for the first time gets an empty BattleData before its waves are
 			// appended.
 			if(!m_BattleData.ContainsKey(item.Value.CombatID))
 				m_BattleData[item.Value.CombatID] = new BattleData(item.Value.CombatID);
-			if(b.Add(item.Value.CombatID))
+			if(clearedBattles.Add(item.Value.CombatID))
 			{
 				this.BattleData[item.Value.CombatID].Waves.Clear();
 			}
