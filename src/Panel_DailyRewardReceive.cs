@@ -121,7 +121,7 @@ public class Panel_DailyRewardReceive : MonoBehaviour {
         // it disabled.
         if ((int)PlayerInfomation.Instance.DayRewrad.DayRewardSimple.dayRewardStatusVec[dayid - 1] == 1)
         {
-            if (dayid == 1 || OnAnimation())
+            if (dayid == 1 || EarlierDaysReceived())
             {
                 m_ReceiveBtn.isEnabled = true;
             }
@@ -150,7 +150,7 @@ public class Panel_DailyRewardReceive : MonoBehaviour {
     /// Returns true only when every day before DayID has status 2. It returns false for DayID 1,
     /// which is why UpdateState checks day 1 separately.
     /// </summary>
-    bool OnAnimation() 
+    bool EarlierDaysReceived() 
     {
         bool tCanGet = false;
 
