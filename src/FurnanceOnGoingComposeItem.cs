@@ -102,9 +102,6 @@ public class FurnanceOnGoingComposeItem : MonoBehaviour {
         {
             Destroy(m_VfxHolder.transform.GetChild(0).gameObject);
         }
-
-        // Keeping the flag set stops the effect from replaying after it has finished.
-        m_IsShow = true;
     }
 
     void SpeedUpBtnDelegate(GameObject tObj)
