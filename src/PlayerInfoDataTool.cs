@@ -1915,7 +1915,7 @@ public class PlayerInfoDataTool
         PlayerPrefs.SetString("kRecentServerID", PlayerInfomation.Instance.ServerID);
         PlayerPrefs.SetString("kRecentServerName", PlayerInfomation.Instance.ServerName);
 		PlayerPrefs.SetInt(PlayerInfomation.Instance.KEY_LoginType, Panel_StartNew.LoginType);
-        PlayerPrefs.SetString("KGPassword", PlayerInfomation.Instance.Password);
+        PlayerPrefs.DeleteKey("KGPassword");
         PlayerPrefs.Save();
     }
 

@@ -42,6 +42,20 @@ public class LoginTests : IClassFixture<ServerProcess>
     }
 
     [Fact]
+    public void AFormLoginWithoutSavedSettingsLeavesNoPasswordInThePrefs()
+    {
+        string prefs = GameRun.NewPrefs();
+        m_Server.Play(Register("nosave@example.com"));
+        string output = m_Server.Play("click UIRoot/Start_Panel/m_StartUpBtn\nclick UIRoot/Start_Panel/m_FirstLoginScreen/m_ExistingUserBtn\n" +
+            "type UIRoot/Start_Panel/m_LoginPanel/m_UserNameInput nosave@example.com\ntype UIRoot/Start_Panel/m_LoginPanel/m_PasswordInput secret1\n" +
+            "click UIRoot/Start_Panel/m_LoginPanel/m_SaveSetting\nclick UIRoot/Start_Panel/m_LoginPanel/m_StartBtn\nwait 30\n" +
+            "click UIRoot/ServerList_Dlg/m_Grid/Item099/m_SelectBtn\ntype UIRoot/FirstLogin_Panel/m_Input Nolan\nclick UIRoot/FirstLogin_Panel/m_SendBtn\nwait 60", prefs);
+        Assert.Contains("On_UserLoginOK", output);
+        Assert.Contains("KGUserName\tstring\tnosave@example.com", System.IO.File.ReadAllText(prefs));
+        Assert.DoesNotContain("secret1", System.IO.File.ReadAllText(prefs));
+    }
+
+    [Fact]
     public void AnAccountPlayerContinuesAsThemselves()
     {
         string prefs = GameRun.NewPrefs();
