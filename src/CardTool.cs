@@ -715,14 +715,14 @@ public class CardTool
     // 库存卡牌碎片排序
     public static int SortNum(CardInfo _A, CardInfo _B)
     {
-        float tTemp1 = (float)_A.FragmentCount / (float)_A.FragmentCount;
-        float tTemp2 = (float)_B.FragmentCount / (float)_B.FragmentCount;
+        float tTemp1 = (float)_A.FragmentCount / (float)_A.FragmentMax;
+        float tTemp2 = (float)_B.FragmentCount / (float)_B.FragmentMax;
         if (tTemp1 > tTemp2)
         {
             return 1;
             
         }
-        else if (tTemp1 > tTemp2)
+        else if (tTemp1 < tTemp2)
         {
             return -1;
         }

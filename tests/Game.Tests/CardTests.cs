@@ -210,6 +210,17 @@ public class CardTests : IClassFixture<CardServer>
     }
 
     [Fact]
+    public void TheCollectionListsTheShardsFurthestFromTheirCardFirst()
+    {
+        using (ServerProcess server = new ServerProcess("1001999:9,1004999:1"))
+        {
+            string output = server.Play(GameRun.ToHome("Cyril") + Cards + "click UIRoot/CardAllTeam_Panel/m_AllCardBtn\nwait 60\nshow");
+            // The Knight's 1 of 10 goes before the Swordsman's 9 of 10 (not listed: the Swordsman is owned).
+            Assert.Contains("UIRoot/CardBagColleciton_Panel/m_DemonListObj/m_GridNotYetDemons/00_00/m_NumLabel: label \"1/10\"", output);
+        }
+    }
+
+    [Fact]
     public void AMaterialTellsWhereToFindIt()
     {
         string output = m_Server.Play(GameRun.ToHome("Claus") + Cards + Archer + Bottom + "m_EvolveBtn\n" +
