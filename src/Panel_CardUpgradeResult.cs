@@ -42,7 +42,11 @@ public class Panel_CardUpgradeResult : MonoBehaviour
         m_CardInfo = c;
         m_NameText.text = DataManager.Instance.CardData[cardInfo.ID].Name;
         m_PrevHp.text = cardInfo.HP_.ToString();
+        m_PrevAtk.text = cardInfo.AtkPhysics.ToString();
+        m_PrevDef.text = cardInfo.DefPhysics.ToString();
         m_CurHp.text = c.HP_.ToString();
+        m_CurAtk.text = c.AtkPhysics.ToString();
+        m_CurDef.text = c.DefPhysics.ToString();
     }
 
     void ClickDelegate(GameObject obj)
