@@ -167,9 +167,8 @@ public class Panel_GiftPve : MonoBehaviour
             }
         }
         this.m_Grid.Reposition();
+        // The coroutine closes the panel once it is done, if no item is left.
         StartCoroutine(ShowNewCardLevelUp(iLevel));
-        // May close the panel while the coroutine started above is still waiting.
-        IsItemNull();
     }
 
     /// <summary>
@@ -266,7 +265,6 @@ public class Panel_GiftPve : MonoBehaviour
         }
         this.m_Grid.Reposition();
         StartCoroutine(ShowNewCard(RewardID));
-        IsItemNull();
     }
 
     /// <summary>

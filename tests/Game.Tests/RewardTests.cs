@@ -99,6 +99,17 @@ public class RewardTests : IClassFixture<ServerProcess>
     }
 
     [Fact]
+    public void TheLastRewardTakenFromTheShortcutShowsItsNewCard()
+    {
+        const string Get = "click UIRoot/PveGift_Dlg/m_Grid/m_Prefab(Clone)/m_GetBtn\nwait 30\n";
+        string output = PlayAs("Gilda", "level=20", "click UIRoot/TopUI_Dlg/m_PveBtn\nclick UIRoot/PVEHome_Panel/Maps/m_Grid/989899/m_EnterBtn\nwait 60\n" +
+            "click UIRoot/PveLevel_Panel/RewardShortcuts/m_CompleteBtn\n" + Get + Get + Get + Get + "wait 120\nshow\nclick UIRoot/NewCard_Dlg/m_CloseBtn\nwait 30\nshow");
+        // Level 20's Knight, the last of the four rewards, is shown before the list closes.
+        Assert.Contains("UIRoot/NewCard_Dlg/m_CardName: label \"[00FF00]Knight[-]\"", output);
+        Assert.Contains("Removing UI : PveGift_Dlg", output.Substring(output.IndexOf("Removing UI : NewCard_Dlg")));
+    }
+
+    [Fact]
     public void OnlineGiftsCountDownUntilTheirTime()
     {
         string output = m_Server.Play(GameRun.ToHome("Olli") + Gifts + "click UIRoot/GiftHome_Dlg/m_TimeGiftBtn\nshow");
