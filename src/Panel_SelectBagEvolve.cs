@@ -153,7 +153,7 @@ public class Panel_SelectBagEvolve : MonoBehaviour {
 
 	/// <summary>
 	/// Equipment slots in CardInfo.Equipments start at key 5, so list entry i maps to key i+5.
-	/// Missing keys leave that holder unchanged.
+	/// A missing key empties that holder and disables its button.
 	/// </summary>
 	private void InitEquipment(CardInfo _Info)
 	{
@@ -164,6 +164,10 @@ public class Panel_SelectBagEvolve : MonoBehaviour {
 				m_EquipmentLis[i].Set(equipInfo);
 				m_EquipmentBtnList[i].isEnabled=equipInfo.CanEvolve;
 				m_EquipmentBtnVfxList[i].SetActive(equipInfo.CanEvolve);
+			} else {
+				m_EquipmentLis[i].MakeEmpty();
+				m_EquipmentBtnList[i].isEnabled=false;
+				m_EquipmentBtnVfxList[i].SetActive(false);
 			}
 		}
 	}

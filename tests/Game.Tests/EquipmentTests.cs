@@ -53,6 +53,21 @@ public class EquipmentTests : IClassFixture<EquipmentServer>
     }
 
     [Fact]
+    public void TheEvolveListShowsOnlyTheChosenCardsEquipment()
+    {
+        const string Dialog = "UIRoot/SelectBagEvolve_Dlg/";
+        string output = m_Server.Play(GameRun.ToHome("Ethan") + Swordsman + PutOnSword + "click UIRoot/TopUI_Dlg/m_PveBtn\n" +
+            "click UIRoot/PVEHome_Panel/Maps/m_Grid/989899/m_EnterBtn\nwait 60\nclick UIRoot/PveLevel_Panel/RewardShortcuts/m_EvolveBtn\n" +
+            "click " + Dialog + "m_Grid/CardItem000\nshow\nclick " + Dialog + "m_Grid/CardItem001\nshow");
+        Assert.Contains(Dialog + "m_Grid/CardItem001/m_CardHolder/m_Holder/Card(Clone)/m_NameLab: label \"[FFFFFF]Archer[-]\"", output);
+        Assert.Contains(Dialog + "m_EquipmentLis/4/m_Item/m_LevelLab: label \"1\"", output);
+        // The Archer wears nothing: the Swordsman's sword and its evolve button go.
+        string archer = output.Substring(output.LastIndexOf(Dialog + "m_MainCardHolder"));
+        Assert.Contains(Dialog + "m_EquipmentBtnList/4: button disabled", archer);
+        Assert.DoesNotContain(Dialog + "m_EquipmentLis/4/m_Item", archer);
+    }
+
+    [Fact]
     public void EquipmentIsSoldForCoins()
     {
         string output = m_Server.Play(GameRun.ToHome("Emil") + "click UIRoot/TopUI_Dlg/m_CardBtn\nclick UIRoot/CardAllTeam_Panel/m_EquipmentsBtn\n" +
