@@ -547,6 +547,7 @@ namespace ClientCSharp.Logic
         }
         public void On_GuildGetPveProgressFailed(EServerErrorType errorIndex)
         {
+            PanelManagerCtrl.HideWait();
             PanelManagerCtrl.ShowPopup(EServerErrorTypeLoc.GetLocalizedString(errorIndex));
         }
         /// <summary>
