@@ -150,8 +150,8 @@ public class Panel_ShopVIP : MonoBehaviour
 			else
 			{
 				NGUITools.SetActive(m_ShopItemList[i].gameObject, false);
-				// Slots beyond the server list are hidden and released, so a later, longer list
-				// cannot show them again.
+				// Slots beyond the server list are hidden and emptied; a later, longer list fills
+				// and shows them again.
 				m_ShopItemList[i].MakeDestroy();
 			}
 		}
